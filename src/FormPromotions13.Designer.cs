@@ -1,0 +1,508 @@
+namespace RentaNor
+{
+    partial class FormPromotions13
+    {
+        /// <summary> 
+        /// 必需的设计器变量。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region 组件设计器生成的代码
+
+        /// <summary> 
+        /// 设计器支持所需的方法 - 不要
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.lblCustomer = new Dorvitec.Windows.LabelDorvitec();
+            this.txtIsPostedTag = new Dorvitec.Windows.TextBoxDorvitec();
+            this.promoMainInfo1 = new PromoMainInfo();
+            this.gbxOptions = new Dorvitec.Windows.GroupBoxDorvitec();
+            this.chkSuperposeDiscountTicket = new DevExpress.XtraEditors.CheckEdit();
+            this.chkOverlayAll = new DevExpress.XtraEditors.CheckEdit();
+            this.chkManualOption = new DevExpress.XtraEditors.CheckEdit();
+            this.promoOptions1 = new PromoOptions();
+            this.tabControlDorvitec1 = new Dorvitec.Windows.TabControlDorvitec();
+            this.xtraTabPage1 = new DevExpress.XtraTab.XtraTabPage();
+            this.promoCustomerCondition1 = new PromoCustomerCondition();
+            this.xtraTabPage2 = new DevExpress.XtraTab.XtraTabPage();
+            this.promoGoodsCondition1 = new PromoGoodsCondition();
+            this.xtraTabPage3 = new DevExpress.XtraTab.XtraTabPage();
+            this.promoGoodsCondition2 = new PromoGoodsCondition();
+            this.tabPromo = new DevExpress.XtraTab.XtraTabPage();
+            this.cboxPrictType = new DevExpress.XtraEditors.ComboBoxEdit();
+            this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
+            this.chkLoopCalculate = new Dorvitec.Windows.CheckBoxDorvitec();
+            this.dgPromo = new Dorvitec.Windows.DataGridViewDorvitec();
+            this.gvPromo = new DevExpress.XtraGrid.Views.Grid.GridView();
+            this.xtraTabPage6 = new DevExpress.XtraTab.XtraTabPage();
+            this.promoVIPCondition1 = new PromoVIPCondition();
+            this.xtraTabPage5 = new DevExpress.XtraTab.XtraTabPage();
+            this.dgRepeat = new DevExpress.XtraGrid.GridControl();
+            this.gvRepeat = new DevExpress.XtraGrid.Views.Grid.GridView();
+            this.btnRepeat = new DevExpress.XtraEditors.SimpleButton();
+            this.txtIsCancelTag = new Dorvitec.Windows.TextBoxDorvitec();
+            this.showDataControl1 = new ShowDataControl();
+            ((System.ComponentModel.ISupportInitialize)(this.txtIsPostedTag.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gbxOptions)).BeginInit();
+            this.gbxOptions.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.chkSuperposeDiscountTicket.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.chkOverlayAll.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.chkManualOption.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tabControlDorvitec1)).BeginInit();
+            this.tabControlDorvitec1.SuspendLayout();
+            this.xtraTabPage1.SuspendLayout();
+            this.xtraTabPage2.SuspendLayout();
+            this.xtraTabPage3.SuspendLayout();
+            this.tabPromo.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.cboxPrictType.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.chkLoopCalculate.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dgPromo)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gvPromo)).BeginInit();
+            this.xtraTabPage6.SuspendLayout();
+            this.xtraTabPage5.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dgRepeat)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gvRepeat)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtIsCancelTag.Properties)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // lblCustomer
+            // 
+            this.lblCustomer.BackColor = System.Drawing.Color.Transparent;
+            this.lblCustomer.Dock = System.Windows.Forms.DockStyle.Top;
+            this.lblCustomer.Font = new System.Drawing.Font("宋体", 16F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.lblCustomer.Location = new System.Drawing.Point(0, 0);
+            this.lblCustomer.Name = "lblCustomer";
+            this.lblCustomer.Size = new System.Drawing.Size(648, 20);
+            this.lblCustomer.TabIndex = 5;
+            this.lblCustomer.Text = "13 - 买满金额打折(按货品)";
+            this.lblCustomer.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // 
+            // txtIsPostedTag
+            // 
+            this.txtIsPostedTag.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.txtIsPostedTag.EditValue = "未审核";
+            this.txtIsPostedTag.Enabled = false;
+            this.txtIsPostedTag.Location = new System.Drawing.Point(561, 1);
+            this.txtIsPostedTag.Name = "txtIsPostedTag";
+            this.txtIsPostedTag.Properties.Appearance.BorderColor = System.Drawing.Color.Blue;
+            this.txtIsPostedTag.Properties.Appearance.Font = new System.Drawing.Font("黑体", 12F);
+            this.txtIsPostedTag.Properties.Appearance.ForeColor = System.Drawing.Color.Blue;
+            this.txtIsPostedTag.Properties.Appearance.Options.UseBorderColor = true;
+            this.txtIsPostedTag.Properties.Appearance.Options.UseFont = true;
+            this.txtIsPostedTag.Properties.Appearance.Options.UseForeColor = true;
+            this.txtIsPostedTag.Properties.Appearance.Options.UseTextOptions = true;
+            this.txtIsPostedTag.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
+            this.txtIsPostedTag.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
+            this.txtIsPostedTag.Size = new System.Drawing.Size(63, 22);
+            this.txtIsPostedTag.TabIndex = 72;
+            // 
+            // promoMainInfo1
+            // 
+            this.promoMainInfo1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.promoMainInfo1.BalanceDiscount = 1M;
+            this.promoMainInfo1.DayDataSource = null;
+            this.promoMainInfo1.Description = "";
+            this.promoMainInfo1.Exclusive = false;
+            this.promoMainInfo1.Language = "A";
+            this.promoMainInfo1.LapseDate = new System.DateTime(((long)(0)));
+            this.promoMainInfo1.Location = new System.Drawing.Point(0, 24);
+            this.promoMainInfo1.Manual_ID = "";
+            this.promoMainInfo1.MonthDataSource = null;
+            this.promoMainInfo1.Name = "promoMainInfo1";
+            this.promoMainInfo1.Priority = "";
+            this.promoMainInfo1.Remark = "";
+            this.promoMainInfo1.ReturnID = 0;
+            this.promoMainInfo1.ReturnMessage = "没有数据";
+            this.promoMainInfo1.Size = new System.Drawing.Size(647, 230);
+            this.promoMainInfo1.SpDateType = 1;
+            this.promoMainInfo1.SPromo_Date = new System.DateTime(((long)(0)));
+            this.promoMainInfo1.SPromoExTypeID = "";
+            this.promoMainInfo1.SPromoID = "";
+            this.promoMainInfo1.TabIndex = 73;
+            this.promoMainInfo1.TakeEffectDate = new System.DateTime(((long)(0)));
+            this.promoMainInfo1.TimeDataSource = null;
+            this.promoMainInfo1.WeekDataSource = null;
+            this.promoMainInfo1.YearDataSource = null;
+            // 
+            // gbxOptions
+            // 
+            this.gbxOptions.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.gbxOptions.Controls.Add(this.chkSuperposeDiscountTicket);
+            this.gbxOptions.Controls.Add(this.chkOverlayAll);
+            this.gbxOptions.Controls.Add(this.chkManualOption);
+            this.gbxOptions.Controls.Add(this.promoOptions1);
+            this.gbxOptions.Location = new System.Drawing.Point(3, 258);
+            this.gbxOptions.Name = "gbxOptions";
+            this.gbxOptions.Size = new System.Drawing.Size(639, 69);
+            this.gbxOptions.TabIndex = 74;
+            this.gbxOptions.Text = "促销选项";
+            // 
+            // chkSuperposeDiscountTicket
+            // 
+            this.chkSuperposeDiscountTicket.Location = new System.Drawing.Point(125, 46);
+            this.chkSuperposeDiscountTicket.Name = "chkSuperposeDiscountTicket";
+            this.chkSuperposeDiscountTicket.Properties.Caption = "叠加电子扣卷";
+            this.chkSuperposeDiscountTicket.Size = new System.Drawing.Size(92, 19);
+            this.chkSuperposeDiscountTicket.TabIndex = 89;
+            // 
+            // chkOverlayAll
+            // 
+            this.chkOverlayAll.Location = new System.Drawing.Point(14, 46);
+            this.chkOverlayAll.Name = "chkOverlayAll";
+            this.chkOverlayAll.Properties.Caption = "叠加全部";
+            this.chkOverlayAll.Size = new System.Drawing.Size(75, 19);
+            this.chkOverlayAll.TabIndex = 89;
+            // 
+            // chkManualOption
+            // 
+            this.chkManualOption.Location = new System.Drawing.Point(547, 25);
+            this.chkManualOption.Name = "chkManualOption";
+            this.chkManualOption.Properties.Caption = "手动激活";
+            this.chkManualOption.Size = new System.Drawing.Size(75, 19);
+            this.chkManualOption.TabIndex = 88;
+            this.chkManualOption.CheckedChanged += new System.EventHandler(this.chkManualOption_CheckedChanged);
+            // 
+            // promoOptions1
+            // 
+            this.promoOptions1.CantExchange = false;
+            this.promoOptions1.CantUseValueCard = false;
+            this.promoOptions1.Language = "A";
+            this.promoOptions1.Location = new System.Drawing.Point(8, 22);
+            this.promoOptions1.Name = "promoOptions1";
+            this.promoOptions1.OnlyVip = false;
+            this.promoOptions1.ReturnID = 0;
+            this.promoOptions1.ReturnMessage = "没有数据";
+            this.promoOptions1.Size = new System.Drawing.Size(539, 24);
+            this.promoOptions1.TabIndex = 76;
+            this.promoOptions1.VipNotDiscount = false;
+            this.promoOptions1.VipNotIntegral = false;
+            this.promoOptions1.Load += new System.EventHandler(this.promoOptions1_Load);
+            // 
+            // tabControlDorvitec1
+            // 
+            this.tabControlDorvitec1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.tabControlDorvitec1.Location = new System.Drawing.Point(4, 330);
+            this.tabControlDorvitec1.Margin = new System.Windows.Forms.Padding(1);
+            this.tabControlDorvitec1.Name = "tabControlDorvitec1";
+            this.tabControlDorvitec1.SelectedTabPage = this.xtraTabPage1;
+            this.tabControlDorvitec1.Size = new System.Drawing.Size(644, 180);
+            this.tabControlDorvitec1.TabIndex = 75;
+            this.tabControlDorvitec1.TabPages.AddRange(new DevExpress.XtraTab.XtraTabPage[] {
+            this.xtraTabPage1,
+            this.xtraTabPage2,
+            this.xtraTabPage3,
+            this.tabPromo,
+            this.xtraTabPage6,
+            this.xtraTabPage5});
+            this.tabControlDorvitec1.SelectedPageChanging += new DevExpress.XtraTab.TabPageChangingEventHandler(this.tabControlDorvitec1_SelectedPageChanging);
+            this.tabControlDorvitec1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.tabControlDorvitec1_MouseDown);
+            this.tabControlDorvitec1.MouseMove += new System.Windows.Forms.MouseEventHandler(this.tabControlDorvitec1_MouseMove);
+            this.tabControlDorvitec1.MouseUp += new System.Windows.Forms.MouseEventHandler(this.tabControlDorvitec1_MouseUp);
+            // 
+            // xtraTabPage1
+            // 
+            this.xtraTabPage1.Controls.Add(this.promoCustomerCondition1);
+            this.xtraTabPage1.Name = "xtraTabPage1";
+            this.xtraTabPage1.Size = new System.Drawing.Size(638, 151);
+            this.xtraTabPage1.Text = "&1.促销渠道";
+            // 
+            // promoCustomerCondition1
+            // 
+            this.promoCustomerCondition1.DataSource = null;
+            this.promoCustomerCondition1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.promoCustomerCondition1.Language = "A";
+            this.promoCustomerCondition1.Location = new System.Drawing.Point(0, 0);
+            this.promoCustomerCondition1.Name = "promoCustomerCondition1";
+            this.promoCustomerCondition1.ReturnID = 0;
+            this.promoCustomerCondition1.ReturnMessage = "没有数据";
+            this.promoCustomerCondition1.Size = new System.Drawing.Size(638, 151);
+            this.promoCustomerCondition1.TabIndex = 0;
+            // 
+            // xtraTabPage2
+            // 
+            this.xtraTabPage2.Controls.Add(this.promoGoodsCondition1);
+            this.xtraTabPage2.Name = "xtraTabPage2";
+            this.xtraTabPage2.Size = new System.Drawing.Size(638, 104);
+            this.xtraTabPage2.Text = "&2.促销货品条件";
+            // 
+            // promoGoodsCondition1
+            // 
+            this.promoGoodsCondition1.DataSource = null;
+            this.promoGoodsCondition1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.promoGoodsCondition1.GroupType = 1;
+            this.promoGoodsCondition1.GroupVisible = true;
+            this.promoGoodsCondition1.Language = "A";
+            this.promoGoodsCondition1.Location = new System.Drawing.Point(0, 0);
+            this.promoGoodsCondition1.Name = "promoGoodsCondition1";
+            this.promoGoodsCondition1.ReturnID = 0;
+            this.promoGoodsCondition1.ReturnMessage = "没有数据";
+            this.promoGoodsCondition1.Size = new System.Drawing.Size(638, 104);
+            this.promoGoodsCondition1.TabIndex = 0;
+            // 
+            // xtraTabPage3
+            // 
+            this.xtraTabPage3.Controls.Add(this.promoGoodsCondition2);
+            this.xtraTabPage3.Name = "xtraTabPage3";
+            this.xtraTabPage3.Size = new System.Drawing.Size(638, 104);
+            this.xtraTabPage3.Text = "&3.促销货品内容";
+            // 
+            // promoGoodsCondition2
+            // 
+            this.promoGoodsCondition2.DataSource = null;
+            this.promoGoodsCondition2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.promoGoodsCondition2.GroupType = 1;
+            this.promoGoodsCondition2.GroupVisible = true;
+            this.promoGoodsCondition2.Language = "A";
+            this.promoGoodsCondition2.Location = new System.Drawing.Point(0, 0);
+            this.promoGoodsCondition2.Name = "promoGoodsCondition2";
+            this.promoGoodsCondition2.ReturnID = 0;
+            this.promoGoodsCondition2.ReturnMessage = "没有数据";
+            this.promoGoodsCondition2.Size = new System.Drawing.Size(638, 104);
+            this.promoGoodsCondition2.TabIndex = 0;
+            // 
+            // tabPromo
+            // 
+            this.tabPromo.Controls.Add(this.cboxPrictType);
+            this.tabPromo.Controls.Add(this.labelControl3);
+            this.tabPromo.Controls.Add(this.chkLoopCalculate);
+            this.tabPromo.Controls.Add(this.dgPromo);
+            this.tabPromo.Name = "tabPromo";
+            this.tabPromo.Size = new System.Drawing.Size(638, 104);
+            this.tabPromo.Text = "&4.促销方式";
+            // 
+            // cboxPrictType
+            // 
+            this.cboxPrictType.Location = new System.Drawing.Point(180, 0);
+            this.cboxPrictType.Name = "cboxPrictType";
+            this.cboxPrictType.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
+            this.cboxPrictType.Properties.Items.AddRange(new object[] {
+            "0 - 生意额",
+            "1 - 吊牌额"});
+            this.cboxPrictType.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
+            this.cboxPrictType.Size = new System.Drawing.Size(175, 20);
+            this.cboxPrictType.TabIndex = 33;
+            // 
+            // labelControl3
+            // 
+            this.labelControl3.Location = new System.Drawing.Point(102, 3);
+            this.labelControl3.Name = "labelControl3";
+            this.labelControl3.Size = new System.Drawing.Size(72, 14);
+            this.labelControl3.TabIndex = 32;
+            this.labelControl3.Text = "价格计算类型";
+            // 
+            // chkLoopCalculate
+            // 
+            this.chkLoopCalculate.Location = new System.Drawing.Point(5, 0);
+            this.chkLoopCalculate.Name = "chkLoopCalculate";
+            this.chkLoopCalculate.Properties.Caption = "循环计算";
+            this.chkLoopCalculate.Size = new System.Drawing.Size(75, 19);
+            this.chkLoopCalculate.TabIndex = 14;
+            // 
+            // dgPromo
+            // 
+            this.dgPromo.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.dgPromo.Location = new System.Drawing.Point(0, 20);
+            this.dgPromo.MainView = this.gvPromo;
+            this.dgPromo.Name = "dgPromo";
+            this.dgPromo.Size = new System.Drawing.Size(638, 84);
+            this.dgPromo.TabIndex = 13;
+            this.dgPromo.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
+            this.gvPromo});
+            // 
+            // gvPromo
+            // 
+            this.gvPromo.GridControl = this.dgPromo;
+            this.gvPromo.IndicatorWidth = 40;
+            this.gvPromo.Name = "gvPromo";
+            this.gvPromo.OptionsBehavior.Editable = false;
+            this.gvPromo.OptionsNavigation.EnterMoveNextColumn = true;
+            this.gvPromo.OptionsView.ShowGroupPanel = false;
+            this.gvPromo.InitNewRow += new DevExpress.XtraGrid.Views.Grid.InitNewRowEventHandler(this.gvPromo_InitNewRow);
+            this.gvPromo.KeyDown += new System.Windows.Forms.KeyEventHandler(this.gvPromo_KeyDown);
+            this.gvPromo.ValidatingEditor += new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler(this.gvPromo_ValidatingEditor);
+            // 
+            // xtraTabPage6
+            // 
+            this.xtraTabPage6.Controls.Add(this.promoVIPCondition1);
+            this.xtraTabPage6.Name = "xtraTabPage6";
+            this.xtraTabPage6.Size = new System.Drawing.Size(638, 104);
+            this.xtraTabPage6.Text = "&5.促销会员";
+            // 
+            // promoVIPCondition1
+            // 
+            this.promoVIPCondition1.DataSource = null;
+            this.promoVIPCondition1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.promoVIPCondition1.Location = new System.Drawing.Point(0, 0);
+            this.promoVIPCondition1.Name = "promoVIPCondition1";
+            this.promoVIPCondition1.Size = new System.Drawing.Size(638, 104);
+            this.promoVIPCondition1.TabIndex = 6;
+            // 
+            // xtraTabPage5
+            // 
+            this.xtraTabPage5.Controls.Add(this.dgRepeat);
+            this.xtraTabPage5.Controls.Add(this.btnRepeat);
+            this.xtraTabPage5.Name = "xtraTabPage5";
+            this.xtraTabPage5.Size = new System.Drawing.Size(638, 104);
+            this.xtraTabPage5.Text = "叠加";
+            // 
+            // dgRepeat
+            // 
+            this.dgRepeat.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+            | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.dgRepeat.Location = new System.Drawing.Point(3, 32);
+            this.dgRepeat.MainView = this.gvRepeat;
+            this.dgRepeat.Name = "dgRepeat";
+            this.dgRepeat.Size = new System.Drawing.Size(632, 69);
+            this.dgRepeat.TabIndex = 21;
+            this.dgRepeat.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
+            this.gvRepeat});
+            // 
+            // gvRepeat
+            // 
+            this.gvRepeat.GridControl = this.dgRepeat;
+            this.gvRepeat.Name = "gvRepeat";
+            this.gvRepeat.OptionsBehavior.Editable = false;
+            this.gvRepeat.OptionsCustomization.AllowFilter = false;
+            this.gvRepeat.OptionsView.ShowGroupPanel = false;
+            // 
+            // btnRepeat
+            // 
+            this.btnRepeat.Location = new System.Drawing.Point(3, 3);
+            this.btnRepeat.Name = "btnRepeat";
+            this.btnRepeat.Size = new System.Drawing.Size(75, 23);
+            this.btnRepeat.TabIndex = 20;
+            this.btnRepeat.Text = "叠加";
+            this.btnRepeat.Click += new System.EventHandler(this.btnRepeat_Click);
+            // 
+            // txtIsCancelTag
+            // 
+            this.txtIsCancelTag.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.txtIsCancelTag.EditValue = "未取消";
+            this.txtIsCancelTag.Enabled = false;
+            this.txtIsCancelTag.Location = new System.Drawing.Point(492, 1);
+            this.txtIsCancelTag.Name = "txtIsCancelTag";
+            this.txtIsCancelTag.Properties.Appearance.BorderColor = System.Drawing.Color.Blue;
+            this.txtIsCancelTag.Properties.Appearance.Font = new System.Drawing.Font("黑体", 12F);
+            this.txtIsCancelTag.Properties.Appearance.ForeColor = System.Drawing.Color.Blue;
+            this.txtIsCancelTag.Properties.Appearance.Options.UseBorderColor = true;
+            this.txtIsCancelTag.Properties.Appearance.Options.UseFont = true;
+            this.txtIsCancelTag.Properties.Appearance.Options.UseForeColor = true;
+            this.txtIsCancelTag.Properties.Appearance.Options.UseTextOptions = true;
+            this.txtIsCancelTag.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
+            this.txtIsCancelTag.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
+            this.txtIsCancelTag.Size = new System.Drawing.Size(63, 22);
+            this.txtIsCancelTag.TabIndex = 76;
+            // 
+            // showDataControl1
+            // 
+            this.showDataControl1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
+            | System.Windows.Forms.AnchorStyles.Right)));
+            this.showDataControl1.Language = "A";
+            this.showDataControl1.Location = new System.Drawing.Point(3, 513);
+            this.showDataControl1.Name = "showDataControl1";
+            this.showDataControl1.ReturnID = 0;
+            this.showDataControl1.ReturnMessage = "没有数据";
+            this.showDataControl1.Size = new System.Drawing.Size(644, 38);
+            this.showDataControl1.TabIndex = 78;
+            // 
+            // FormPromotions13
+            // 
+            this.Appearance.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.Appearance.ForeColor = System.Drawing.Color.Navy;
+            this.Appearance.Options.UseFont = true;
+            this.Appearance.Options.UseForeColor = true;
+            this.Controls.Add(this.tabControlDorvitec1);
+            this.Controls.Add(this.showDataControl1);
+            this.Controls.Add(this.txtIsCancelTag);
+            this.Controls.Add(this.gbxOptions);
+            this.Controls.Add(this.promoMainInfo1);
+            this.Controls.Add(this.txtIsPostedTag);
+            this.Controls.Add(this.lblCustomer);
+            this.Name = "FormPromotions13";
+            this.Size = new System.Drawing.Size(648, 549);
+            this.Load += new System.EventHandler(this.FormPromotions8_Load);
+            ((System.ComponentModel.ISupportInitialize)(this.txtIsPostedTag.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gbxOptions)).EndInit();
+            this.gbxOptions.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.chkSuperposeDiscountTicket.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.chkOverlayAll.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.chkManualOption.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tabControlDorvitec1)).EndInit();
+            this.tabControlDorvitec1.ResumeLayout(false);
+            this.xtraTabPage1.ResumeLayout(false);
+            this.xtraTabPage2.ResumeLayout(false);
+            this.xtraTabPage3.ResumeLayout(false);
+            this.tabPromo.ResumeLayout(false);
+            this.tabPromo.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.cboxPrictType.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.chkLoopCalculate.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dgPromo)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gvPromo)).EndInit();
+            this.xtraTabPage6.ResumeLayout(false);
+            this.xtraTabPage5.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.dgRepeat)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gvRepeat)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtIsCancelTag.Properties)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private Dorvitec.Windows.LabelDorvitec lblCustomer;
+        private Dorvitec.Windows.TextBoxDorvitec txtIsPostedTag;
+        private PromoMainInfo promoMainInfo1;
+        private Dorvitec.Windows.GroupBoxDorvitec gbxOptions;
+        private Dorvitec.Windows.TabControlDorvitec tabControlDorvitec1;
+        private DevExpress.XtraTab.XtraTabPage xtraTabPage1;
+        private DevExpress.XtraTab.XtraTabPage xtraTabPage2;
+        private DevExpress.XtraTab.XtraTabPage xtraTabPage3;
+        private DevExpress.XtraTab.XtraTabPage tabPromo;
+        private PromoOptions promoOptions1;
+        private PromoCustomerCondition promoCustomerCondition1;
+        private PromoGoodsCondition promoGoodsCondition1;
+        private PromoGoodsCondition promoGoodsCondition2;
+        private Dorvitec.Windows.CheckBoxDorvitec chkLoopCalculate;
+        private Dorvitec.Windows.DataGridViewDorvitec dgPromo;
+        private DevExpress.XtraGrid.Views.Grid.GridView gvPromo;
+        private Dorvitec.Windows.TextBoxDorvitec txtIsCancelTag;
+        private DevExpress.XtraTab.XtraTabPage xtraTabPage5;
+        private DevExpress.XtraGrid.GridControl dgRepeat;
+        private DevExpress.XtraGrid.Views.Grid.GridView gvRepeat;
+        private DevExpress.XtraEditors.SimpleButton btnRepeat;
+        private DevExpress.XtraEditors.ComboBoxEdit cboxPrictType;
+        private DevExpress.XtraEditors.LabelControl labelControl3;
+        private ShowDataControl showDataControl1;
+        private DevExpress.XtraEditors.CheckEdit chkManualOption;
+        private DevExpress.XtraTab.XtraTabPage xtraTabPage6;
+        private PromoVIPCondition promoVIPCondition1;
+        private DevExpress.XtraEditors.CheckEdit chkOverlayAll;
+        private DevExpress.XtraEditors.CheckEdit chkSuperposeDiscountTicket;
+
+        public static Dorvitec.Windows.AreaWorkBase MyAreaWorkBase = null;
+       
+    }
+}
