@@ -560,7 +560,6 @@ CREATE TABLE BillNo (
 CREATE TABLE OperateLog (
     LogID     INTEGER PRIMARY KEY AUTOINCREMENT,
     LogTime   DATETIME,
-    UserID    VARCHAR(20),
     LogType   INT,
     Dll       VARCHAR(100),
     Module    VARCHAR(100),
