@@ -1,0 +1,140 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using Dorvitec.Common;
+using Dorvitec.Generic;
+
+namespace Dorvitec.Windows
+{
+    /// <summary>
+    /// The console window: holds one work area, its tool bars on the sides their slots name, and
+    /// hands the keys pressed to the work area.
+    /// </summary>
+    public class FormConsoleBase : Form
+    {
+        private AreaWorkBase _work;
+        private Size _workSize;
+
+        /// <summary>
+        /// Creates an empty console.
+        /// </summary>
+        public FormConsoleBase()
+        {
+            KeyPreview = true;
+            StartPosition = FormStartPosition.CenterScreen;
+        }
+
+        /// <summary>
+        /// The signed-in session.
+        /// </summary>
+        public GlobalDorvitec globalDorvitec
+        {
+            get { return GlobalDorvitec.GlobalDorvitecObject; }
+        }
+
+        /// <summary>
+        /// Places the work area, filling the window, and its tools on their sides; the window is
+        /// sized to show the work area at its designed size and is captioned with its title.
+        /// </summary>
+        internal void LoadWork(AreaWorkBase work)
+        {
+            SuspendLayout();
+            if (_work != work)
+            {
+                if (_work != null)
+                {
+                    Controls.Remove(_work);
+                }
+                _work = work;
+                _workSize = work.Size;
+                Text = ModuleTitle(work);
+            }
+            Size room = _workSize;
+            foreach (KeyValuePair<ToolsPosition, Control> slot in work.Tools)
+            {
+                Control tool = slot.Value;
+                if (tool == null)
+                {
+                    continue;
+                }
+                tool.Dock = SideOf(slot.Key);
+                if (tool.Parent != this)
+                {
+                    Controls.Add(tool);
+                }
+                if (tool.Dock == DockStyle.Left || tool.Dock == DockStyle.Right)
+                {
+                    room.Width += tool.Width;
+                }
+                else
+                {
+                    room.Height += tool.Height;
+                }
+            }
+            work.Dock = DockStyle.Fill;
+            if (work.Parent != this)
+            {
+                Controls.Add(work);
+            }
+            // Docking is laid out from the back: the work area in front takes what the tools leave.
+            work.BringToFront();
+            ClientSize = room;
+            ResumeLayout(true);
+        }
+
+        /// <summary>
+        /// Hands the key to the work area.
+        /// </summary>
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (_work != null)
+            {
+                _work.KeyDownFromConsole(this, e);
+            }
+        }
+
+        /// <summary>
+        /// The side of the console a slot names.
+        /// </summary>
+        internal static DockStyle SideOf(ToolsPosition position)
+        {
+            switch (position)
+            {
+                case ToolsPosition.Top:
+                case ToolsPosition.ToolsTop:
+                    return DockStyle.Top;
+                case ToolsPosition.Left:
+                case ToolsPosition.Lookup:
+                case ToolsPosition.BillFind:
+                    return DockStyle.Left;
+                case ToolsPosition.Right:
+                case ToolsPosition.RIGHT_DATA:
+                    return DockStyle.Right;
+                default:
+                    return DockStyle.Bottom;
+            }
+        }
+
+        /// <summary>
+        /// The module title the host's menu gives a work area: the name of the promotion type its
+        /// class is numbered after (FormPromotions3: "3 - 买满赠送(按货品)"), else the class name.
+        /// </summary>
+        private static string ModuleTitle(AreaWorkBase work)
+        {
+            string name = work.GetType().Name;
+            Match number = Regex.Match(name, "[0-9]+$");
+            if (number.Success)
+            {
+                string title = Utility.GetSPromoExTypeByID(number.Value);
+                if (title.Length > 0)
+                {
+                    return title;
+                }
+            }
+            return name;
+        }
+    }
+}
