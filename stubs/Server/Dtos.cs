@@ -1,4 +1,4 @@
-// Stand-in for the maker's server (not available): the data objects and dictionary kinds the web-service proxies hand over.
+// Stand-in for the maker's server (not available): the data objects and dictionary kinds its web-service proxies hand over, done in-process on SQLite.
 namespace Dorvitec.Generic.WsDorvitecGeneric
 {
     /// <summary>A payment method.</summary>

@@ -1,5 +1,5 @@
-// Stand-in for the maker's server (not available): web-service namespaces that the callers only import with using directives.
-// A namespace exists only when it holds a public type, so each gets one empty marker class.
+// Stand-in for the maker's server (not available): web-service namespaces the callers only import (one empty marker class each), done in-process on SQLite.
+// A namespace exists only when it holds a public type.
 
 namespace Dorvitec.Generic.WsDorvitecPos
 {

@@ -1,4 +1,4 @@
-// Stand-in for the maker's server (not available): the agents under their second spelling, forwarding to the Torvoza ones.
+// Stand-in for the maker's server (not available): the agents under their second spelling (Regentsoft), forwarding to the Torvoza ones, done in-process on SQLite.
 using System.Data;
 
 namespace Regentsoft.Fgs.Agent
