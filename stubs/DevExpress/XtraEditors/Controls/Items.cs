@@ -1,0 +1,165 @@
+// Stand-in for DevExpress DevExpress.XtraEditors.Controls (paid control suite, not served by any registry): item lists of combo boxes, radio groups and look-up editors.
+
+using System;
+using System.Collections;
+
+namespace DevExpress.XtraEditors.Controls
+{
+    /// <summary>The items a combo box offers.</summary>
+    public class ComboBoxItemCollection : CollectionBase
+    {
+        internal event EventHandler Changed;
+
+        public object this[int index]
+        {
+            get { return List[index]; }
+        }
+
+        public void Add(object item)
+        {
+            List.Add(item);
+        }
+
+        public void AddRange(object[] items)
+        {
+            foreach (object item in items)
+            {
+                List.Add(item);
+            }
+        }
+
+        public int IndexOf(object item)
+        {
+            for (int i = 0; i < List.Count; i++)
+            {
+                if (object.Equals(List[i], item))
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
+
+        protected override void OnInsertComplete(int index, object value)
+        {
+            OnChanged();
+        }
+
+        protected override void OnRemoveComplete(int index, object value)
+        {
+            OnChanged();
+        }
+
+        protected override void OnClearComplete()
+        {
+            OnChanged();
+        }
+
+        private void OnChanged()
+        {
+            if (Changed != null)
+            {
+                Changed(this, EventArgs.Empty);
+            }
+        }
+    }
+
+    /// <summary>One choice of a radio group: the value it stands for and its caption.</summary>
+    public class RadioGroupItem
+    {
+        public RadioGroupItem(object value, string description)
+        {
+            Value = value;
+            Description = description;
+        }
+
+        public object Value { get; private set; }
+
+        public string Description { get; private set; }
+    }
+
+    /// <summary>The choices of a radio group.</summary>
+    public class RadioGroupItemCollection : CollectionBase
+    {
+        internal event EventHandler Changed;
+
+        public RadioGroupItem this[int index]
+        {
+            get { return (RadioGroupItem)List[index]; }
+        }
+
+        public void AddRange(RadioGroupItem[] items)
+        {
+            foreach (RadioGroupItem item in items)
+            {
+                List.Add(item);
+            }
+        }
+
+        protected override void OnInsertComplete(int index, object value)
+        {
+            OnChanged();
+        }
+
+        protected override void OnRemoveComplete(int index, object value)
+        {
+            OnChanged();
+        }
+
+        protected override void OnClearComplete()
+        {
+            OnChanged();
+        }
+
+        private void OnChanged()
+        {
+            if (Changed != null)
+            {
+                Changed(this, EventArgs.Empty);
+            }
+        }
+    }
+
+    /// <summary>A column of a look-up editor's drop-down list.</summary>
+    public class LookUpColumnInfo
+    {
+        public LookUpColumnInfo(string fieldName)
+        {
+            FieldName = fieldName;
+            Visible = true;
+        }
+
+        public string FieldName { get; private set; }
+
+        public bool Visible { get; set; }
+    }
+
+    /// <summary>The columns of a look-up editor's drop-down list.</summary>
+    public class LookUpColumnInfoCollection : CollectionBase
+    {
+        public LookUpColumnInfo this[int index]
+        {
+            get { return (LookUpColumnInfo)List[index]; }
+        }
+
+        public LookUpColumnInfo this[string fieldName]
+        {
+            get
+            {
+                foreach (LookUpColumnInfo column in List)
+                {
+                    if (string.Equals(column.FieldName, fieldName, StringComparison.OrdinalIgnoreCase))
+                    {
+                        return column;
+                    }
+                }
+                return null;
+            }
+        }
+
+        internal void Add(LookUpColumnInfo column)
+        {
+            List.Add(column);
+        }
+    }
+}
