@@ -71,7 +71,7 @@ namespace DevExpress.XtraEditors
                 }
                 Button button = new Button();
                 button.TabStop = false;
-                button.FlatStyle = FlatStyle.System;
+                button.FlatStyle = FlatStyle.Standard;
                 button.Text = ButtonText(editorButton);
                 button.Width = editorButton.Width > 0 ? editorButton.Width : 20;
                 button.Dock = editorButton.IsLeft ? DockStyle.Left : DockStyle.Right;

@@ -237,7 +237,7 @@ namespace DevExpress.XtraLayout
             return bounds;
         }
 
-        private static int CaptionWidth(LayoutControlItem item, Graphics graphics, Font font)
+        private static int CaptionWidth(LayoutControlItem item, Font font)
         {
             if (!item.TextVisible)
             {
@@ -247,7 +247,7 @@ namespace DevExpress.XtraLayout
             {
                 return item.TextSize.Width + 4;
             }
-            return TextRenderer.MeasureText(graphics, item.Text, font).Width + 4;
+            return TextRenderer.MeasureText(item.Text, font).Width + 4;
         }
 
         private IEnumerable AllItems(LayoutGroup group)
@@ -268,32 +268,35 @@ namespace DevExpress.XtraLayout
         protected override void OnLayout(LayoutEventArgs levent)
         {
             base.OnLayout(levent);
-            if (root == null || !IsHandleCreated && Parent == null)
+            if (root == null)
             {
                 return;
             }
-            using (Graphics graphics = CreateGraphics())
+            foreach (BaseLayoutItem item in AllItems(root))
             {
-                foreach (BaseLayoutItem item in AllItems(root))
+                LayoutControlItem controlItem = item as LayoutControlItem;
+                if (controlItem == null || controlItem.Control == null)
                 {
-                    LayoutControlItem controlItem = item as LayoutControlItem;
-                    if (controlItem == null || controlItem.Control == null)
-                    {
-                        continue;
-                    }
-                    Rectangle bounds = ScreenBounds(item);
-                    int caption = CaptionWidth(controlItem, graphics, Font);
-                    Control control = controlItem.Control;
-                    if (control.Parent != this)
-                    {
-                        Controls.Add(control);
-                    }
-                    control.Anchor = AnchorStyles.Top | AnchorStyles.Left;
-                    control.Dock = DockStyle.None;
-                    control.Bounds = new Rectangle(bounds.X + ItemPadding + caption, bounds.Y + ItemPadding,
-                        Math.Max(0, bounds.Width - 2 * ItemPadding - caption), Math.Max(0, bounds.Height - 2 * ItemPadding));
+                    continue;
                 }
+                Rectangle bounds = ScreenBounds(item);
+                int caption = CaptionWidth(controlItem, Font);
+                Control control = controlItem.Control;
+                if (control.Parent != this)
+                {
+                    Controls.Add(control);
+                }
+                control.Anchor = AnchorStyles.Top | AnchorStyles.Left;
+                control.Dock = DockStyle.None;
+                control.Bounds = new Rectangle(bounds.X + ItemPadding + caption, bounds.Y + ItemPadding,
+                    Math.Max(0, bounds.Width - 2 * ItemPadding - caption), Math.Max(0, bounds.Height - 2 * ItemPadding));
             }
+        }
+
+        protected override void OnResize(EventArgs e)
+        {
+            base.OnResize(e);
+            PerformLayout();
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -311,7 +314,7 @@ namespace DevExpress.XtraLayout
                     continue;
                 }
                 Rectangle bounds = ScreenBounds(item);
-                int caption = CaptionWidth(controlItem, e.Graphics, Font);
+                int caption = CaptionWidth(controlItem, Font);
                 Rectangle captionBounds = new Rectangle(bounds.X + ItemPadding, bounds.Y + ItemPadding, caption - 4,
                     Math.Max(0, bounds.Height - 2 * ItemPadding));
                 AppearanceObject appearance = controlItem.AppearanceItemCaption;
