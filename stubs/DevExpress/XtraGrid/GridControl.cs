@@ -113,14 +113,38 @@ namespace DevExpress.XtraGrid
             AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
         }
 
+        private Keys _forwardedKey = Keys.None;
+
+        /// <summary>Every key pressed in the grid or its cell editor passes here first.</summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             ColumnView view = _owner.MainView as ColumnView;
-            if (view != null && view.ProcessGridKey(keyData))
+            if (view != null)
             {
-                return true;
+                _forwardedKey = keyData;
+                if (view.ProcessGridKey(keyData))
+                {
+                    _forwardedKey = Keys.None;
+                    return true;
+                }
             }
             return base.ProcessCmdKey(ref msg, keyData);
+        }
+
+        /// <summary>A key that reached the grid without passing ProcessCmdKey goes to the view here.</summary>
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            ColumnView view = _owner.MainView as ColumnView;
+            if (_forwardedKey == e.KeyData)
+            {
+                _forwardedKey = Keys.None;
+            }
+            else if (view != null && view.ProcessGridKey(e.KeyData))
+            {
+                e.Handled = true;
+                return;
+            }
+            base.OnKeyDown(e);
         }
     }
 }

@@ -42,7 +42,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         private bool _skipPush;
         private bool _validating;
         private bool _hideRequested;
+        private bool _discarding;
         private DataGridViewCell _errorCell;
+        private string _editOriginal;
 
         public GridView()
         {
@@ -433,7 +435,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Whether the open editor's value was changed.</summary>
         public bool EditingValueModified
         {
-            get { return IsEditing && _grid.IsCurrentCellDirty; }
+            get { return IsEditing && EditorModified(_grid.CurrentCell.EditedFormattedValue); }
         }
 
         public override void PostEditor()
@@ -478,8 +480,21 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 return;
             }
-            _grid.CancelEdit();
-            _grid.EndEdit();
+            _discarding = true;
+            try
+            {
+                _grid.CancelEdit();
+                if (IsEditing)
+                {
+                    _grid.EndEdit();
+                }
+            }
+            finally
+            {
+                _discarding = false;
+                _skipPush = false;
+            }
+            ShowError(null, null);
         }
 
         #endregion
@@ -962,7 +977,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (!_optionsBehavior.Editable || !column.OptionsColumn.AllowEdit || readOnly || GetDataRow(e.RowIndex) == null)
             {
                 e.Cancel = true;
+                return;
             }
+            _editOriginal = Convert.ToString(_grid[e.ColumnIndex, e.RowIndex].FormattedValue);
         }
 
         /// <summary>
@@ -971,8 +988,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// </summary>
         private void Grid_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
-            _skipPush = false;
-            if (_validating || !_grid.IsCurrentCellDirty)
+            _skipPush = _discarding || IsEditing || _grid.IsCurrentCellDirty;
+            if (_discarding || _validating || !(IsEditing || _grid.IsCurrentCellDirty) || !EditorModified(e.FormattedValue))
             {
                 return;
             }
@@ -1089,6 +1106,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             e.ThrowException = false;
         }
 
+        /// <summary>Whether the editor's text differs from the cell's text when the editor opened.</summary>
+        private bool EditorModified(object formattedValue)
+        {
+            return _grid.IsCurrentCellDirty || Convert.ToString(formattedValue) != _editOriginal;
+        }
+
         private void ShowError(DataGridViewCell cell, string text)
         {
             if (_errorCell != null && _errorCell.DataGridView != null)
@@ -1147,6 +1170,11 @@ namespace DevExpress.XtraGrid.Views.Grid
                 {
                     return true;
                 }
+            }
+            if (code == Keys.Escape && IsEditing)
+            {
+                DiscardEditor();
+                return true;
             }
             if (code == Keys.Enter && (keyData & Keys.Modifiers) == Keys.None && _optionsNavigation.EnterMoveNextColumn)
             {
