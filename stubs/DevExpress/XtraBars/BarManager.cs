@@ -21,12 +21,12 @@ namespace DevExpress.XtraBars
     /// <summary>Data of ItemClick: the item clicked.</summary>
     public class ItemClickEventArgs : EventArgs
     {
-        public ItemClickEventArgs(BarItem item)
+        internal ItemClickEventArgs(BarItem item)
         {
             Item = item;
         }
 
-        public BarItem Item { get; private set; }
+        internal BarItem Item { get; private set; }
     }
 
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
@@ -245,10 +245,6 @@ namespace DevExpress.XtraBars
         private readonly BarItems items = new BarItems();
         private readonly BarDockControls dockControls = new BarDockControls();
         private int initCount;
-
-        public BarManager()
-        {
-        }
 
         public BarManager(IContainer container)
         {

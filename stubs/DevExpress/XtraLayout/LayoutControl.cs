@@ -110,7 +110,7 @@ namespace DevExpress.XtraLayout
     }
 
     /// <summary>The items of a layout group.</summary>
-    public class LayoutGroupItemCollection : IEnumerable
+    public class LayoutGroupItemCollection
     {
         private readonly LayoutGroup group;
         private readonly ArrayList items = new ArrayList();
@@ -129,9 +129,10 @@ namespace DevExpress.XtraLayout
             }
         }
 
-        public IEnumerator GetEnumerator()
+        /// <summary>The items, in the order added.</summary>
+        internal ArrayList List
         {
-            return items.GetEnumerator();
+            get { return items; }
         }
     }
 
@@ -191,7 +192,7 @@ namespace DevExpress.XtraLayout
         private void SetOwner(LayoutGroup group)
         {
             group.Owner = this;
-            foreach (BaseLayoutItem item in group.Items)
+            foreach (BaseLayoutItem item in group.Items.List)
             {
                 item.Owner = this;
                 LayoutGroup inner = item as LayoutGroup;
@@ -253,7 +254,7 @@ namespace DevExpress.XtraLayout
         private IEnumerable AllItems(LayoutGroup group)
         {
             ArrayList all = new ArrayList();
-            foreach (BaseLayoutItem item in group.Items)
+            foreach (BaseLayoutItem item in group.Items.List)
             {
                 all.Add(item);
                 LayoutGroup inner = item as LayoutGroup;

@@ -43,7 +43,7 @@ namespace DevExpress.XtraEditors.Controls
         }
 
         /// <summary>What the button shows (ellipsis, drop-down arrow or its caption).</summary>
-        public ButtonPredefines Kind { get; private set; }
+        internal ButtonPredefines Kind { get; private set; }
 
         internal string Caption { get; private set; }
 
@@ -63,7 +63,7 @@ namespace DevExpress.XtraEditors.Controls
     {
         internal event EventHandler Changed;
 
-        public EditorButton this[int index]
+        internal EditorButton this[int index]
         {
             get { return (EditorButton)List[index]; }
         }

@@ -10,7 +10,7 @@ namespace DevExpress.XtraEditors.Controls
     {
         internal event EventHandler Changed;
 
-        public object this[int index]
+        internal object this[int index]
         {
             get { return List[index]; }
         }
@@ -28,7 +28,7 @@ namespace DevExpress.XtraEditors.Controls
             }
         }
 
-        public int IndexOf(object item)
+        internal int IndexOf(object item)
         {
             for (int i = 0; i < List.Count; i++)
             {
@@ -73,9 +73,9 @@ namespace DevExpress.XtraEditors.Controls
             Description = description;
         }
 
-        public object Value { get; private set; }
+        internal object Value { get; private set; }
 
-        public string Description { get; private set; }
+        internal string Description { get; private set; }
     }
 
     /// <summary>The choices of a radio group.</summary>
@@ -83,7 +83,7 @@ namespace DevExpress.XtraEditors.Controls
     {
         internal event EventHandler Changed;
 
-        public RadioGroupItem this[int index]
+        internal RadioGroupItem this[int index]
         {
             get { return (RadioGroupItem)List[index]; }
         }
@@ -123,13 +123,13 @@ namespace DevExpress.XtraEditors.Controls
     /// <summary>A column of a look-up editor's drop-down list.</summary>
     public class LookUpColumnInfo
     {
-        public LookUpColumnInfo(string fieldName)
+        internal LookUpColumnInfo(string fieldName)
         {
             FieldName = fieldName;
             Visible = true;
         }
 
-        public string FieldName { get; private set; }
+        internal string FieldName { get; private set; }
 
         public bool Visible { get; set; }
     }
@@ -137,11 +137,6 @@ namespace DevExpress.XtraEditors.Controls
     /// <summary>The columns of a look-up editor's drop-down list.</summary>
     public class LookUpColumnInfoCollection : CollectionBase
     {
-        public LookUpColumnInfo this[int index]
-        {
-            get { return (LookUpColumnInfo)List[index]; }
-        }
-
         public LookUpColumnInfo this[string fieldName]
         {
             get

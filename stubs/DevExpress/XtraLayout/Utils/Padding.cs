@@ -7,18 +7,15 @@ namespace DevExpress.XtraLayout.Utils
     {
         public Padding(int left, int right, int top, int bottom)
         {
-            Left = left;
-            Right = right;
-            Top = top;
-            Bottom = bottom;
+            this.left = left;
+            this.right = right;
+            this.top = top;
+            this.bottom = bottom;
         }
 
-        public int Left { get; private set; }
-
-        public int Right { get; private set; }
-
-        public int Top { get; private set; }
-
-        public int Bottom { get; private set; }
+        private readonly int left;
+        private readonly int right;
+        private readonly int top;
+        private readonly int bottom;
     }
 }
