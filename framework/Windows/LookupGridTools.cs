@@ -33,6 +33,7 @@ namespace Dorvitec.Windows
         private readonly DataGridView _grid = new DataGridView();
         private DataTable _table;
         private bool _binding;
+        private string _chosen = string.Empty;
 
         /// <summary>
         /// Creates the lookup bar of a work area; moduleID names the work area's module.
@@ -126,9 +127,11 @@ namespace Dorvitec.Windows
             {
                 return;
             }
+            // The list may report one choice more than once; each bill chosen is shown once.
             string bill = CurrentBill();
-            if (bill.Length > 0)
+            if (bill.Length > 0 && bill != _chosen)
             {
+                _chosen = bill;
                 Display(bill);
             }
         }
@@ -209,6 +212,7 @@ namespace Dorvitec.Windows
         private void Rebind()
         {
             _binding = true;
+            _chosen = string.Empty;
             try
             {
                 _grid.DataSource = _table == null ? null : _table.Copy();
