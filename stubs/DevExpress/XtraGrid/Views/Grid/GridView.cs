@@ -544,6 +544,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (_view != null)
             {
                 _view.ListChanged -= View_ListChanged;
+                _view.Dispose();
             }
             object source = GridControl == null ? null : GridControl.DataSource;
             _sourceView = source as DataView;
