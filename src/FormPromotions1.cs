@@ -12,10 +12,11 @@ using Regent.Pos;
 using Regent.Generic;
 using Torvoza.Fgs.Agent;
 using Torvoza.Eip.BusinessControl;
-using Torvoza.Eip.BusinessCommon;
+using static Torvoza.Eip.BusinessCommon;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTab;
-using Torvoza.Common.GenericCommon.ExportExcel;
+using WsRegentModule = Regent.Generic.WsRegentModule;
+using WsRegentGeneric = Regent.Generic.WsRegentGeneric;
 
 namespace RentaNor
 {

@@ -1,3 +1,4 @@
+using Windows = Dorvitec.Windows;
 namespace RentaNor
 {
     partial class FormPromotions11

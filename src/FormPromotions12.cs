@@ -18,6 +18,7 @@ using Torvoza.Eip;
 using Torvoza.Fgs.Agent;
 using DevExpress.XtraGrid.Views.Base;
 using Regent.Generic.WsRegentModule;
+using Common = Regent.Common;
 
 namespace RentaNor
 {

@@ -10,6 +10,7 @@ using Dorvitec.Pos;
 using Torvoza.Fgs.Agent;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors;
+using ObjectState = Dorvitec.Generic.WsDorvitecModule.ObjectState;
 
 
 namespace RentaNor

@@ -9,6 +9,7 @@ using System.Drawing;
 using Dorvitec.Windows;
 using Dorvitec.Common;
 using Dorvitec.Generic.WsDorvitecGeneric;
+using Customer = Dorvitec.Generic.WsDorvitecGeneric.Customer;
 
 namespace RentaNor
 {

@@ -22,6 +22,7 @@ namespace RentaNor
     using System.Data;
     using System.Drawing;
     using System.Windows.Forms;
+    using WsDorvitecModule = Dorvitec.Generic.WsDorvitecModule;
 
     /// <summary>
     /// Screen for promotion type 17, where spending a set amount opens a VIP card. The header sits

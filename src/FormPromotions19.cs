@@ -12,13 +12,15 @@ using Dorvitec.Generic.WsDorvitecGeneric;
 using Dorvitec.Pos;
 using RentaNor;
 using Dorvitec.Windows;
-using Torvoza.Eip.BusinessCommon;
+using static Torvoza.Eip.BusinessCommon;
 using Torvoza.Fgs.Agent;
 using System;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using WsDorvitecModule = Dorvitec.Generic.WsDorvitecModule;
+using WsDorvitecGeneric = Dorvitec.Generic.WsDorvitecGeneric;
 
 namespace RentaNor
 {

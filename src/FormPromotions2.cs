@@ -8,6 +8,7 @@ using Dorvitec.Generic;
 using Dorvitec.Generic.WsDorvitecModule;
 using Dorvitec.Pos;
 using Dorvitec.Windows;
+using Common = Dorvitec.Common;
 
 namespace RentaNor
 {

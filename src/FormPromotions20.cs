@@ -17,6 +17,8 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid;
 using DevExpress.XtraEditors;
+using Common = Regent.Common;
+using WsRegentModule = Regent.Generic.WsRegentModule;
 
 namespace RentaNor
 {

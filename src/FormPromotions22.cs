@@ -13,9 +13,10 @@ using Dorvitec.Pos;
 using DevExpress.XtraEditors.DXErrorProvider;
 
 using Torvoza.Fgs.Agent;
-using Torvoza.Eip.LanguageManager;
+using static Torvoza.Eip.LanguageManager;
 using Torvoza.Eip.BusinessControl;
 using DevExpress.Utils;
+using WsDorvitecGeneric = Dorvitec.Generic.WsDorvitecGeneric;
 
 namespace RentaNor
 {

@@ -9,8 +9,10 @@ using Dorvitec.Windows;
 using Dorvitec.Generic;
 using Dorvitec.Pos;
 using Dorvitec.Common;
-using Torvoza.Common.GenericCommon;
+using static Torvoza.Common.GenericCommon;
 using Torvoza.Fgs.Agent;
+using Common = Dorvitec.Common;
+using Generic = Dorvitec.Generic;
 
 namespace RentaNor
 {

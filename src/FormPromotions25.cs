@@ -10,9 +10,11 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors.Controls;
 using Torvoza.Fgs.Agent;
 using Torvoza.Eip.Lang;
-using Torvoza.Eip.BusinessCommon;
+using static Torvoza.Eip.BusinessCommon;
 using Regent.Pos;
 using DevExpress.XtraEditors.DXErrorProvider;
+using Common = Regent.Common;
+using Generic = Regent.Generic;
 
 namespace RentaNor
 {

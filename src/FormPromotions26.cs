@@ -11,7 +11,7 @@ using DevExpress.XtraGrid.Views.Base;
 using System.Drawing;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using Torvoza.Common.GenericCommon;
+using static Torvoza.Common.GenericCommon;
 using System.Collections.Generic;
 using WsDorvitecModuleState = Dorvitec.Generic.WsDorvitecModule.ObjectState;
 using DevExpress.Utils;
@@ -29,18 +29,12 @@ namespace RentaNor
             MainConsole = parentForm;
             LoadThisWorkToFrame();
             this.SetControlStatus(false);
-            // Only this constructor hides the filter panel and hooks the grid's keyboard handling;
-            // the bill-opening constructor does neither.
             gvPromo.OptionsView.ShowFilterPanelMode = ShowFilterPanelMode.Never;
             this.gvPromo.KeyDown += new System.Windows.Forms.KeyEventHandler(gvPromo_KeyDown);
         }
-        public FormPromotions26(FormConsoleBase parentForm, string handleBill)
+        public FormPromotions26(FormConsoleBase parentForm, string handleBill) : this(parentForm)
         {
             _handleBill = handleBill;
-            InitializeComponent();
-            MainConsole = parentForm;
-            LoadThisWorkToFrame();
-            this.SetControlStatus(false);
         }
         public static AreaWorkBase MyAreaWorkBase = null;
 

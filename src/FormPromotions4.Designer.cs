@@ -1,3 +1,4 @@
+using Windows = Regent.Windows;
 namespace RentaNor
 {
     partial class FormPromotions4

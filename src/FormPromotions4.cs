@@ -4,6 +4,8 @@ using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Regent.Windows;
+using Generic = Regent.Generic;
+using Pos = Regent.Pos;
 
 namespace RentaNor
 {

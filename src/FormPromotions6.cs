@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Regent.Common.RegentConsole;
 using Regent.Windows;
 using Torvoza.Fgs.Agent;
-using Torvoza.Eip.LanguageManager;
+using static Torvoza.Eip.LanguageManager;
 using Regent.Common;
 using Regent.Generic;
 using Regent.Generic.WsRegentModule;

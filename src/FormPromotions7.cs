@@ -25,8 +25,7 @@ using Dorvitec.Generic.WsDorvitecGeneric;
 using Aspose.Cells;
 using Dorvitec.Generic.WsDorvitecPos;
 using Torvoza.Core;
-using Torvoza.Common.GenericCommon.Common;
-using Torvoza.Eip.LanguageManager;
+using static Torvoza.Eip.LanguageManager;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 
@@ -81,20 +80,16 @@ namespace RentaNor
 
             this.promoGoodsCondition1.gvDetail.FocusedRowChanged += new FocusedRowChangedEventHandler(gvDetail_FocusedRowChanged);
             this.promoGoodsCondition1.gvDetail.InitNewRow += new InitNewRowEventHandler(gvDetail_InitNewRow);
-            promoGoodsCondition1.Click += new EventHandler<ObjectEventArgs>(promoGoodsCondition1_Click);
+            promoGoodsCondition1.Click += promoGoodsCondition1_Click;
             gvPromo.OptionsView.ShowFilterPanelMode = ShowFilterPanelMode.Never;
             #endregion
 
         }
 
 
-        public FormPromotions7(FormConsoleBase parentForm, string handleBill)
+        public FormPromotions7(FormConsoleBase parentForm, string handleBill) : this(parentForm)
         {
             _handleBill = handleBill;
-            InitializeComponent();
-            this.MainConsole = parentForm;
-            this.LoadThisWorkToFrame();
-            SetControlStatus(false);
         }
         #endregion
 
@@ -2364,6 +2359,8 @@ namespace RentaNor
             this.gvPromo.CustomDrawCell += new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler(this.gvPromo_CustomDrawCell);
             this.gvPromo.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.gvPromo_CellValueChanged);
             this.gvPromo.ValidatingEditor += new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler(this.gvPromo_ValidatingEditor);
+            this.gvPromo.KeyDown += new System.Windows.Forms.KeyEventHandler(this.gvPromo_KeyDown);
+            this.gvPromo.InitNewRow += new DevExpress.XtraGrid.Views.Grid.InitNewRowEventHandler(this.gvPromo_InitNewRow);
             // 
             // layoutControlGroup1
             // 

@@ -11,6 +11,9 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.Controls;
 using Regent.Common;
+using Common = Regent.Common;
+using Generic = Regent.Generic;
+using WsRegentModule = Regent.Generic.WsRegentModule;
 
 namespace RentaNor
 {

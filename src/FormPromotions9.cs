@@ -13,7 +13,7 @@ using Regent.Generic.WsRegentModule;
 using Regent.Windows;
 using Regent.Pos;
 using Torvoza.Fgs.Agent;
-using Torvoza.Eip.BusinessCommon;
+using static Torvoza.Eip.BusinessCommon;
 using TalviNo.Forms;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;

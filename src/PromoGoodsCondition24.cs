@@ -7,6 +7,8 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using TorvoZa.EIP.ToolsCode;
 using DevExpress.XtraEditors;
+using Common = Dorvitec.Common;
+using Generic = Dorvitec.Generic;
 
 namespace RentaNor
 {

@@ -10,6 +10,8 @@ using DevExpress.XtraEditors;
 using Dorvitec.Generic;
 using Torvoza.Fgs.Agent;
 using Dorvitec.Common;
+using Common = Dorvitec.Common;
+using WsDorvitecGeneric = Dorvitec.Generic.WsDorvitecGeneric;
 
 namespace RentaNor
 {
@@ -392,7 +394,7 @@ namespace RentaNor
             if (_ReturnValue.Tables.Contains("RepOffice"))
             {
                 bteRepOffice.Tag = _ReturnValue.Tables["RepOffice"];
-                bteRepOffice.Text = Utility.StringConnecter(_ReturnValue.Tables["RepOffice"], "RepOffice", ",");
+                bteRepOffice.Text = Utility.StringConnecter(_ReturnValue.Tables["RepOffice"], "RepOffice_ID", ",");
             }
 
             if (_ReturnValue.Tables.Contains("VipUseGroup"))

@@ -12,6 +12,8 @@ using Regent.Windows;
 
 using Torvoza.Eip;
 using Torvoza.Controls;
+using WsRegentGeneric = Regent.Generic.WsRegentGeneric;
+using WsRegentModule = Regent.Generic.WsRegentModule;
 
 namespace RentaNor
 {

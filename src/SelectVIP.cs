@@ -9,7 +9,7 @@ using Dorvitec.Generic;
 using Dorvitec.Windows;
 using Torvoza.Controls;
 using Torvoza.Eip;
-using Torvoza.Eip.LanguageManager;
+using static Torvoza.Eip.LanguageManager;
 using Torvoza.Fgs.Agent;
 
 namespace RentaNor

@@ -3,7 +3,7 @@ using System;
 using Dorvitec.Windows;
 
 
-using Dorvitec.POS;
+using Dorvitec.Common;
 using System.Data;
 using Dorvitec.Generic;
 using Dorvitec.Generic.WsDorvitecGeneric;
@@ -266,5 +266,39 @@ namespace RentaNor
             showDataControl1.lblCancelOperator.Text = GenericObject.ConvertToString(row["CancelUser"]) + "/" + GenericObject.ConvertToString(row["CancelUserName"]);
             showDataControl1.lblCancelDate.Text = row["CancelDate"] == DBNull.Value ? "" : ((DateTime)row["CancelDate"]).ToShortDateString();
         }
+
+        #region 框架 Utility 转接
+        // Bare Utility calls inside namespace RentaNor reach this class; these hand on to the framework's.
+
+        public static void ShowMessage(string message)
+        {
+            Dorvitec.Common.Utility.ShowMessage(message);
+        }
+
+        public static void ShowMessage(string message, string caption)
+        {
+            Dorvitec.Common.Utility.ShowMessage(message, caption);
+        }
+
+        public static DialogResult ShowMessage(string message, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            return Dorvitec.Common.Utility.ShowMessage(message, caption, buttons, icon);
+        }
+
+        public static string GetSPromoExTypeByID(string sPromoTypeID)
+        {
+            return Dorvitec.Common.Utility.GetSPromoExTypeByID(sPromoTypeID);
+        }
+
+        public static bool IsExistsSameRecord(DevExpress.XtraGrid.GridControl grid, DevExpress.XtraGrid.Views.Grid.GridView view, string fieldName, string value)
+        {
+            return Dorvitec.Common.Utility.IsExistsSameRecord(grid, view, fieldName, value);
+        }
+
+        public static bool IsExistsSameRecord(DevExpress.XtraGrid.GridControl grid, DevExpress.XtraGrid.Views.Grid.GridView view, string[] fieldNames, string value)
+        {
+            return Dorvitec.Common.Utility.IsExistsSameRecord(grid, view, fieldNames, value);
+        }
+        #endregion
     }
 }
