@@ -12,7 +12,7 @@ namespace DevExpress.XtraEditors
     /// <summary>A text editor with buttons (Properties.Buttons) beside the text; pressing one raises ButtonClick.</summary>
     public class ButtonEdit : TextEdit
     {
-        private readonly List<Button> buttonControls = new List<Button>();
+        private readonly List<GlyphButton> buttonControls = new List<GlyphButton>();
 
         /// <summary>The settings.</summary>
         public new RepositoryItemButtonEdit Properties
@@ -56,7 +56,7 @@ namespace DevExpress.XtraEditors
 
         private void RebuildButtons()
         {
-            foreach (Button old in buttonControls)
+            foreach (GlyphButton old in buttonControls)
             {
                 Controls.Remove(old);
                 old.Dispose();
@@ -69,10 +69,9 @@ namespace DevExpress.XtraEditors
                 {
                     continue;
                 }
-                Button button = new Button();
+                GlyphButton button = new GlyphButton();
                 button.TabStop = false;
-                button.FlatStyle = FlatStyle.Standard;
-                button.Text = ButtonText(editorButton);
+                button.Glyph = ButtonText(editorButton);
                 button.Width = editorButton.Width > 0 ? editorButton.Width : 20;
                 button.Dock = editorButton.IsLeft ? DockStyle.Left : DockStyle.Right;
                 button.Enabled = editorButton.Enabled;
@@ -110,6 +109,19 @@ namespace DevExpress.XtraEditors
                 }
             }
             base.OnEditorKeyDown(e);
+        }
+    }
+
+    /// <summary>An editor button: a WinForms button drawing its glyph itself, so that narrow buttons still show it.</summary>
+    internal sealed class GlyphButton : Button
+    {
+        public string Glyph { get; set; }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            TextRenderer.DrawText(e.Graphics, Glyph, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText,
+                TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding);
         }
     }
 
