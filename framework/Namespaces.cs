@@ -9,14 +9,6 @@ namespace Dorvitec.Common.Database
     }
 }
 
-namespace Dorvitec.POS
-{
-    /// <summary>Marks the namespace the callers import.</summary>
-    public static class DorvitecPOSNamespace
-    {
-    }
-}
-
 namespace Dorvitec.Tools
 {
     /// <summary>Marks the namespace the callers import.</summary>
@@ -33,50 +25,10 @@ namespace Dorvitec.Windows.Generic
     }
 }
 
-namespace Regent.Common.Database
-{
-    /// <summary>Marks the namespace the callers import.</summary>
-    public static class RegentDatabaseNamespace
-    {
-    }
-}
-
 namespace Regent.Common.RegentConsole
 {
     /// <summary>Marks the namespace the callers import.</summary>
     public static class RegentConsoleNamespace
-    {
-    }
-}
-
-namespace Regent.POS
-{
-    /// <summary>Marks the namespace the callers import.</summary>
-    public static class RegentPOSNamespace
-    {
-    }
-}
-
-namespace Regent.Tools
-{
-    /// <summary>Marks the namespace the callers import.</summary>
-    public static class RegentToolsNamespace
-    {
-    }
-}
-
-namespace Regent.Windows.Generic
-{
-    /// <summary>Marks the namespace the callers import.</summary>
-    public static class RegentWindowsGenericNamespace
-    {
-    }
-}
-
-namespace Regentsoft.Eip.Lang
-{
-    /// <summary>Marks the namespace the callers import.</summary>
-    public static class RegentsoftLangNamespace
     {
     }
 }
