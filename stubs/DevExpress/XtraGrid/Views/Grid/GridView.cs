@@ -18,7 +18,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     /// Row handles are the indexes of the rows in the view's current (filtered, sorted) order.
     /// Edited values are stored in the DataRow as soon as the cell editor closes.
     /// </summary>
-    public class GridView : ColumnView
+    public class GridView : ColumnView, ISupportInitialize
     {
         private readonly GridColumnCollection _columns;
         private readonly List<GridColumn> _visibleColumns = new List<GridColumn>();
