@@ -928,8 +928,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 }
                 else
                 {
-                    DataGridViewColumn first = _grid.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
-                    columnIndex = first == null ? -1 : first.Index;
+                    columnIndex = FirstVisibleColumnIndex();
                 }
                 if (columnIndex >= 0)
                 {
@@ -940,6 +939,19 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 _syncing = syncing;
             }
+        }
+
+        private int FirstVisibleColumnIndex()
+        {
+            DataGridViewColumn first = null;
+            foreach (DataGridViewColumn gridColumn in _grid.Columns)
+            {
+                if (gridColumn.Visible && (first == null || gridColumn.DisplayIndex < first.DisplayIndex))
+                {
+                    first = gridColumn;
+                }
+            }
+            return first == null ? -1 : first.Index;
         }
 
         private void RaiseFocusedRowChanged()
@@ -1192,11 +1204,28 @@ namespace DevExpress.XtraGrid.Views.Grid
                 return;
             }
             DataGridViewCell current = _grid.CurrentCell;
-            DataGridViewColumn next = _grid.Columns.GetNextColumn(_grid.Columns[current.ColumnIndex], DataGridViewElementStates.Visible, DataGridViewElementStates.None);
+            DataGridViewColumn next = null;
+            DataGridViewColumn first = null;
+            int currentDisplay = _grid.Columns[current.ColumnIndex].DisplayIndex;
+            foreach (DataGridViewColumn gridColumn in _grid.Columns)
+            {
+                if (!gridColumn.Visible)
+                {
+                    continue;
+                }
+                if (first == null || gridColumn.DisplayIndex < first.DisplayIndex)
+                {
+                    first = gridColumn;
+                }
+                if (gridColumn.DisplayIndex > currentDisplay && (next == null || gridColumn.DisplayIndex < next.DisplayIndex))
+                {
+                    next = gridColumn;
+                }
+            }
             int row = current.RowIndex;
             if (next == null)
             {
-                next = _grid.Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+                next = first;
                 row++;
             }
             if (next != null && row < _grid.RowCount)
