@@ -71,6 +71,7 @@ namespace Dorvitec.Pos
         private readonly AreaWorkBase _work;
         private readonly FlowLayoutPanel _panel = new FlowLayoutPanel();
         private readonly Dictionary<string, ButtonDorvitec> _buttons = new Dictionary<string, ButtonDorvitec>();
+        private readonly List<string> _hidden = new List<string>();
         private BarState _state = BarState.NoBill;
         private bool _editingShownBill;
         private bool _isPosted;
@@ -106,57 +107,86 @@ namespace Dorvitec.Pos
         /// <summary>Shows or hides the Modify button.</summary>
         public bool ShowModifyButton
         {
-            get { return _buttons[BillPageButtonNames.Modify].Visible; }
-            set { _buttons[BillPageButtonNames.Modify].Visible = value; }
+            get { return IsShown(BillPageButtonNames.Modify); }
+            set { ShowButton(BillPageButtonNames.Modify, value); }
         }
 
         /// <summary>Shows or hides the Post button.</summary>
         public bool ShowPostButton
         {
-            get { return _buttons[BillPageButtonNames.Post].Visible; }
-            set { _buttons[BillPageButtonNames.Post].Visible = value; }
+            get { return IsShown(BillPageButtonNames.Post); }
+            set { ShowButton(BillPageButtonNames.Post, value); }
         }
 
         /// <summary>Shows or hides the Cancel button.</summary>
         public bool ShowCancelButton
         {
-            get { return _buttons[BillPageButtonNames.Cancel].Visible; }
-            set { _buttons[BillPageButtonNames.Cancel].Visible = value; }
+            get { return IsShown(BillPageButtonNames.Cancel); }
+            set { ShowButton(BillPageButtonNames.Cancel, value); }
         }
 
         /// <summary>Shows or hides the Copy button.</summary>
         public bool ShowCopyButton
         {
-            get { return _buttons[BillPageButtonNames.Copy].Visible; }
-            set { _buttons[BillPageButtonNames.Copy].Visible = value; }
+            get { return IsShown(BillPageButtonNames.Copy); }
+            set { ShowButton(BillPageButtonNames.Copy, value); }
         }
 
         /// <summary>Shows or hides the Print button.</summary>
         public bool ShowPrintButton
         {
-            get { return _buttons[BillPageButtonNames.Print].Visible; }
-            set { _buttons[BillPageButtonNames.Print].Visible = value; }
+            get { return IsShown(BillPageButtonNames.Print); }
+            set { ShowButton(BillPageButtonNames.Print, value); }
         }
 
         /// <summary>Shows or hides the Export button.</summary>
         public bool ShowExportButton
         {
-            get { return _buttons[BillPageButtonNames.Export].Visible; }
-            set { _buttons[BillPageButtonNames.Export].Visible = value; }
+            get { return IsShown(BillPageButtonNames.Export); }
+            set { ShowButton(BillPageButtonNames.Export, value); }
         }
 
         /// <summary>Shows or hides the Import button.</summary>
         public bool ShowImportButton
         {
-            get { return _buttons[BillPageButtonNames.Import].Visible; }
-            set { _buttons[BillPageButtonNames.Import].Visible = value; }
+            get { return IsShown(BillPageButtonNames.Import); }
+            set { ShowButton(BillPageButtonNames.Import, value); }
         }
 
         /// <summary>Shows or hides the Barcode button.</summary>
         public bool ShowBarcodeButton
         {
-            get { return _buttons[BillPageButtonNames.Barcode].Visible; }
-            set { _buttons[BillPageButtonNames.Barcode].Visible = value; }
+            get { return IsShown(BillPageButtonNames.Barcode); }
+            set { ShowButton(BillPageButtonNames.Barcode, value); }
+        }
+
+        private bool IsShown(string name)
+        {
+            return !_hidden.Contains(name);
+        }
+
+        private void ShowButton(string name, bool shown)
+        {
+            _hidden.Remove(name);
+            if (!shown)
+            {
+                _hidden.Add(name);
+            }
+            _buttons[name].Visible = shown;
+        }
+
+        /// <summary>
+        /// The size that shows every button shown: a row on the top or bottom side, a column on the
+        /// left or right.
+        /// </summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            int count = _buttons.Count - _hidden.Count;
+            if (Dock == DockStyle.Left || Dock == DockStyle.Right)
+            {
+                return new Size(80, count * 30 + 4);
+            }
+            return new Size(count * 76 + 4, 34);
         }
         #endregion
 

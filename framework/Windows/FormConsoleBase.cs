@@ -5,6 +5,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Dorvitec.Common;
 using Dorvitec.Generic;
+using Dorvitec.Pos;
 
 namespace Dorvitec.Windows
 {
@@ -52,6 +53,7 @@ namespace Dorvitec.Windows
                 Text = ModuleTitle(work);
             }
             Size room = _workSize;
+            Size least = Size.Empty;
             foreach (KeyValuePair<ToolsPosition, Control> slot in work.Tools)
             {
                 Control tool = slot.Value;
@@ -64,15 +66,21 @@ namespace Dorvitec.Windows
                 {
                     Controls.Add(tool);
                 }
+                // A button bar needs its whole row (or column) to show every button.
+                Size bar = tool is ShopButtonTools ? tool.GetPreferredSize(Size.Empty) : Size.Empty;
                 if (tool.Dock == DockStyle.Left || tool.Dock == DockStyle.Right)
                 {
                     room.Width += tool.Width;
+                    least.Height = Math.Max(least.Height, bar.Height);
                 }
                 else
                 {
                     room.Height += tool.Height;
+                    least.Width = Math.Max(least.Width, bar.Width);
                 }
             }
+            room.Width = Math.Max(room.Width, least.Width);
+            room.Height = Math.Max(room.Height, least.Height);
             work.Dock = DockStyle.Fill;
             if (work.Parent != this)
             {
