@@ -156,7 +156,7 @@ namespace Dorvitec.Windows
         public bool dictSel { get; set; }
 
         /// <summary>
-        /// True when the text must be one of the dictionary's values (kept for the designer).
+        /// True when the text must be one of the dictionary's values (set by the designer).
         /// </summary>
         public bool dictExists { get; set; }
 
@@ -192,6 +192,5 @@ namespace Dorvitec.Windows
             }
             base.OnEnter(e);
         }
-
     }
 }
