@@ -9,7 +9,6 @@ using System.Drawing;
 using Dorvitec.Windows;
 using Dorvitec.Common;
 using Dorvitec.Generic.WsDorvitecGeneric;
-using Customer = Dorvitec.Generic.WsDorvitecGeneric.Customer;
 
 namespace RentaNor
 {
@@ -28,7 +27,7 @@ namespace RentaNor
 
         private DataSet _MasterData = new DataSet();
 
-        private Customer[] _Customers = null;
+        private Dorvitec.Generic.WsDorvitecGeneric.Customer[] _Customers = null;
         private LookupGridTools _FindTools;
         private DataSet _DsMain = null;
 
