@@ -698,7 +698,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             try
             {
-                if (type == typeof(Guid))
+                if (type == typeof(string))
+                {
+                    result = Convert.ToString(value, CultureInfo.CurrentCulture);
+                }
+                else if (type == typeof(Guid))
                 {
                     result = new Guid(Convert.ToString(value, CultureInfo.InvariantCulture));
                 }
