@@ -126,10 +126,7 @@ namespace DevExpress.XtraGrid.Columns
         public bool AllowEdit
         {
             get { return _allowEdit; }
-            set
-            {
-                _allowEdit = value;
-            }
+            set { _allowEdit = value; }
         }
     }
 
@@ -157,11 +154,6 @@ namespace DevExpress.XtraGrid.Columns
                 }
                 return null;
             }
-        }
-
-        internal GridColumn this[int index]
-        {
-            get { return (GridColumn)List[index]; }
         }
 
         internal void Add(GridColumn column)
