@@ -322,7 +322,7 @@ namespace DevExpress.XtraLayout
                 Font font = appearance.Options.UseFont && appearance.Font != null ? appearance.Font : Font;
                 Color color = appearance.Options.UseForeColor && !appearance.ForeColor.IsEmpty ? appearance.ForeColor : ForeColor;
                 TextRenderer.DrawText(e.Graphics, controlItem.Text, font, captionBounds, color,
-                    appearance.GetTextFormatFlags(TextFormatFlags.Left) | TextFormatFlags.VerticalCenter);
+                    appearance.GetTextFormatFlags(TextFormatFlags.Left) | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
             }
         }
     }
