@@ -13,6 +13,8 @@ namespace RentaNor.Tests
                 work.Press("Add");
                 Assert.True(work.Offers("Save"));
                 Assert.False(work.Offers("Post"));
+                WorkArea clerk = WorkArea.StartAs("clerk", "FormPromotions3");
+                Assert.Equal("clerk", clerk.Area.MainConsole.globalDorvitec.UserID);
             });
         }
     }

@@ -153,8 +153,20 @@ namespace RentaNor.Tests
             Area = Ui.All(console).OfType<Dorvitec.Windows.AreaWorkBase>().First();
         }
 
+        /// <summary>Starts as the user App.config names (admin).</summary>
         public static WorkArea Start(params string[] args)
         {
+            return StartAs("admin", args);
+        }
+
+        /// <summary>Starts as another user, as App.config naming that user would.</summary>
+        public static WorkArea StartAs(string user, params string[] args)
+        {
+            // The sign-in reads App.config's UserID when the program starts; the loaded settings are
+            // read-only, so the test opens them for this one value.
+            System.Collections.Specialized.NameValueCollection settings = System.Configuration.ConfigurationManager.AppSettings;
+            typeof(System.Collections.Specialized.NameObjectCollectionBase).GetProperty("IsReadOnly", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(settings, false);
+            settings["UserID"] = user;
             Form console = Program.CreateStartForm(args);
             console.Show();
             Ui.Pump();
