@@ -162,11 +162,12 @@ namespace RentaNor.Tests
         /// <summary>Starts as another user, as App.config naming that user would.</summary>
         public static WorkArea StartAs(string user, params string[] args)
         {
-            // The sign-in reads App.config's UserID when the program starts; the loaded settings are
-            // read-only, so the test opens them for this one value.
-            System.Collections.Specialized.NameValueCollection settings = System.Configuration.ConfigurationManager.AppSettings;
-            typeof(System.Collections.Specialized.NameObjectCollectionBase).GetProperty("IsReadOnly", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(settings, false);
-            settings["UserID"] = user;
+            // The sign-in reads App.config's UserID when the program starts. The loaded configuration
+            // is kept by the runtime's configuration system, so the test sets the value there.
+            const System.Reflection.BindingFlags hidden = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance;
+            object system = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", hidden).GetValue(null);
+            System.Configuration.Configuration config = (System.Configuration.Configuration)system.GetType().GetProperty("Configuration", hidden).GetValue(system);
+            config.AppSettings.Settings["UserID"].Value = user;
             Form console = Program.CreateStartForm(args);
             console.Show();
             Ui.Pump();
