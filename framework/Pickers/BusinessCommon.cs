@@ -174,6 +174,14 @@ namespace Torvoza.Eip
         }
 
         /// <summary>
+        /// Writes an operation-log entry, the type given as a short (an exact match, so a constant 0 is not ambiguous).
+        /// </summary>
+        public static void RecordOperateLogData(short type, string dll, string module, string action, string billID, string memo)
+        {
+            RecordOperateLogData((int)type, dll, module, action, billID, memo);
+        }
+
+        /// <summary>
         /// Writes an operation-log entry of a business type.
         /// </summary>
         public static void RecordOperateLogData(BusinessEnum.BusinessTypeEnum type, string dll, string module, string action, string billID, string memo)
