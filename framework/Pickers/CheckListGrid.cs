@@ -67,7 +67,7 @@ namespace Torvoza.Controls
                         continue;
                     }
                     DataRow row = FindRow(selectedRow, keys);
-                    if (row == null)
+                    if (row == null && HasColumns(_List, keys) && HasColumns(selected, keys))
                     {
                         row = _List.NewRow();
                         foreach (DataColumn column in selected.Columns)
@@ -79,7 +79,10 @@ namespace Torvoza.Controls
                         }
                         _List.Rows.Add(row);
                     }
-                    row[SelectColumn] = true;
+                    if (row != null)
+                    {
+                        row[SelectColumn] = true;
+                    }
                 }
             }
             _List.AcceptChanges();
@@ -157,6 +160,18 @@ namespace Torvoza.Controls
             }
             result.AcceptChanges();
             return result;
+        }
+
+        private static bool HasColumns(DataTable table, string[] names)
+        {
+            foreach (string name in names)
+            {
+                if (!table.Columns.Contains(name))
+                {
+                    return false;
+                }
+            }
+            return true;
         }
 
         private DataRow FindRow(DataRow selectedRow, string[] keys)
