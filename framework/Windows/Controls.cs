@@ -115,6 +115,8 @@ namespace Dorvitec.Windows
         {
             StartPosition = FormStartPosition.CenterParent;
             ShowInTaskbar = false;
+            // The dialogs handle their keys on the form (FindPromo: F2 = OK) whichever field has focus.
+            KeyPreview = true;
         }
     }
 

@@ -1,0 +1,345 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
+using Xunit;
+
+namespace RentaNor.Tests
+{
+    /// <summary>
+    /// The shared dialogs and condition tabs (FindPromo, the store / goods / VIP conditions and their
+    /// pickers, options, audit strip, XtraForm1), met as a user meets them inside a work area.
+    /// </summary>
+    public class DialogTests
+    {
+        #region helpers
+
+        /// <summary>
+        /// Runs open and answers the modal forms that open meanwhile (not those already open), in order;
+        /// the last answer repeats. Returns their texts.
+        /// </summary>
+        internal static List<string> Answer(Action open, params Action<Form>[] answers)
+        {
+            HashSet<Form> done = new HashSet<Form>(Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible));
+            Queue<Action<Form>> queue = new Queue<Action<Form>>(answers);
+            Action<Form> last = null;
+            List<string> seen = new List<string>();
+            Exception failure = null;
+            Timer timer = new Timer();
+            timer.Interval = 40;
+            timer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!form.Modal || !form.Visible || done.Contains(form))
+                        continue;
+                    done.Add(form);
+                    seen.Add(form.Text + ": " + string.Join(" ", Ui.All(form).Where(c => !(c is IButtonControl) && !string.IsNullOrEmpty(c.Text)).Select(c => c.Text)));
+                    if (queue.Count > 0)
+                        last = queue.Dequeue();
+                    try
+                    {
+                        if (last == null)
+                            form.DialogResult = DialogResult.Cancel;
+                        else
+                            last(form);
+                    }
+                    catch (Exception ex)
+                    {
+                        failure = failure ?? ex;
+                        form.DialogResult = DialogResult.Cancel;
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                open();
+                Ui.Pump();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            if (failure != null)
+                throw new Exception(failure.Message, failure);
+            return seen;
+        }
+
+        /// <summary>Ticks the list rows (or tree stores) showing one of the values, then presses 确定.</summary>
+        internal static Action<Form> Tick(params string[] values)
+        {
+            return form =>
+            {
+                TreeView tree = Ui.All(form).OfType<TreeView>().FirstOrDefault();
+                if (tree != null)
+                {
+                    foreach (TreeNode node in tree.Nodes.Cast<TreeNode>().SelectMany(g => g.Nodes.Cast<TreeNode>()))
+                        if (values.Contains(node.Name))
+                            node.Checked = true;
+                }
+                else
+                {
+                    DataGridView grid = Ui.Find<DataGridView>(form, "gridSelect");
+                    foreach (DataGridViewRow row in grid.Rows)
+                        if (row.Cells.Cast<DataGridViewCell>().Any(c => values.Contains(Convert.ToString(c.Value))))
+                            row.Cells["Select"].Value = true;
+                }
+                Dialogs.Press("确定")(form);
+            };
+        }
+
+        /// <summary>The ticked values of an open multi-select list.</summary>
+        internal static List<string> Ticked(Form form, string column)
+        {
+            DataGridView grid = Ui.Find<DataGridView>(form, "gridSelect");
+            return grid.Rows.Cast<DataGridViewRow>().Where(r => true.Equals(r.Cells["Select"].Value)).Select(r => Convert.ToString(r.Cells[column].Value)).ToList();
+        }
+
+        /// <summary>Presses the button of a button edit (its picker opens).</summary>
+        internal static void Pick(Control form, string editName)
+        {
+            ButtonEdit edit = Ui.Find<ButtonEdit>(form, editName);
+            Ui.All(edit).OfType<Button>().First().PerformClick();
+        }
+
+        /// <summary>Presses a bar button of a condition control (barItemAdd ...).</summary>
+        internal static void Bar(Control control, string itemName)
+        {
+            ToolStripItem item = Ui.All(control).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).First(i => i.Name == itemName);
+            item.PerformClick();
+            Ui.Pump();
+        }
+
+        /// <summary>Presses a dialog's button by its name (btnOk, btnCancel).</summary>
+        internal static void Press(Form form, string buttonName)
+        {
+            ((IButtonControl)Ui.Find<Control>(form, buttonName)).PerformClick();
+        }
+
+        internal static T Get<T>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                    return (T)field.GetValue(owner);
+            }
+            throw new InvalidOperationException(name + " is not a field of " + owner.GetType().Name);
+        }
+
+        /// <summary>Raises a protected On... event method of a control, as the user's mouse would.</summary>
+        internal static void Raise(Control control, string method, EventArgs e)
+        {
+            MethodInfo info = null;
+            for (Type type = control.GetType(); info == null && type != null; type = type.BaseType)
+                info = type.GetMethods(BindingFlags.Instance | BindingFlags.NonPublic).FirstOrDefault(m => m.Name == method && m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType.IsInstanceOfType(e));
+            info.Invoke(control, new object[] { e });
+            Ui.Pump();
+        }
+
+        /// <summary>Condition rows of a table: "group:field=value", in row order.</summary>
+        internal static List<string> Rows(DataTable table)
+        {
+            return table.Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Deleted)
+                .Select(r => r["GroupID"] + ":" + r["FieldName"] + "=" + r["Value"]).ToList();
+        }
+
+        internal static void Yes(Form form)
+        {
+            Dialogs.Press(Ui.All(form).Any(c => c is IButtonControl && c.Text == "是") ? "是" : "确定")(form);
+        }
+
+        /// <summary>Add in FormPromotions3 with a header and one tier.</summary>
+        internal static void NewBill(WorkArea work, string description)
+        {
+            Answer(() => work.Press("Add"), Yes);
+            PromoMainInfo main = work.Field<PromoMainInfo>("promoMainInfo1");
+            main.Description = description;
+            main.Priority = "1";
+            GridView gv = work.Field<GridView>("gvPromo");
+            gv.AddNewRow();
+            gv.SetRowCellValue(gv.FocusedRowHandle, "ConditionAmount", 300);
+            gv.SetRowCellValue(gv.FocusedRowHandle, "SPromoQuantity", 1);
+        }
+
+        internal static string Save(WorkArea work)
+        {
+            List<string> seen = Answer(() => work.Press("Save"), Yes);
+            Assert.Contains(seen, s => s.Contains("保存成功"));
+            return work.Field<PromoMainInfo>("promoMainInfo1").SPromoID;
+        }
+
+        internal static DataTable Main(WorkArea work, string table)
+        {
+            return Get<DataSet>(work.Area, "_DsMain").Tables[table];
+        }
+
+        #endregion
+
+        #region J1 FindPromo
+
+        [Fact]
+        public void FindPromoFiltersSavedBillsThroughTheLookupBar()
+        {
+            Ui.Run(() =>
+            {
+                WorkArea other = WorkArea.Start("FormPromotions8");
+                Answer(() => other.Press("Add"), Yes);
+                other.Field<PromoMainInfo>("promoMainInfo1").Description = "类型8";
+                other.Field<PromoMainInfo>("promoMainInfo1").Priority = "1";
+                GridView gv8 = other.Field<GridView>("gvPromo");
+                gv8.AddNewRow();
+                gv8.SetRowCellValue(gv8.FocusedRowHandle, "ConditionQuantity", 3);
+                gv8.SetRowCellValue(gv8.FocusedRowHandle, "Price", 99);
+                Save(other);
+
+                WorkArea work = WorkArea.Start("FormPromotions3");
+                NewBill(work, "甲");
+                string a = Save(work);
+                NewBill(work, "乙");
+                work.Field<PromoMainInfo>("promoMainInfo1").Manual_ID = "M7";
+                string b = Save(work);
+
+                object tools = Get<object>(work.Area, "_FindTools");
+                Func<List<string>> listed = () => ((DataTable)tools.GetType().GetProperty("DataSource").GetValue(tools, null)).Rows.Cast<DataRow>().Select(r => Convert.ToString(r["Bill"])).ToList();
+
+                // Defaults: bill dates from the option, posted range one month back; OK lists this type's bills only.
+                Answer(() => work.Press("Find"), Dialogs.Do<FindPromo>(f =>
+                {
+                    Assert.True(Ui.Find<DateEdit>(f, "dateBegin").Enabled);
+                    Assert.False(Ui.Find<DateEdit>(f, "dePostedBegin").Enabled);
+                    Assert.Equal(DateTime.Today.AddMonths(-1), Ui.Find<DateEdit>(f, "dePostedBegin").DateTime.Date);
+                    Dialogs.Press("确定")(f);
+                }));
+                Assert.Equal(new[] { a, b }, listed());
+
+                // The keyboard types into the field that had focus; F2 acts as OK.
+                Answer(() => work.Press("Find"), Dialogs.Do<FindPromo>(f =>
+                {
+                    Control manual = Ui.Find<Control>(f, "txtManualID");
+                    manual.Focus();
+                    f.ActiveControl = manual;
+                    LinkLabel link = Ui.Find<LinkLabel>(f, "lnkKeyboard");
+                    Raise(link, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 1, 1, 0));
+                    Raise(link, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(link.Links[0]));
+                    Form keyboard = Application.OpenForms.Cast<Form>().First(x => x.Name == "ScreenKeyboard");
+                    Ui.Find<Button>(keyboard, "keyM").PerformClick();
+                    Ui.Find<Button>(keyboard, "key7").PerformClick();
+                    keyboard.Close();
+                    Assert.Equal("M7", manual.Text);
+                    Control box = Ui.All(manual).OfType<TextBox>().FirstOrDefault() ?? manual;
+                    box.Focus();
+                    Message key = Message.Create(box.Handle, 0x100, (IntPtr)Keys.F2, IntPtr.Zero);
+                    object[] message = { key };
+                    box.GetType().GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, message);
+                }));
+                Assert.Equal(new[] { b }, listed());
+            });
+        }
+
+        #endregion
+
+        #region J2 stores
+
+        [Fact]
+        public void StoreConditionGroupsAreAddedModifiedAndDeleted()
+        {
+            Ui.Run(() =>
+            {
+                WorkArea work = WorkArea.Start("FormPromotions3");
+                NewBill(work, "店铺条件");
+                PromoCustomerCondition control = work.Field<PromoCustomerCondition>("promoCustomerCondition1");
+                DataTable rows = Main(work, "SPromoExCustomer");
+
+                Answer(() => Bar(control, "barItemAdd"), Dialogs.Do<SelectCustomer>(f =>
+                {
+                    Answer(() => Pick(f, "bteRegion"), Tick("华东"));
+                    Answer(() => Pick(f, "bteCity"), Tick("上海", "杭州"));
+                    Press(f, "btnOk");
+                }));
+                Answer(() => Bar(control, "barItemAdd"), Dialogs.Do<SelectCustomer>(f =>
+                {
+                    Answer(() => Pick(f, "cTreCustomer"), Tick("C004"));
+                    Press(f, "btnOk");
+                }));
+                Assert.Equal(new[] { "1:Region=华东", "1:City=上海", "1:City=杭州", "2:Customer_ID=C004" }, Rows(rows));
+                GridView view = Get<GridView>(control, "gvCustomerCondition");
+                Assert.Equal(2, view.RowCount);
+                Assert.Equal("华东\n上海,杭州", view.GetRowCellValue(0, "Value"));
+
+                // Modify by double click: the picker reopens with the group, Cancel keeps it.
+                view.FocusedRowHandle = 0;
+                List<string> seen = Answer(() => Raise((Control)Get<Control>(control, "dgCustomerCondition").Controls[0], "OnDoubleClick", EventArgs.Empty),
+                    Dialogs.Do<SelectCustomer>(f =>
+                    {
+                        Assert.Equal("上海,杭州", Ui.Find<Control>(f, "bteCity").Text);
+                        Answer(() => Pick(f, "bteCity"), Dialogs.Do<Form>(m =>
+                        {
+                            Assert.Equal(new[] { "上海", "杭州" }, Ticked(m, "City"));
+                            Dialogs.Press("取消")(m);
+                        }));
+                        Assert.Equal("上海,杭州", Ui.Find<Control>(f, "bteCity").Text);
+                        Answer(() => Pick(f, "bteCity"), Tick("南京"));
+                        Press(f, "btnOk");
+                    }));
+                Assert.Equal(new[] { "2:Customer_ID=C004", "1:Region=华东", "1:City=上海", "1:City=杭州", "1:City=南京" }, Rows(rows));
+
+                view.FocusedRowHandle = view.RowCount - 1;
+                Answer(() => Bar(control, "barItemDelete"), Dialogs.Press("是"));
+                Assert.Equal(1, view.RowCount);
+                string bill = Save(work);
+                Assert.Equal(new[] { "2:Customer_ID=C004" }, Rows(Torvoza.Fgs.Agent.SPromoEx.SelectByID(bill).Tables["SPromoExCustomer"]));
+                Assert.Equal(1, view.RowCount);
+            });
+        }
+
+        [Fact]
+        public void StoresStandAloneAndAreRequiredInAgentMode()
+        {
+            Ui.Run(() =>
+            {
+                WorkArea work = WorkArea.Start("FormPromotions3");
+                NewBill(work, "代理");
+                PromoCustomerCondition control = work.Field<PromoCustomerCondition>("promoCustomerCondition1");
+                List<string> refused = null;
+                Answer(() => Bar(control, "barItemAdd"), Dialogs.Do<SelectCustomer>(f =>
+                {
+                    Answer(() => Pick(f, "bteRegion"), Tick("华南"));
+                    Answer(() => Pick(f, "cTreCustomer"), Tick("C004"));
+                    refused = Answer(() => Press(f, "btnOk"), Dialogs.Press("确定"));
+                    Assert.True(f.Visible);
+                    Press(f, "btnCancel");
+                }));
+                Assert.Contains(refused, s => s.Contains("店铺不能和其他条件同时存在"));
+                Assert.Empty(Rows(Main(work, "SPromoExCustomer")));
+
+                PropertyInfo agent = typeof(Dorvitec.Generic.GlobalDorvitec).GetProperty("IsAgentMode");
+                agent.SetValue(null, true, null);
+                try
+                {
+                    Answer(() => Bar(control, "barItemAdd"), Dialogs.Do<SelectCustomer>(f =>
+                    {
+                        Assert.False(Ui.Find<Control>(f, "bteRegion").Visible);
+                        refused = Answer(() => Press(f, "btnOk"), Dialogs.Press("确定"));
+                        Answer(() => Pick(f, "cTreCustomer"), Tick("C001", "C002"));
+                        Press(f, "btnOk");
+                    }));
+                    Assert.Contains(refused, s => s.Contains("店铺必须选择"));
+                    Assert.Equal(new[] { "1:Customer_ID=C001", "1:Customer_ID=C002" }, Rows(Main(work, "SPromoExCustomer")));
+                }
+                finally
+                {
+                    agent.SetValue(null, false, null);
+                }
+            });
+        }
+
+        #endregion
+    }
+}
