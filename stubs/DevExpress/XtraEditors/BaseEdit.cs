@@ -31,9 +31,6 @@ namespace DevExpress.XtraEditors
             set { SetEditValue(value); }
         }
 
-        /// <summary>Raised when EditValue changes, by code or by the user.</summary>
-        public event EventHandler EditValueChanged;
-
         /// <summary>The value as text; setting it sets EditValue.</summary>
         public override string Text
         {
@@ -58,13 +55,9 @@ namespace DevExpress.XtraEditors
             OnTextChanged(EventArgs.Empty);
         }
 
-        /// <summary>Called after EditValue changed; raises EditValueChanged.</summary>
+        /// <summary>Called after EditValue changed.</summary>
         protected virtual void OnEditValueChanged(object oldValue)
         {
-            if (EditValueChanged != null)
-            {
-                EditValueChanged(this, EventArgs.Empty);
-            }
         }
 
         /// <summary>The text shown for EditValue.</summary>
