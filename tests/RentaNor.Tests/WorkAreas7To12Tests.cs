@@ -14,10 +14,8 @@ namespace RentaNor.Tests
         #region Helpers
 
         /// <summary>Presses 是 where the dialog asks, else 确定.</summary>
-        private static void Yes(Form form)
-        {
-            Dialogs.Press(Ui.All(form).Any(c => c is IButtonControl && c.Text == "是" && c.Visible) ? "是" : "确定")(form);
-        }
+        private static readonly Action<Form> Yes = Safe(form =>
+            Dialogs.Press(Ui.All(form).Any(c => c is IButtonControl && c.Text == "是" && c.Visible) ? "是" : "确定")(form));
 
         private static PromoMainInfo Main(WorkArea work)
         {
@@ -69,10 +67,171 @@ namespace RentaNor.Tests
                 gv.SetRowCellValue(gv.FocusedRowHandle, (string)fieldsAndValues[i], fieldsAndValues[i + 1]);
         }
 
+        /// <summary>Clicks an item of a bar (新增, 修改, 删除 ...) inside a control.</summary>
+        private static void ClickBar(Control owner, string itemName)
+        {
+            Ui.All(owner).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Name == itemName).PerformClick();
+            Ui.Pump();
+        }
+
+        /// <summary>
+        /// An answer that closes its dialog (Cancel) instead of leaving it open when it fails, so that a
+        /// broken answer fails the test rather than hanging it; the failure is kept in Failed.
+        /// </summary>
+        private static Action<Form> Safe(Action<Form> answer)
+        {
+            return form =>
+            {
+                try
+                {
+                    answer(form);
+                }
+                catch (Exception ex)
+                {
+                    Failed = form.Text + ": " + ex.Message;
+                    form.DialogResult = DialogResult.Cancel;
+                }
+            };
+        }
+
+        [ThreadStatic]
+        private static string Failed;
+
+        /// <summary>Ticks exactly the rows of a pick list that show one of the values, then presses 确定.</summary>
+        private static Action<Form> Tick(params string[] values)
+        {
+            return Safe(form =>
+            {
+                DataGridView grid = Ui.All(form).OfType<DataGridView>().First(g => g.Columns.Contains("Select"));
+                foreach (DataGridViewRow row in grid.Rows)
+                {
+                    row.Cells["Select"].Value = row.Cells.Cast<DataGridViewCell>().Any(c => values.Contains(Convert.ToString(c.Value)));
+                }
+                Dialogs.Press("确定")(form);
+            });
+        }
+
+        /// <summary>
+        /// Answers the goods-condition picker (SelectGoods) by ticking goods numbers in the list its
+        /// goods button opens (answered by a Dialogs of its own: the outer one is busy meanwhile).
+        /// </summary>
+        private static Action<Form> PickGoods(params string[] goods)
+        {
+            return Safe(selectGoods =>
+            {
+                using (new Dialogs(Tick(goods)))
+                {
+                    Ui.All(Ui.Find<Control>(selectGoods, "bmsGoods")).OfType<Button>().First().PerformClick();
+                }
+                Dialogs.Press("确定(&O)")(selectGoods);
+            });
+        }
+
+        /// <summary>Adds (新增) or changes (修改, on the focused group) a goods condition of goods numbers.</summary>
+        private static void GoodsCondition(WorkArea work, string item, params string[] goods)
+        {
+            Failed = null;
+            using (new Dialogs(PickGoods(goods)))
+            {
+                ClickBar(work.Field<Control>("promoGoodsCondition1"), item);
+            }
+            Assert.Null(Failed);
+        }
+
+        private static GridView Groups(WorkArea work)
+        {
+            return work.Field<PromoGoodsCondition>("promoGoodsCondition1").gvDetail;
+        }
+
+        /// <summary>The rows the price grid shows (its filter applied).</summary>
+        private static string[] Shown(WorkArea work)
+        {
+            GridView gv = Grid(work);
+            return Enumerable.Range(0, gv.RowCount).Select(i => Convert.ToString(gv.GetRowCellValue(i, "Goods_No"))).ToArray();
+        }
+
+        /// <summary>Clicks a button of the work area after opening the tab it sits on, as a user must.</summary>
+        private static void Click(WorkArea work, string button)
+        {
+            Control control = work.Field<Control>(button);
+            Reveal(control);
+            ((IButtonControl)control).PerformClick();
+            Ui.Pump();
+        }
+
+        /// <summary>Opens the tab pages holding the control.</summary>
+        private static void Reveal(Control control)
+        {
+            for (Control c = control; c != null; c = c.Parent)
+            {
+                DevExpress.XtraTab.XtraTabPage page = c as DevExpress.XtraTab.XtraTabPage;
+                if (page != null)
+                    ((DevExpress.XtraTab.XtraTabControl)page.Parent).SelectedTabPage = page;
+            }
+            Ui.Pump();
+        }
+
+        /// <summary>A user's cell edit: the editor opened on the cell, text typed, posted. Returns the refusal, if any.</summary>
+        private static string Edit(GridView gv, int handle, string field, string text)
+        {
+            DataGridView grid = (DataGridView)gv.GridControl.Controls[0];
+            Reveal(grid);
+            gv.FocusedRowHandle = handle;
+            grid.CurrentCell = grid.Rows[handle].Cells[field];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            gv.PostEditor();
+            Ui.Pump();
+            return grid.CurrentCell.ErrorText;
+        }
+
+        /// <summary>Answers Mono's file dialog as a user: the file name typed, then Open (its accept button).</summary>
+        private static Action<Form> OpenFile(string path)
+        {
+            return Safe(form =>
+            {
+                ComboBox name = Ui.All(form).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
+                name.Text = path;
+                ((Button)form.AcceptButton).PerformClick();
+            });
+        }
+
+        /// <summary>Writes a small workbook (first sheet named sheet) with the given rows, the first being the header.</summary>
+        private static string Workbook(string file, string sheet, params object[][] rows)
+        {
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), file);
+            NPOI.SS.UserModel.IWorkbook book = file.EndsWith(".xlsx") ? (NPOI.SS.UserModel.IWorkbook)new NPOI.XSSF.UserModel.XSSFWorkbook() : new NPOI.HSSF.UserModel.HSSFWorkbook();
+            NPOI.SS.UserModel.ISheet page = book.CreateSheet(sheet);
+            for (int r = 0; r < rows.Length; r++)
+            {
+                NPOI.SS.UserModel.IRow row = page.CreateRow(r);
+                for (int c = 0; c < rows[r].Length; c++)
+                {
+                    if (rows[r][c] is string)
+                        row.CreateCell(c).SetCellValue((string)rows[r][c]);
+                    else if (rows[r][c] != null)
+                        row.CreateCell(c).SetCellValue(Convert.ToDouble(rows[r][c]));
+                }
+            }
+            using (System.IO.FileStream fs = new System.IO.FileStream(path, System.IO.FileMode.Create))
+                book.Write(fs);
+            return path;
+        }
+
+        /// <summary>The text of a cell of the first sheet of a workbook file.</summary>
+        private static string CellText(string path, string sheet, int row, int column)
+        {
+            using (System.IO.FileStream fs = new System.IO.FileStream(path, System.IO.FileMode.Open, System.IO.FileAccess.Read))
+            {
+                NPOI.SS.UserModel.ICell cell = NPOI.SS.UserModel.WorkbookFactory.Create(fs).GetSheet(sheet).GetRow(row).GetCell(column);
+                return cell == null ? null : cell.ToString();
+            }
+        }
+
         /// <summary>Searches the bill with the lookup bar's 查找 (FindPromo) and picks it in the list (Display).</summary>
         private static void FindAndDisplay(WorkArea work, string bill)
         {
-            using (new Dialogs(Dialogs.Do<FindPromo>(f =>
+            using (new Dialogs(Safe(f =>
             {
                 Ui.Find<Control>(f, "txtID").Text = bill;
                 Dialogs.Press("确定")(f);
@@ -92,7 +251,7 @@ namespace RentaNor.Tests
         /// The cycle every type offers: save, find and display as saved, modify, post, cancel, copy
         /// (own bill) and delete, each as the tool bar allows it.
         /// </summary>
-        private static void Cycle(string form, Action<WorkArea> rows, string table, Action<DataTable> shown)
+        private static void Cycle(string form, Action<WorkArea> rows, string table, Action<WorkArea, DataTable> shown)
         {
             Ui.Run(() =>
             {
@@ -105,7 +264,7 @@ namespace RentaNor.Tests
                 Assert.Equal("促销" + form, Main(other).Description);
                 DataTable grid = (DataTable)other.Field<DevExpress.XtraGrid.GridControl>("dgPromo").DataSource;
                 Assert.Equal(SPromoEx.SelectByID(bill).Tables[table].Rows.Count, grid.Rows.Count);
-                shown(grid);
+                shown(other, grid);
 
                 other.Press("Modify");
                 Main(other).Description = "改过";
@@ -135,13 +294,407 @@ namespace RentaNor.Tests
 
         #endregion
 
+        #region Jobs of some types
+
+        /// <summary>
+        /// 7: each goods-condition group has its price rows, built from the goods' list prices when the
+        /// condition is added or changed and dropped with it; focusing a group shows only its rows.
+        /// </summary>
+        [Fact]
+        public void RetailPriceRowsFollowGoodsGroups()
+        {
+            Ui.Run(() =>
+            {
+                WorkArea work = WorkArea.Start("FormPromotions7");
+                PressYes(work, "Add");
+                GoodsCondition(work, "barItemAdd", "G1001", "G1002");
+                GoodsCondition(work, "barItemAdd", "G2001");
+                Assert.Equal(new[] { "G2001" }, Shown(work));
+                Groups(work).FocusedRowHandle = 0;
+                Ui.Pump();
+                Assert.Equal(new[] { "G1001", "G1002" }, Shown(work));
+                Assert.Equal(299m, Convert.ToDecimal(Grid(work).GetRowCellValue(1, "UnitPrice")));
+                Assert.Equal(false, Grid(work).GetRowCellValue(1, "IsDiscount"));
+
+                GoodsCondition(work, "barItemModify", "G1001", "G1003");
+                Assert.Equal(new[] { "G1001", "G1003" }, Shown(work));
+                Assert.Equal(199m, Convert.ToDecimal(Grid(work).GetRowCellValue(1, "UnitPrice")));
+
+                Groups(work).FocusedRowHandle = 1;
+                using (new Dialogs(Yes))
+                {
+                    ClickBar(work.Field<Control>("promoGoodsCondition1"), "barItemDelete");
+                }
+                DataTable rows = (DataTable)work.Field<DevExpress.XtraGrid.GridControl>("dgPromo").DataSource;
+                Assert.Equal(new[] { "G1001", "G1003" }, rows.Rows.Cast<DataRow>().Select(r => (string)r["Goods_No"]).ToArray());
+                Assert.Equal(1, Groups(work).RowCount);
+            });
+        }
+
+        /// <summary>
+        /// 7: a price typed for a goods sets its discount from the list price, a discount sets its
+        /// price; the unified button sets every row of the focused group (a discount above 1 refused).
+        /// </summary>
+        [Fact]
+        public void RetailPricePerGoodsAndUnified()
+        {
+            Ui.Run(() =>
+            {
+                WorkArea work = WorkArea.Start("FormPromotions7");
+                PressYes(work, "Add");
+                Main(work).Priority = "1";
+                GoodsCondition(work, "barItemAdd", "G1001", "G1002");
+                GoodsCondition(work, "barItemAdd", "G2001");
+                Groups(work).FocusedRowHandle = 0;
+                Ui.Pump();
+                GridView gv = Grid(work);
+
+                Assert.Equal("", Edit(gv, 0, "UnitPrice", "49.5"));
+                Assert.Equal(0.5m, Convert.ToDecimal(gv.GetRowCellValue(0, "Discount")));
+
+                work.Field<DevExpress.XtraEditors.CheckEdit>("chkDiscount").Checked = true;
+                work.Field<Control>("txtData").Text = "1.5";
+                using (Dialogs dialogs = new Dialogs(Yes))
+                {
+                    Click(work, "btnOK");
+                    Assert.Contains(dialogs.Seen, t => t.Contains("折扣不能大于1"));
+                }
+                work.Field<Control>("txtData").Text = "0.8";
+                Click(work, "btnOK");
+                Assert.Equal(new[] { 79.2m, 239.2m }, new[] { 0, 1 }.Select(i => Convert.ToDecimal(gv.GetRowCellValue(i, "UnitPrice"))).ToArray());
+                Assert.Equal(true, gv.GetRowCellValue(1, "IsDiscount"));
+
+                Assert.Equal("", Edit(gv, 1, "Discount", "0.5"));
+                Assert.Equal(149.5m, Convert.ToDecimal(gv.GetRowCellValue(1, "UnitPrice")));
+
+                work.Field<DevExpress.XtraEditors.CheckEdit>("chkDiscount").Checked = false;
+                work.Field<Control>("txtData").Text = "88";
+                Click(work, "btnOK");
+                Assert.Equal(false, gv.GetRowCellValue(0, "IsDiscount"));
+
+                Assert.Contains("保存成功", PressYes(work, "Save"));
+                DataTable stored = SPromoEx.SelectByID(Main(work).SPromoID).Tables["SPromoExSpType7"];
+                Assert.Equal(88m, Convert.ToDecimal(stored.Select("Goods_No = 'G1002'")[0]["UnitPrice"]));
+                Assert.Equal(399m, Convert.ToDecimal(stored.Select("Goods_No = 'G2001'")[0]["UnitPrice"]));
+            });
+        }
+
+        /// <summary>
+        /// 7: the Excel import (货号, 零售价) adds one goods group with the sheet's prices; goods the
+        /// user has no brand right for are refused with a message.
+        /// </summary>
+        [Fact]
+        public void RetailPriceExcelImport()
+        {
+            string file = Workbook("t3-retail.xls", "Sheet1", new object[] { "货号", "零售价" }, new object[] { "G1001", 79 }, new object[] { "G2002", 200 });
+            Ui.Run(() =>
+            {
+                WorkArea work = WorkArea.StartAs("clerk", "FormPromotions7");
+                PressYes(work, "Add");
+                Main(work).Priority = "1";
+                Failed = null;
+                using (Dialogs dialogs = new Dialogs(OpenFile(file), Yes))
+                {
+                    Click(work, "btnBatchImport");
+                    Assert.Null(Failed);
+                    Assert.Contains(dialogs.Seen, t => t.Contains("存在货号导入失败"));
+                }
+                DataTable rows = (DataTable)work.Field<DevExpress.XtraGrid.GridControl>("dgPromo").DataSource;
+                DataRow row = rows.Rows.Cast<DataRow>().Single();
+                Assert.Equal("G1001", row["Goods_No"]);
+                Assert.Equal(79m, Convert.ToDecimal(row["UnitPrice"]));
+                Assert.Equal(0.798m, Convert.ToDecimal(row["Discount"]));
+                Assert.Equal(1, Groups(work).RowCount);
+                Assert.Equal("货号", Groups(work).GetRowCellValue(0, "FieldCaption"));
+            });
+        }
+
+        /// <summary>11: the payment is chosen from the server's list ("ID：Name"), stored by ID and shown with its name.</summary>
+        [Fact]
+        public void PaymentChosenFromListAndJoinedBack()
+        {
+            Ui.Run(() =>
+            {
+                WorkArea work = WorkArea.Start("FormPromotions11");
+                PressYes(work, "Add");
+                Main(work).Priority = "1";
+                GridView gv = Grid(work);
+                gv.AddNewRow();
+                Assert.Equal(new[] { "01：现金", "02：银行卡", "03：代用券", "04：储值卡" },
+                    ((DevExpress.XtraEditors.Repository.RepositoryItemComboBox)gv.Columns["PaymentID"].ColumnEdit).Items.Cast<object>().Select(Convert.ToString).ToArray());
+                Assert.Equal("没有此付款方式", Edit(gv, 0, "PaymentID", "09：无"));
+                Assert.Equal("", Edit(gv, 0, "PaymentID", "04：储值卡"));
+                Assert.Equal("储值卡", gv.GetRowCellValue(0, "PaymentName"));
+                Assert.Equal("", Edit(gv, 0, "Discount", "0.9"));
+                Assert.Contains("保存成功", PressYes(work, "Save"));
+                string bill = Main(work).SPromoID;
+                Assert.Equal("04", SPromoEx.SelectByID(bill).Tables["SPromoExSpType11"].Rows[0]["PaymentID"]);
+                Assert.Equal("储值卡", Grid(work).GetRowCellValue(0, "PaymentName"));
+            });
+        }
+
+        /// <summary>12: Enter in the goods cell opens the goods picker; the chosen goods fills number and name.</summary>
+        [Fact]
+        public void PointsGoodsPickedWithEnter()
+        {
+            Ui.Run(() =>
+            {
+                WorkArea work = WorkArea.Start("FormPromotions12");
+                PressYes(work, "Add");
+                GridView gv = Grid(work);
+                DataGridView grid = (DataGridView)gv.GridControl.Controls[0];
+                Reveal(grid);
+                grid.CurrentCell = grid.Rows[0].Cells["Goods_No"];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "G2";
+                Failed = null;
+                using (new Dialogs(Safe(f =>
+                {
+                    Ui.Find<TextBox>(f, "txtFilter").Text = "G2002";
+                    Dialogs.Press("确定")(f);
+                })))
+                {
+                    Message enter = Message.Create(grid.EditingControl.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero);
+                    grid.EditingControl.PreProcessMessage(ref enter);
+                    Ui.Pump();
+                }
+                Assert.Null(Failed);
+                Assert.Equal("G2002", gv.GetRowCellValue(0, "Goods_No"));
+                Assert.Equal("女式雪纺衬衫", gv.GetRowCellValue(0, "Goods_Name"));
+            });
+        }
+
+        /// <summary>
+        /// 12: the Import button reads the chosen sheet, adds the rows that pass (grade exists, goods
+        /// within the user's brand rights) and writes each row's result into column 5 of the same file.
+        /// </summary>
+        [Fact]
+        public void PointsImportFromExcelWritesResults()
+        {
+            string file = Workbook("t3-points.xlsx", "积分", new object[] { "等级", "积分", "金额", "货号" },
+                new object[] { "03", 800, 10, "G1002" },
+                new object[] { "09", 100, 0, "G1001" },
+                new object[] { "02", "多", 0, "G1001" },
+                new object[] { "01", 300, 0, "G2001" });
+            Ui.Run(() =>
+            {
+                WorkArea work = WorkArea.StartAs("clerk", "FormPromotions12");
+                PressYes(work, "Add");
+                Failed = null;
+                using (Dialogs dialogs = new Dialogs(OpenFile(file), Safe(f =>
+                {
+                    Ui.Find<ComboBox>(f, "cboSheet").Text = "积分";
+                    Dialogs.Press("确定")(f);
+                }), Yes))
+                {
+                    Click(work, "btnImport");
+                    Assert.Null(Failed);
+                    Assert.Contains(dialogs.Seen, t => t.Contains("部分导入失败"));
+                }
+                DataTable rows = (DataTable)work.Field<DevExpress.XtraGrid.GridControl>("dgPromo").DataSource;
+                DataRow row = rows.Rows.Cast<DataRow>().Single();
+                Assert.Equal(new object[] { "03", 800m, "G1002", "修身牛仔裤", 10m }, new[] { row["VipGrade"], Convert.ToDecimal(row["IntegralAmount"]), row["Goods_No"], row["Goods_Name"], Convert.ToDecimal(row["Surcharge"]) });
+                Assert.Equal(new[] { "", "VIP等级不存在", "积分无效", "货号不存在或者没有该货号的权限" }, new[] { 1, 2, 3, 4 }.Select(r => CellText(file, "积分", r, 4)).ToArray());
+            });
+        }
+
+        #endregion
+
+        #region Rules the forms rest on
+
+        private static void Key(WorkArea work, Keys key)
+        {
+            DataGridView grid = (DataGridView)Grid(work).GridControl.Controls[0];
+            Reveal(grid);
+            Message down = Message.Create(grid.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+            grid.PreProcessMessage(ref down);
+            Ui.Pump();
+        }
+
+        /// <summary>
+        /// Method rows (the same handlers in 8 to 12): Down on the last row adds a row with zero
+        /// defaults, a repeated quantity is refused in the cell, Delete removes the row after asking.
+        /// </summary>
+        [Fact]
+        public void MethodRowsAddedCheckedAndDeletedByKeys()
+        {
+            Ui.Run(() =>
+            {
+                WorkArea work = WorkArea.Start("FormPromotions8");
+                PressYes(work, "Add");
+                GridView gv = Grid(work);
+                Key(work, Keys.Down);
+                Assert.Equal(1, gv.RowCount);
+                Assert.Equal(0m, Convert.ToDecimal(gv.GetRowCellValue(0, "ConditionQuantity")));
+                Assert.Equal(0m, Convert.ToDecimal(gv.GetRowCellValue(0, "Price")));
+                Assert.Equal("", Edit(gv, 0, "ConditionQuantity", "3"));
+                Key(work, Keys.Down);
+                Assert.Equal(2, gv.RowCount);
+                Assert.Equal("数量(条件)不能重复,请检查！", Edit(gv, 1, "ConditionQuantity", "3"));
+                Assert.Equal("", Edit(gv, 1, "ConditionQuantity", "5"));
+                Assert.Equal(5m, Convert.ToDecimal(gv.GetRowCellValue(1, "ConditionQuantity")));
+                using (new Dialogs(Dialogs.Press("否")))
+                {
+                    Key(work, Keys.Delete);
+                }
+                Assert.Equal(2, gv.RowCount);
+                using (new Dialogs(Yes))
+                {
+                    Key(work, Keys.Delete);
+                }
+                Assert.Equal(new object[] { 3m }, Enumerable.Range(0, gv.RowCount).Select(i => (object)Convert.ToDecimal(gv.GetRowCellValue(i, "ConditionQuantity"))).ToArray());
+            });
+        }
+
+        /// <summary>The save checks refuse (nothing stored) until the header and the type's rows are right.</summary>
+        [Fact]
+        public void SaveChecksRefuse()
+        {
+            Ui.Run(() =>
+            {
+                WorkArea work = WorkArea.Start("FormPromotions8");
+                PressYes(work, "Add");
+                PromoMainInfo main = Main(work);
+                string bill = main.SPromoID;
+                Assert.Contains("优先级必须设置", PressYes(work, "Save"));
+                main.Priority = "1";
+                main.LapseDate = main.TakeEffectDate.AddDays(-1);
+                Assert.Contains("失效日期不能小于生效日期", PressYes(work, "Save"));
+                main.LapseDate = main.TakeEffectDate;
+                main.BalanceDiscount = 0;
+                Assert.Contains("商场额计算折扣要大于0并且不能大于1", PressYes(work, "Save"));
+                main.BalanceDiscount = 1;
+                Assert.Contains("请设置数量条件价格", PressYes(work, "Save"));
+                Row(Grid(work), "ConditionQuantity", 2, "Price", 0);
+                Assert.Contains("请设置数量条件价格", PressYes(work, "Save"));
+                Grid(work).SetRowCellValue(0, "Price", 50);
+                using (Dialogs dialogs = new Dialogs(Dialogs.Press("否")))
+                {
+                    work.Press("Save");
+                    Assert.Equal(new[] { "询问: 没有选择促销店铺，是否按所有店铺进行促销?" }, dialogs.Seen);
+                }
+                Assert.Null(Header(bill));
+                Assert.True(work.Offers("Save"));
+
+                // Type rules: 9 needs the birthday month or day, 11 a payment, 12 grade, points and goods, 7 goods rows.
+                WorkArea birthday = WorkArea.Start("FormPromotions9");
+                PressYes(birthday, "Add");
+                Main(birthday).Priority = "1";
+                Row(Grid(birthday), "ConditionQuantity", 1, "Discount", 0.8m);
+                Assert.Contains("‘生日当月’或‘生日当日’必须设置一个", PressYes(birthday, "Save"));
+                WorkArea payment = WorkArea.Start("FormPromotions11");
+                PressYes(payment, "Add");
+                Main(payment).Priority = "1";
+                Row(Grid(payment), "Discount", 0.9m);
+                Assert.DoesNotContain("保存成功", PressYes(payment, "Save"));
+                WorkArea points = WorkArea.Start("FormPromotions12");
+                PressYes(points, "Add");
+                Main(points).Priority = "1";
+                Cells(Grid(points), "VipGrade", "03", "IntegralAmount", 100);
+                Assert.Contains("VIP卡等级，积分和货号", PressYes(points, "Save"));
+                WorkArea retail = WorkArea.Start("FormPromotions7");
+                PressYes(retail, "Add");
+                Main(retail).Priority = "1";
+                Assert.Contains("请设置促销方式", PressYes(retail, "Save"));
+                Assert.Empty(Torvoza.Fgs.Agent.Generic.GetTableData("SPromoEx").Rows);
+            });
+        }
+
+        /// <summary>
+        /// Without rights to every store of a bill (clerk, all-store bill), the clerk cannot save, post,
+        /// delete, open the method tab or cancel (button hidden without the right), nor copy another's bill.
+        /// </summary>
+        [Fact]
+        public void StoreRightsRefusals()
+        {
+            Ui.Run(() =>
+            {
+                WorkArea admin = WorkArea.Start("FormPromotions11");
+                string bill = SaveNew(admin, "全部店铺", w => Row(Grid(w), "PaymentID", "01", "Discount", 0.9m));
+
+                WorkArea clerk = WorkArea.StartAs("clerk", "FormPromotions11", bill);
+                Assert.Equal(bill, Main(clerk).SPromoID);
+                Assert.False(Ui.Find<Control>(clerk.Console, "btnCancel").Visible);
+                Assert.Contains("店铺权限不足，不允许审核!", PressYes(clerk, "Post"));
+                Assert.Contains("不能复制非当前用户制作的单!", PressYes(clerk, "Copy"));
+                Assert.Contains("店铺权限不足，不允许删除!", PressYes(clerk, "Delete"));
+                using (Dialogs dialogs = new Dialogs(Yes))
+                {
+                    clerk.Field<DevExpress.XtraTab.XtraTabControl>("tabControlDorvitec1").SelectedTabPage = clerk.Field<DevExpress.XtraTab.XtraTabPage>("tabPromo");
+                    Ui.Pump();
+                    Assert.Contains(dialogs.Seen, t => t.Contains("店铺权限不足，不允许查看!"));
+                }
+                Assert.NotEqual(clerk.Field<DevExpress.XtraTab.XtraTabPage>("tabPromo"), clerk.Field<DevExpress.XtraTab.XtraTabControl>("tabControlDorvitec1").SelectedTabPage);
+                DataRow header = Header(bill);
+                Assert.False(Convert.ToBoolean(header["Posted"]));
+                Assert.Equal(1, Torvoza.Fgs.Agent.Generic.GetTableData("SPromoEx").Rows.Count);
+
+                PressYes(clerk, "Add");
+                Main(clerk).Priority = "1";
+                Row(Grid(clerk), "PaymentID", "01", "Discount", 0.9m);
+                Assert.Contains("当前用户的店铺权限不足，不允许保存", PressYes(clerk, "Save"));
+                Assert.Equal(1, Torvoza.Fgs.Agent.Generic.GetTableData("SPromoEx").Rows.Count);
+            });
+        }
+
+        /// <summary>
+        /// Overlap is chosen only while modifying (FormGetOverlap) and saved with the bill; Reset drops
+        /// unsaved edits; Close closes the console.
+        /// </summary>
+        [Fact]
+        public void OverlapResetAndClose()
+        {
+            Ui.Run(() =>
+            {
+                WorkArea work = WorkArea.Start("FormPromotions10");
+                string first = SaveNew(work, "第一张", w => Row(Grid(w), "ConditionQuantity", 2, "SPromoQuantity", 1, "Price", 1));
+                string second = SaveNew(work, "第二张", w => Row(Grid(w), "ConditionQuantity", 2, "SPromoQuantity", 1, "Price", 1));
+                Control repeat = work.Field<Control>("btnRepeat");
+                Assert.False(repeat.Enabled);
+                work.Press("Modify");
+                Assert.True(repeat.Enabled);
+                using (new Dialogs(Safe(f =>
+                {
+                    GridView promotions = Ui.Find<DevExpress.XtraGrid.GridControl>(f, "dgPromotions").MainView as GridView;
+                    Assert.Equal(1, promotions.RowCount);
+                    promotions.SetRowCellValue(0, "Select", true);
+                    Dialogs.Press("确定")(f);
+                })))
+                {
+                    Click(work, "btnRepeat");
+                }
+                Main(work).Description = "改了";
+                PressYes(work, "Save");
+                Assert.Equal(first, SPromoEx.SelectByID(second).Tables["SPromoExOverlap"].Rows[0]["OverlapSPromoID"]);
+
+                work.Press("Modify");
+                Main(work).Description = "不要了";
+                PressYes(work, "Reset");
+                Assert.Equal("改了", Main(work).Description);
+                Assert.Equal("改了", Header(second)["Description"]);
+                Assert.True(work.Offers("Modify"));
+
+                work.Press("Close");
+                Assert.False(work.Console.Visible);
+            });
+        }
+
+        #endregion
+
         #region One bill cycle per work area
+
+        [Fact]
+        public void RetailPriceBillCycle()
+        {
+            Cycle("FormPromotions7", w => GoodsCondition(w, "barItemAdd", "G1001", "G2001"), "SPromoExSpType7",
+                (w, t) => Assert.Equal(399m, Convert.ToDecimal(t.Select("Goods_No = 'G2001'")[0]["UnitPrice"])));
+        }
 
         [Fact]
         public void QuantitySpecialPriceBillCycle()
         {
             Cycle("FormPromotions8", w => Row(Grid(w), "ConditionQuantity", 3, "Price", 99), "SPromoExSpType8",
-                t => Assert.Equal(99m, Convert.ToDecimal(t.Rows[0]["Price"])));
+                (w, t) => Assert.Equal(99m, Convert.ToDecimal(t.Rows[0]["Price"])));
         }
 
         [Fact]
@@ -152,21 +705,29 @@ namespace RentaNor.Tests
                 w.Field<DevExpress.XtraEditors.CheckEdit>("chkBirthdayMonth").Checked = true;
                 Row(Grid(w), "ConditionQuantity", 1, "Discount", 0.8m);
             }, "SPromoExSpType9",
-                t => Assert.Equal(0.8m, Convert.ToDecimal(t.Rows[0]["Discount"])));
+                (w, t) => Assert.Equal(0.8m, Convert.ToDecimal(t.Rows[0]["Discount"])));
         }
 
         [Fact]
         public void BuyOneGetOneBillCycle()
         {
-            Cycle("FormPromotions10", w => Row(Grid(w), "ConditionQuantity", 2, "SPromoQuantity", 1, "Price", 1), "SPromoExSpType10",
-                t => Assert.Equal(1m, Convert.ToDecimal(t.Rows[0]["SPromoQuantity"])));
+            // The sort rule (促销排序规则) is kept with the bill.
+            Cycle("FormPromotions10", w =>
+            {
+                w.Field<DevExpress.XtraEditors.ComboBoxEdit>("cmbPriceSortType").SelectedIndex = 1;
+                Row(Grid(w), "ConditionQuantity", 2, "SPromoQuantity", 1, "Price", 1);
+            }, "SPromoExSpType10", (w, t) =>
+            {
+                Assert.Equal(1m, Convert.ToDecimal(t.Rows[0]["SPromoQuantity"]));
+                Assert.Equal("吊牌价", w.Field<DevExpress.XtraEditors.ComboBoxEdit>("cmbPriceSortType").Text);
+            });
         }
 
         [Fact]
         public void PaymentDiscountBillCycle()
         {
             Cycle("FormPromotions11", w => Row(Grid(w), "PaymentID", "02", "Discount", 0.95m), "SPromoExSpType11",
-                t => Assert.Equal("银行卡", t.Rows[0]["PaymentName"]));
+                (w, t) => Assert.Equal("银行卡", t.Rows[0]["PaymentName"]));
         }
 
         [Fact]
@@ -174,7 +735,7 @@ namespace RentaNor.Tests
         {
             // Add leaves one blank row to fill.
             Cycle("FormPromotions12", w => Cells(Grid(w), "VipGrade", "03", "IntegralAmount", 500, "Goods_No", "G1001", "Goods_Name", "纯棉圆领T恤"), "SPromoExSpType12",
-                t => Assert.Equal("G1001", t.Rows[0]["Goods_No"]));
+                (w, t) => Assert.Equal("G1001", t.Rows[0]["Goods_No"]));
         }
 
         #endregion
