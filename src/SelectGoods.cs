@@ -451,7 +451,7 @@ namespace RentaNor
             // The designer sets HideTextEditor, and this overrides it with the standard text style
             // before the control is initialised.
             this.bmsGoods.Properties.TextEditStyle = TextEditStyles.Standard;
-            BusinessControlComm.InitGoodsMultiSelectControl(this.bmsGoods, false, null, false);
+            BusinessControlComm.InitGoodsMultiSelectControl(this.bmsGoods, false, goodsFilter, false);
 
             // Earlier choices are restored only after the goods control is initialised, because
             // SetData reaches into its filter controls.

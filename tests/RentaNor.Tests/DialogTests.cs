@@ -175,6 +175,12 @@ namespace RentaNor.Tests
             return work.Field<PromoMainInfo>("promoMainInfo1").SPromoID;
         }
 
+        /// <summary>The value of a bill option (SPromoExProp Name/Value), as text.</summary>
+        internal static string Option(DataTable prop, string name)
+        {
+            return prop.Rows.Cast<DataRow>().Where(r => Convert.ToString(r["Name"]) == name).Select(r => Convert.ToInt32(r["Value"]).ToString()).FirstOrDefault();
+        }
+
         internal static DataTable Main(WorkArea work, string table)
         {
             return Get<DataSet>(work.Area, "_DsMain").Tables[table];
@@ -337,6 +343,230 @@ namespace RentaNor.Tests
                 {
                     agent.SetValue(null, false, null);
                 }
+            });
+        }
+
+        #endregion
+        #region J3 J4 goods
+
+        [Fact]
+        public void GoodsConditionGroupsKeepGoodsNumbersAloneAndTheGroupType()
+        {
+            Ui.Run(() =>
+            {
+                WorkArea work = WorkArea.Start("FormPromotions3");
+                NewBill(work, "货品条件");
+                PromoGoodsCondition control = work.Field<PromoGoodsCondition>("promoGoodsCondition1");
+                List<string> refused = null;
+                Answer(() => Bar(control, "barItemAdd"), Dialogs.Do<SelectGoods>(f =>
+                {
+                    Answer(() => Pick(f, "bteBrand"), Tick("风尚"));
+                    Answer(() => Pick(f, "bmsGoods"), Tick("G2001"));
+                    refused = Answer(() => Press(f, "btnOk"), Dialogs.Press("确定"));
+                    Assert.True(f.Visible);
+                    Ui.Find<Control>(f, "bteBrand").Text = "";
+                    Press(f, "btnOk");
+                }));
+                Assert.Contains(refused, s => s.Contains("货号不能和其他条件同时存在"));
+                Answer(() => Bar(control, "barItemAdd"), Dialogs.Do<SelectGoods>(f =>
+                {
+                    Answer(() => Pick(f, "bteCategory"), Tick("上衣"));
+                    Answer(() => Pick(f, "bteSupplier"), Tick("SP01"));
+                    Answer(() => Pick(f, "bteNewOld"), Tick("新品"));
+                    Answer(() => Pick(f, "bteProperty"), Tick("正价"));
+                    Press(f, "btnOk");
+                }));
+                DataTable rows = Main(work, "SPromoExGoodsCondition");
+                Assert.Equal(new[] { "1:Goods_No=G2001", "2:Category=上衣", "2:Supply_No=SP01", "2:NewOld=新品", "2:Property=正价" }, Rows(rows));
+
+                // Modify reopens the group's goods numbers; Cancel keeps the group.
+                control.gvDetail.FocusedRowHandle = 0;
+                Answer(() => Bar(control, "barItemModify"), Dialogs.Do<SelectGoods>(f =>
+                {
+                    Assert.Equal("G2001", Ui.Find<Control>(f, "bmsGoods").Text);
+                    Press(f, "btnCancel");
+                }));
+                Assert.Equal(5, Rows(rows).Count);
+
+                Ui.Find<RadioButton>(control, "rdoGroupType2").Checked = true;
+                string bill = Save(work);
+                DataSet stored = Torvoza.Fgs.Agent.SPromoEx.SelectByID(bill);
+                Assert.Equal(5, Rows(stored.Tables["SPromoExGoodsCondition"]).Count);
+                Assert.Equal("2", Option(stored.Tables["SPromoExProp"], "GoodsConditionGroupType"));
+            });
+        }
+
+        [Fact]
+        public void BundleGoodsConditionsNeedABundleAndShareTheQuantity()
+        {
+            Ui.Run(() =>
+            {
+                WorkArea work = WorkArea.Start("FormPromotions24");
+                Answer(() => work.Press("Add"), Yes);
+                PromoGoodsCondition24 control = work.Field<PromoGoodsCondition24>("promoGoodsCondition1");
+                List<string> seen = Answer(() => Bar(control, "barItemAdd"), Dialogs.Press("确定"));
+                Assert.Contains(seen, s => s.Contains("必须先增加套餐"));
+
+                GridView bundles = work.Field<GridView>("gvPromo");
+                bundles.AddNewRow();
+                Ui.Pump();
+                object first = bundles.GetFocusedRowCellValue("ID");
+                Answer(() => Bar(control, "barItemAdd"), Dialogs.Do<SelectGoods>(f =>
+                {
+                    Answer(() => Pick(f, "bteBrand"), Tick("风尚"));
+                    Answer(() => Pick(f, "bteSeason"), Tick("夏"));
+                    Press(f, "btnOk");
+                }));
+                GridView view = Get<GridView>(control, "gvDetail");
+                Assert.Equal(1, view.RowCount);
+                DataGridView grid = (DataGridView)Get<Control>(control, "dgDetail").Controls[0];
+                grid.CurrentCell = grid.Rows[0].Cells["Quantity"];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "2";
+                view.PostEditor();
+                DataTable rows = control.DataSource;
+                Assert.Equal(new[] { "2", "2" }, rows.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["Quantity"]).ToString("0")).ToArray());
+                Assert.All(rows.Rows.Cast<DataRow>(), r => Assert.Equal(Convert.ToString(first), Convert.ToString(r["ID"])));
+
+                bundles.AddNewRow();
+                Ui.Pump();
+                Assert.Equal(0, view.RowCount);
+                bundles.FocusedRowHandle = 0;
+                Ui.Pump();
+                Assert.Equal(1, view.RowCount);
+            });
+        }
+
+        #endregion
+
+        #region J5 J6 VIP, options, audit strip
+
+        [Fact]
+        public void VipConditionsTakeGradeAndSexOrSingleVips()
+        {
+            Ui.Run(() =>
+            {
+                WorkArea work = WorkArea.Start("FormPromotions3");
+                NewBill(work, "会员条件");
+                PromoVIPCondition control = work.Field<PromoVIPCondition>("promoVIPCondition1");
+                List<string> refused = null;
+                Answer(() => Bar(control, "barItemAdd"), Dialogs.Do<SelectVIP>(f =>
+                {
+                    Answer(() => Pick(f, "bcmVipGrade"), Tick("03"));
+                    Answer(() => Pick(f, "bcmSex"), Tick("女"));
+                    Press(f, "btnOk");
+                }));
+                Answer(() => Bar(control, "barItemAdd"), Dialogs.Do<SelectVIP>(f =>
+                {
+                    Answer(() => Pick(f, "bcmSex"), Tick("男"));
+                    Answer(() => Pick(f, "bmsVip"), Tick("V0001", "V0003"));
+                    refused = Answer(() => Press(f, "btnOk"), Dialogs.Press("确定"));
+                    Answer(() => Pick(f, "bcmSex"), Dialogs.Do<Form>(m =>
+                    {
+                        Ui.Find<DataGridView>(m, "gridSelect").Rows.Cast<DataGridViewRow>().ToList().ForEach(r => r.Cells["Select"].Value = false);
+                        Dialogs.Press("确定")(m);
+                    }));
+                    Press(f, "btnOk");
+                }));
+                Assert.Contains(refused, s => s.Contains("VIP不能和其他条件同时存在"));
+                Assert.Equal(new[] { "1:VipGrade=03", "1:Sex=女", "2:Vip=V0001", "2:Vip=V0003" }, Rows(Main(work, "SPromoExVip")));
+
+                GridView view = Get<GridView>(control, "gvVIPCondition");
+                view.FocusedRowHandle = 1;
+                Answer(() => Raise((Control)Get<Control>(control, "dgVIPCondition").Controls[0], "OnDoubleClick", EventArgs.Empty), Dialogs.Do<SelectVIP>(f =>
+                {
+                    Assert.Equal("V0001,V0003", Ui.Find<Control>(f, "bmsVip").Text);
+                    Press(f, "btnCancel");
+                }));
+                view.FocusedRowHandle = 0;
+                Answer(() => Bar(control, "barItemDelete"), Dialogs.Press("是"));
+                Assert.Equal(new[] { "2:Vip=V0001", "2:Vip=V0003" }, Rows(Main(work, "SPromoExVip")));
+            });
+        }
+
+        [Fact]
+        public void OptionsAreStoredAndTheAuditStripShowsWhoDidWhat()
+        {
+            Ui.Run(() =>
+            {
+                WorkArea work = WorkArea.Start("FormPromotions3");
+                NewBill(work, "选项");
+                PromoOptions options = work.Field<PromoOptions>("promoOptions1");
+                Ui.Find<CheckEdit>(options, "chkOnlyVip").Checked = true;
+                Ui.Find<CheckEdit>(options, "chkCantUseValueCard").Checked = true;
+                string bill = Save(work);
+                DataTable prop = Torvoza.Fgs.Agent.SPromoEx.SelectByID(bill).Tables["SPromoExProp"];
+                Assert.Equal("1", Option(prop, "OnlyVip"));
+                Assert.Equal("1", Option(prop, "CantUseValueCard"));
+                Assert.Equal("0", Option(prop, "VipNotDiscount"));
+
+                Answer(() => work.Press("Post"), Yes);
+                ShowDataControl strip = work.Field<ShowDataControl>("showDataControl1");
+                Assert.Equal("admin/管理员", strip.lblOperator.Text);
+                Assert.Equal("admin/管理员", strip.lblPostUser.Text);
+                Assert.Equal(DateTime.Today.ToShortDateString(), strip.lblPostDate.Text);
+                Assert.Equal("", strip.lblCancelDate.Text);
+                Assert.True(options.OnlyVip);
+                Assert.False(options.CantExchange);
+            });
+        }
+
+        #endregion
+
+        #region J7 XtraForm1
+
+        [Fact]
+        public void XtraForm1PickersReopenWithTheLastChoice()
+        {
+            Ui.Run(() =>
+            {
+                Form form = Program.CreateStartForm(new[] { "XtraForm1" });
+                form.Show();
+                Ui.Pump();
+                List<string> years = null;
+                Answer(() => Pick(form, "buttonEditDorvitec1"), Dialogs.Do<Form>(m =>
+                {
+                    years = Ui.Find<DataGridView>(m, "gridSelect").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["Year"].Value)).ToList();
+                    Tick("2012")(m);
+                }));
+                Assert.Equal(new[] { "2011", "2012", "2013" }, years);
+                List<string> seen = Answer(() => Pick(form, "buttonEditDorvitec2"), Tick("3"));
+                Assert.Contains(seen, s => s.StartsWith("选择月份"));
+
+                IButtonControl stores = (IButtonControl)Ui.Find<Control>(form, "buttonDorvitec1");
+                Answer(() => stores.PerformClick(), Dialogs.Do<SelectCustomer>(f =>
+                {
+                    Answer(() => Pick(f, "bteCity"), Tick("广州"));
+                    Press(f, "btnOk");
+                }));
+                Answer(() => stores.PerformClick(), Dialogs.Do<SelectCustomer>(f =>
+                {
+                    Assert.Equal("广州", Ui.Find<Control>(f, "bteCity").Text);
+                    Answer(() => Pick(f, "bteCity"), Tick("深圳"));
+                    Press(f, "btnCancel");
+                }));
+                Answer(() => stores.PerformClick(), Dialogs.Do<SelectCustomer>(f =>
+                {
+                    Assert.Equal("广州", Ui.Find<Control>(f, "bteCity").Text);
+                    Press(f, "btnCancel");
+                }));
+
+                IButtonControl goods = (IButtonControl)Ui.Find<Control>(form, "buttonDorvitec2");
+                Answer(() => goods.PerformClick(), Dialogs.Do<SelectGoods>(f =>
+                {
+                    Answer(() => Pick(f, "bmsGoods"), Tick("G1001", "G1003"));
+                    Press(f, "btnOk");
+                }));
+                Answer(() => goods.PerformClick(), Dialogs.Do<SelectGoods>(f =>
+                {
+                    Assert.Equal("G1001,G1003", Ui.Find<Control>(f, "bmsGoods").Text);
+                    Answer(() => Pick(f, "bmsGoods"), Dialogs.Do<Form>(m =>
+                    {
+                        Assert.Equal(new[] { "G1001", "G1003" }, Ticked(m, "Goods_No"));
+                        Dialogs.Press("取消")(m);
+                    }));
+                    Press(f, "btnCancel");
+                }));
             });
         }
 
