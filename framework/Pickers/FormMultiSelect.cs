@@ -75,6 +75,7 @@ namespace Torvoza.Controls
             CancelButton = cancel;
 
             _Properties.DataSourceChanged += new EventHandler(OnDataSourceChanged);
+            _Properties.SelectedChanged += new EventHandler(OnSelectedChanged);
         }
 
         /// <summary>
@@ -120,6 +121,7 @@ namespace Torvoza.Controls
             if (disposing)
             {
                 _Properties.DataSourceChanged -= new EventHandler(OnDataSourceChanged);
+                _Properties.SelectedChanged -= new EventHandler(OnSelectedChanged);
             }
             base.Dispose(disposing);
         }
@@ -135,6 +137,15 @@ namespace Torvoza.Controls
                 }
             }
             _Grid.Bind(_Properties.SourceTable, fields, _Properties.KeyFields, selected);
+        }
+
+        private void OnSelectedChanged(object sender, EventArgs e)
+        {
+            // A choice set while the dialog is open (goods imported from a file) is shown ticked.
+            if (Visible)
+            {
+                BindList(_Properties.Selected);
+            }
         }
 
         private void OnDataSourceChanged(object sender, EventArgs e)

@@ -21,6 +21,11 @@ namespace Torvoza.Controls
         internal event EventHandler DataSourceChanged;
 
         /// <summary>
+        /// Raised when SetSelectData replaces the choice (an open dialog shows it).
+        /// </summary>
+        internal event EventHandler SelectedChanged;
+
+        /// <summary>
         /// The rows to choose from: a DataTable or a DataView.
         /// </summary>
         public object DataSource
@@ -166,11 +171,17 @@ namespace Torvoza.Controls
             if (data == null)
             {
                 _Selected = null;
-                return;
             }
-            _Selected = data.Copy();
-            _Selected.PrimaryKey = null;
-            _Selected.AcceptChanges();
+            else
+            {
+                _Selected = data.Copy();
+                _Selected.PrimaryKey = null;
+                _Selected.AcceptChanges();
+            }
+            if (SelectedChanged != null)
+            {
+                SelectedChanged(this, EventArgs.Empty);
+            }
         }
 
         /// <summary>

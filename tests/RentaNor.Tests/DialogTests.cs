@@ -361,7 +361,19 @@ namespace RentaNor.Tests
                 Answer(() => Bar(control, "barItemAdd"), Dialogs.Do<SelectGoods>(f =>
                 {
                     Answer(() => Pick(f, "bteBrand"), Tick("风尚"));
-                    Answer(() => Pick(f, "bmsGoods"), Tick("G2001"));
+                    // Goods numbers imported from a file through the goods filter's import button.
+                    string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "goods-import.csv");
+                    System.IO.File.WriteAllText(file, "货号,品名\nG2001,碎花连衣裙\nG1002,修身牛仔裤\n");
+                    Answer(() => Pick(f, "bmsGoods"), Dialogs.Do<Form>(m =>
+                    {
+                        Answer(() => ((IButtonControl)Ui.Find<Control>(m, "btnImportGoods")).PerformClick(), Dialogs.Do<Form>(d =>
+                        {
+                            Ui.All(d).OfType<ComboBox>().Last(c => c.GetType() == typeof(ComboBox)).Text = file;
+                            Dialogs.Press("Open")(d);
+                        }));
+                        Assert.Equal(new[] { "G1002", "G2001" }, Ticked(m, "Goods_No"));
+                        Dialogs.Press("确定")(m);
+                    }));
                     refused = Answer(() => Press(f, "btnOk"), Dialogs.Press("确定"));
                     Assert.True(f.Visible);
                     Ui.Find<Control>(f, "bteBrand").Text = "";
@@ -377,21 +389,21 @@ namespace RentaNor.Tests
                     Press(f, "btnOk");
                 }));
                 DataTable rows = Main(work, "SPromoExGoodsCondition");
-                Assert.Equal(new[] { "1:Goods_No=G2001", "2:Category=上衣", "2:Supply_No=SP01", "2:NewOld=新品", "2:Property=正价" }, Rows(rows));
+                Assert.Equal(new[] { "1:Goods_No=G1002", "1:Goods_No=G2001", "2:Category=上衣", "2:Supply_No=SP01", "2:NewOld=新品", "2:Property=正价" }, Rows(rows));
 
                 // Modify reopens the group's goods numbers; Cancel keeps the group.
                 control.gvDetail.FocusedRowHandle = 0;
                 Answer(() => Bar(control, "barItemModify"), Dialogs.Do<SelectGoods>(f =>
                 {
-                    Assert.Equal("G2001", Ui.Find<Control>(f, "bmsGoods").Text);
+                    Assert.Equal("G1002,G2001", Ui.Find<Control>(f, "bmsGoods").Text);
                     Press(f, "btnCancel");
                 }));
-                Assert.Equal(5, Rows(rows).Count);
+                Assert.Equal(6, Rows(rows).Count);
 
                 Ui.Find<RadioButton>(control, "rdoGroupType2").Checked = true;
                 string bill = Save(work);
                 DataSet stored = Torvoza.Fgs.Agent.SPromoEx.SelectByID(bill);
-                Assert.Equal(5, Rows(stored.Tables["SPromoExGoodsCondition"]).Count);
+                Assert.Equal(6, Rows(stored.Tables["SPromoExGoodsCondition"]).Count);
                 Assert.Equal("2", Option(stored.Tables["SPromoExProp"], "GoodsConditionGroupType"));
             });
         }
@@ -438,6 +450,7 @@ namespace RentaNor.Tests
         }
 
         #endregion
+
 
         #region J5 J6 VIP, options, audit strip
 
