@@ -207,9 +207,19 @@ namespace RentaNor.Tests
 
                 WorkArea work = WorkArea.Start("FormPromotions3");
                 NewBill(work, "甲");
+                Answer(() => Bar(work.Field<Control>("promoGoodsCondition1"), "barItemAdd"), Dialogs.Do<SelectGoods>(f =>
+                {
+                    Answer(() => Pick(f, "bteBrand"), Tick("雅趣"));
+                    Press(f, "btnOk");
+                }));
                 string a = Save(work);
                 NewBill(work, "乙");
                 work.Field<PromoMainInfo>("promoMainInfo1").Manual_ID = "M7";
+                Answer(() => Bar(work.Field<Control>("promoCustomerCondition1"), "barItemAdd"), Dialogs.Do<SelectCustomer>(f =>
+                {
+                    Answer(() => Pick(f, "cTreCustomer"), Tick("C001"));
+                    Press(f, "btnOk");
+                }));
                 string b = Save(work);
 
                 object tools = Get<object>(work.Area, "_FindTools");
@@ -246,6 +256,29 @@ namespace RentaNor.Tests
                     box.GetType().GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, message);
                 }));
                 Assert.Equal(new[] { b }, listed());
+
+                // Stores: 甲 holds for all stores, 乙 only for C001. Goods: 乙 holds for all goods, 甲 only for brand 雅趣.
+                Answer(() => work.Press("Find"), Dialogs.Do<FindPromo>(f =>
+                {
+                    Answer(() => Pick(f, "ctrCustomer"), Tick("C004"));
+                    Dialogs.Press("确定")(f);
+                }));
+                Assert.Equal(new[] { a }, listed());
+                Answer(() => work.Press("Find"), Dialogs.Do<FindPromo>(f =>
+                {
+                    Answer(() => Pick(f, "bmsGoods"), Tick("G1001"));
+                    Dialogs.Press("确定")(f);
+                }));
+                Assert.Equal(new[] { b }, listed());
+
+                // Posted: only the bill posted (the one shown, 乙).
+                Answer(() => work.Press("Post"), Yes);
+                Answer(() => work.Press("Find"), Dialogs.Do<FindPromo>(f =>
+                {
+                    Ui.Find<RadioGroup>(f, "radPost").SelectedIndex = 0;
+                    Dialogs.Press("确定")(f);
+                }));
+                Assert.Equal(new[] { b }, listed());
             });
         }
 
@@ -267,6 +300,7 @@ namespace RentaNor.Tests
                 {
                     Answer(() => Pick(f, "bteRegion"), Tick("华东"));
                     Answer(() => Pick(f, "bteCity"), Tick("上海", "杭州"));
+                    Answer(() => Pick(f, "bteRepOffice"), Tick("RO01"));
                     Press(f, "btnOk");
                 }));
                 Answer(() => Bar(control, "barItemAdd"), Dialogs.Do<SelectCustomer>(f =>
@@ -274,10 +308,10 @@ namespace RentaNor.Tests
                     Answer(() => Pick(f, "cTreCustomer"), Tick("C004"));
                     Press(f, "btnOk");
                 }));
-                Assert.Equal(new[] { "1:Region=华东", "1:City=上海", "1:City=杭州", "2:Customer_ID=C004" }, Rows(rows));
+                Assert.Equal(new[] { "1:Region=华东", "1:City=上海", "1:City=杭州", "1:RepOffice_ID=RO01", "2:Customer_ID=C004" }, Rows(rows));
                 GridView view = Get<GridView>(control, "gvCustomerCondition");
                 Assert.Equal(2, view.RowCount);
-                Assert.Equal("华东\n上海,杭州", view.GetRowCellValue(0, "Value"));
+                Assert.Equal("华东\n上海,杭州\nRO01", view.GetRowCellValue(0, "Value"));
 
                 // Modify by double click: the picker reopens with the group, Cancel keeps it.
                 view.FocusedRowHandle = 0;
@@ -285,6 +319,7 @@ namespace RentaNor.Tests
                     Dialogs.Do<SelectCustomer>(f =>
                     {
                         Assert.Equal("上海,杭州", Ui.Find<Control>(f, "bteCity").Text);
+                        Assert.Equal("RO01", Ui.Find<Control>(f, "bteRepOffice").Text);
                         Answer(() => Pick(f, "bteCity"), Dialogs.Do<Form>(m =>
                         {
                             Assert.Equal(new[] { "上海", "杭州" }, Ticked(m, "City"));
@@ -294,7 +329,7 @@ namespace RentaNor.Tests
                         Answer(() => Pick(f, "bteCity"), Tick("南京"));
                         Press(f, "btnOk");
                     }));
-                Assert.Equal(new[] { "2:Customer_ID=C004", "1:Region=华东", "1:City=上海", "1:City=杭州", "1:City=南京" }, Rows(rows));
+                Assert.Equal(new[] { "2:Customer_ID=C004", "1:Region=华东", "1:City=上海", "1:City=杭州", "1:City=南京", "1:RepOffice_ID=RO01" }, Rows(rows));
 
                 view.FocusedRowHandle = view.RowCount - 1;
                 Answer(() => Bar(control, "barItemDelete"), Dialogs.Press("是"));
