@@ -958,13 +958,13 @@ namespace RentaNor
             }
             
             string newValue = e.Value.ToString();
-            // The edited value is compared with ConditionQuantity in the other rows. A match keeps
+            // The edited value is compared with ConditionAmount in the other rows. A match keeps
             // the editor open with the error text.
-            bool result = Dorvitec.Common.Utility.IsExistsSameRecord(this.dgPromo, this.gvPromo, "ConditionQuantity", newValue);
+            bool result = Dorvitec.Common.Utility.IsExistsSameRecord(this.dgPromo, this.gvPromo, "ConditionAmount", newValue);
             if (result)
             {
                 e.Valid = false;
-                e.ErrorText = "数量(条件)不能重复,请检查！";
+                e.ErrorText = "金额(条件)不能重复,请检查！";
             }
         }
 

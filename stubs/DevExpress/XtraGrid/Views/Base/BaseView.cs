@@ -15,15 +15,22 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>The view's name.</summary>
         public string Name { get; set; }
 
-        /// <summary>The grid control the view shows its data in; setting it makes the view the grid's main view.</summary>
+        /// <summary>
+        /// The grid control the view belongs to; setting it makes the view the grid's main view when the
+        /// grid has none yet (a further view of the same grid stays unshown, as the designer's MainView says).
+        /// </summary>
         public GridControl GridControl
         {
             get { return _gridControl; }
             set
             {
-                if (value != null)
+                if (value != null && value.MainView == null)
                 {
                     value.MainView = this;
+                }
+                else if (value != null && value.MainView != this)
+                {
+                    _gridControl = value;
                 }
             }
         }
