@@ -318,6 +318,11 @@ namespace Dorvitec.Pos
                         {
                             list.RemoveBill(args.BillID);
                         }
+                        // A refused delete hands back no bill number: the bill stays shown.
+                        if (string.IsNullOrEmpty(args.BillID))
+                        {
+                            SetButtons("NormalState");
+                        }
                     }
                     break;
                 default:

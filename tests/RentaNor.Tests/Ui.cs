@@ -90,6 +90,8 @@ namespace RentaNor.Tests
         public Dialogs(params Action<Form>[] answers)
         {
             _answers = new Queue<Action<Form>>(answers);
+            // Dialogs already open (the one whose answer opens a nested picker) are not this one's.
+            _answered.UnionWith(Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible));
             _timer.Interval = 40;
             _timer.Tick += Tick;
             _timer.Start();
