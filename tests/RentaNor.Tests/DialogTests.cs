@@ -327,9 +327,11 @@ namespace RentaNor.Tests
                         }));
                         Assert.Equal("上海,杭州", Ui.Find<Control>(f, "bteCity").Text);
                         Answer(() => Pick(f, "bteCity"), Tick("南京"));
+                        Answer(() => Pick(f, "bteCompany"), Tick("CP01"));
+                        Answer(() => Pick(f, "bteVipGroup"), Tick("通用"));
                         Press(f, "btnOk");
                     }));
-                Assert.Equal(new[] { "2:Customer_ID=C004", "1:Region=华东", "1:City=上海", "1:City=杭州", "1:City=南京", "1:RepOffice_ID=RO01" }, Rows(rows));
+                Assert.Equal(new[] { "2:Customer_ID=C004", "1:Region=华东", "1:City=上海", "1:City=杭州", "1:City=南京", "1:Company_ID=CP01", "1:RepOffice_ID=RO01", "1:VipUseGroup=通用" }, Rows(rows));
 
                 view.FocusedRowHandle = view.RowCount - 1;
                 Answer(() => Bar(control, "barItemDelete"), Dialogs.Press("是"));
@@ -556,6 +558,10 @@ namespace RentaNor.Tests
                 Assert.Equal("", strip.lblCancelDate.Text);
                 Assert.True(options.OnlyVip);
                 Assert.False(options.CantExchange);
+
+                Answer(() => work.Press("Add"), Yes);
+                Assert.False(options.OnlyVip);
+                Assert.Equal("", strip.lblPostUser.Text);
             });
         }
 
