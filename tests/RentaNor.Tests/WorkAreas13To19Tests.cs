@@ -499,7 +499,11 @@ namespace RentaNor.Tests
                 Assert.Contains("请设置数量条件价格", Save(work));
                 AddRow(work, "ConditionAmount", 100);
                 Assert.Contains("请设置数量条件价格", Save(work));
-                Type(work.Field<GridView>("gvPromo"), 0, "Discount", "0.9");
+                GridView view = work.Field<GridView>("gvPromo");
+                Type(view, 0, "Discount", "0.9");
+                AddRow(work, "Discount", 0.8);
+                Assert.Equal("金额(条件)不能重复,请检查！", Type(view, 1, "ConditionAmount", "100"));
+                Assert.Equal("", Type(view, 1, "ConditionAmount", "200"));
                 main.SpDateType = 2;
                 Assert.Contains("请选择促销年份", Save(work));
                 main.SpDateType = 1;
