@@ -168,11 +168,17 @@ namespace RentaNor.Tests
             return main.SPromoID;
         }
 
+        /// <summary>The stored options of a bill, "Name=Value" by name.</summary>
+        private static string Options(DataSet bill)
+        {
+            return string.Join(" ", bill.Tables["SPromoExProp"].Rows.Cast<DataRow>().Select(r => r["Name"] + "=" + r["Value"]).OrderBy(o => o));
+        }
+
         /// <summary>
-        /// The bill cycle of one work area: Add, header, a store condition, a method row (Down), an option,
+        /// The bill cycle of one work area: Add, header, a store condition, a method row (Down), every option ticked,
         /// Save, Find + Display in a fresh console, Modify + Reset, Modify + Save, Post, Cancel, Copy, Delete, Close.
         /// </summary>
-        private static void Cycle(string form, string option)
+        private static void Cycle(string form)
         {
             string table = "SPromoExSpType" + form.Substring("FormPromotions".Length);
             WorkArea work = WorkArea.Start(form);
@@ -185,10 +191,13 @@ namespace RentaNor.Tests
             main.Priority = "1";
             AddRegion(work.Field<Control>(Stores(work)), "华东");
             AddMethodRow(work, form);
-            work.Field<CheckEdit>(option).Checked = true;
+            foreach (CheckEdit box in Ui.All(work.Area).OfType<CheckEdit>())
+                box.Checked = true;
             Assert.Contains("保存成功", Press(work, "Save"));
 
             DataSet ds = Torvoza.Fgs.Agent.SPromoEx.SelectByID(bill);
+            string options = Options(ds);
+            Assert.Contains("OverlayAll=1", options);
             Assert.Equal("cycle", ds.Tables["SPromoEx"].Rows[0]["Description"]);
             Assert.Equal(1, ds.Tables[table].Rows.Count);
             Assert.Equal(MethodRow(form)[1].ToString(), Convert.ToDecimal(ds.Tables[table].Rows[0][(string)MethodRow(form)[0]]).ToString("0.##"));
@@ -209,16 +218,19 @@ namespace RentaNor.Tests
             Assert.Equal(1, gv.RowCount);
             Assert.Equal(MethodRow(form)[3].ToString(), Convert.ToDecimal(gv.GetRowCellValue(0, (string)MethodRow(form)[2])).ToString("0.##"));
             Assert.Contains("华东", Ui.All(work.Field<Control>(Stores(work))).OfType<DataGridView>().First().Rows[0].Cells["Value"].Value.ToString());
-            Assert.True(work.Field<CheckEdit>(option).Checked);
 
             Press(work, "Modify");
             main.Description = "edited";
+            Key(gv, Keys.Down);
+            Assert.Equal(2, gv.RowCount);
             Press(work, "Reset");
             Assert.Equal("cycle", main.Description);
+            Assert.Equal(1, gv.RowCount);
             Press(work, "Modify");
             main.Remark = "second";
             Assert.Contains("保存成功", Press(work, "Save"));
             Assert.Equal("second", Header(bill)["Remark"]);
+            Assert.Equal(options, Options(Torvoza.Fgs.Agent.SPromoEx.SelectByID(bill)));
             Assert.Equal(1, Torvoza.Fgs.Agent.SPromoEx.SelectByID(bill).Tables[table].Rows.Count);
 
             Press(work, "Post");
@@ -247,37 +259,37 @@ namespace RentaNor.Tests
         [Fact]
         public void BuyOneGetOne1()
         {
-            Run(() => Cycle("FormPromotions1", "chkLoopCalculate"));
+            Run(() => Cycle("FormPromotions1"));
         }
 
         [Fact]
         public void QuantityDiscountByGoods2()
         {
-            Run(() => Cycle("FormPromotions2", "chkSuitType"));
+            Run(() => Cycle("FormPromotions2"));
         }
 
         [Fact]
         public void ThresholdGiftByGoods3()
         {
-            Run(() => Cycle("FormPromotions3", "chkManualOption"));
+            Run(() => Cycle("FormPromotions3"));
         }
 
         [Fact]
         public void SpendReduceByGoods4()
         {
-            Run(() => Cycle("FormPromotions4", "chkReturnTicketType"));
+            Run(() => Cycle("FormPromotions4"));
         }
 
         [Fact]
         public void AmountDiscountPerBill5()
         {
-            Run(() => Cycle("FormPromotions5", "chkOverlayAll"));
+            Run(() => Cycle("FormPromotions5"));
         }
 
         [Fact]
         public void SpendReducePerBill6()
         {
-            Run(() => Cycle("FormPromotions6", "chkReturnTicketType"));
+            Run(() => Cycle("FormPromotions6"));
         }
 
         private static int Tab(WorkArea work)
