@@ -154,6 +154,33 @@ namespace RentaNor.Tests
                 gv.SetRowCellValue(gv.FocusedRowHandle, (string)row[i], row[i + 1]);
         }
 
+        /// <summary>
+        /// A second row (Down) that repeats the first row's condition is refused in the cell editor with
+        /// the form's message; Delete asks, then removes the row.
+        /// </summary>
+        private static void DuplicateRefusedAndDeleted(WorkArea work, string form)
+        {
+            GridView gv = work.Field<GridView>("gvPromo");
+            Key(gv, Keys.Down);
+            Assert.Equal(2, gv.RowCount);
+            string column = (string)MethodRow(form)[0];
+            Assert.Equal(0m, Convert.ToDecimal(gv.GetRowCellValue(1, column)));
+            DataGridView grid = (DataGridView)gv.GridControl.Controls[0];
+            grid.CurrentCell = grid.Rows[1].Cells[column];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = MethodRow(form)[1].ToString();
+            gv.PostEditor();
+            Assert.Contains("不能重复,请检查！", grid.Rows[1].Cells[column].ErrorText);
+            grid.CancelEdit();
+            grid.EndEdit();
+            using (Dialogs dialogs = new Dialogs(Dialogs.Press("是")))
+            {
+                Key(gv, Keys.Delete);
+                Assert.Contains(dialogs.Seen, t => t.Contains("请确认是否删除"));
+            }
+            Assert.Equal(1, gv.RowCount);
+        }
+
         /// <summary>Add, header, optionally stores of region 华东, a method row, Save (all prompts answered 是).</summary>
         private static string SaveNew(WorkArea work, string form, bool stores)
         {
@@ -191,6 +218,7 @@ namespace RentaNor.Tests
             main.Priority = "1";
             AddRegion(work.Field<Control>(Stores(work)), "华东");
             AddMethodRow(work, form);
+            DuplicateRefusedAndDeleted(work, form);
             foreach (CheckEdit box in Ui.All(work.Area).OfType<CheckEdit>())
                 box.Checked = true;
             Assert.Contains("保存成功", Press(work, "Save"));
@@ -298,8 +326,7 @@ namespace RentaNor.Tests
         }
 
         /// <summary>
-        /// The save checks refuse with their message, switch to their tab and leave the bill editable;
-        /// the method grid adds (Down, with defaults), refuses a duplicate and deletes (Delete, asked).
+        /// The save checks refuse with their message, switch to their tab and leave the bill editable.
         /// </summary>
         [Fact]
         public void SaveChecksRefuseAndKeepTheBillEditable()
@@ -331,24 +358,6 @@ namespace RentaNor.Tests
                 Assert.Equal(3, Tab(work));
                 gv.SetRowCellValue(0, "ConditionQuantity", 2);
                 gv.SetRowCellValue(0, "SPromoQuantity", 1);
-
-                // A second row may not repeat quantity + surcharge; Delete asks, then removes it.
-                Key(gv, Keys.Down);
-                Assert.Equal(2, gv.RowCount);
-                DataGridView grid = (DataGridView)gv.GridControl.Controls[0];
-                grid.CurrentCell = grid.Rows[1].Cells["ConditionQuantity"];
-                grid.BeginEdit(true);
-                grid.EditingControl.Text = "2";
-                gv.PostEditor();
-                Assert.Contains("不能重复", grid.Rows[1].Cells["ConditionQuantity"].ErrorText);
-                grid.CancelEdit();
-                grid.EndEdit();
-                using (Dialogs dialogs = new Dialogs(Dialogs.Press("是")))
-                {
-                    Key(gv, Keys.Delete);
-                    Assert.Contains(dialogs.Seen, t => t.Contains("请确认是否删除"));
-                }
-                Assert.Equal(1, gv.RowCount);
 
                 // Each "all ...?" prompt answered 否 stops on its own tab; nothing is stored.
                 Assert.Contains("所有店铺", Press(work, "Save", Dialogs.Press("否")));
