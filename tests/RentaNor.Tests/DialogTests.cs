@@ -254,6 +254,8 @@ namespace RentaNor.Tests
                     Message key = Message.Create(box.Handle, 0x100, (IntPtr)Keys.F2, IntPtr.Zero);
                     object[] message = { key };
                     box.GetType().GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, message);
+                    if (f.DialogResult != DialogResult.OK)
+                        f.DialogResult = DialogResult.Cancel;
                 }));
                 Assert.Equal(new[] { b }, listed());
 
