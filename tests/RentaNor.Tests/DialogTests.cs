@@ -438,6 +438,13 @@ namespace RentaNor.Tests
                     Press(f, "btnCancel");
                 }));
                 Assert.Equal(6, Rows(rows).Count);
+                control.gvDetail.FocusedRowHandle = 1;
+                Answer(() => Bar(control, "barItemModify"), Dialogs.Do<SelectGoods>(f =>
+                {
+                    Assert.Equal("上衣|SP01|新品|正价|", string.Join("|", new[] { "bteCategory", "bteSupplier", "bteNewOld", "bteProperty", "bmsGoods" }.Select(n => Ui.Find<Control>(f, n).Text)));
+                    Press(f, "btnOk");
+                }));
+                Assert.Equal(new[] { "1:Goods_No=G1002", "1:Goods_No=G2001", "2:Category=上衣", "2:Supply_No=SP01", "2:NewOld=新品", "2:Property=正价" }, Rows(rows));
 
                 Ui.Find<RadioButton>(control, "rdoGroupType2").Checked = true;
                 string bill = Save(work);
@@ -610,12 +617,20 @@ namespace RentaNor.Tests
                 IButtonControl goods = (IButtonControl)Ui.Find<Control>(form, "buttonDorvitec2");
                 Answer(() => goods.PerformClick(), Dialogs.Do<SelectGoods>(f =>
                 {
-                    Answer(() => Pick(f, "bmsGoods"), Tick("G1001", "G1003"));
+                    Answer(() => Pick(f, "bmsGoods"), Tick("G1001"));
+                    // The goods filter narrows the list; what was ticked stays ticked.
+                    Answer(() => Pick(f, "bmsGoods"), Dialogs.Do<Form>(m =>
+                    {
+                        Ui.Find<TextBox>(m, "txtFilter").Text = "亚麻";
+                        ((IButtonControl)Ui.Find<Control>(m, "btnSearch")).PerformClick();
+                        Assert.Equal(new[] { "G1003", "G1001" }, Ui.Find<DataGridView>(m, "gridSelect").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["Goods_No"].Value)));
+                        Tick("G1003")(m);
+                    }));
                     Press(f, "btnOk");
                 }));
                 Answer(() => goods.PerformClick(), Dialogs.Do<SelectGoods>(f =>
                 {
-                    Assert.Equal("G1001,G1003", Ui.Find<Control>(f, "bmsGoods").Text);
+                    Assert.Equal("G1003,G1001", Ui.Find<Control>(f, "bmsGoods").Text);
                     Answer(() => Pick(f, "bmsGoods"), Dialogs.Do<Form>(m =>
                     {
                         Assert.Equal(new[] { "G1001", "G1003" }, Ticked(m, "Goods_No"));
