@@ -46,7 +46,7 @@ namespace RentaNor.Tests
             Ui.Pump();
             string error = grid.IsCurrentCellInEditMode ? grid.CurrentCell.ErrorText : "";
             if (grid.IsCurrentCellInEditMode)
-                grid.CancelEdit();
+                view.HideEditor();
             return error;
         }
 
@@ -84,6 +84,21 @@ namespace RentaNor.Tests
                         row.Cells["Select"].Value = true;
                 Dialogs.Press("确定")(form);
             };
+        }
+
+        /// <summary>Presses a key in the grid (on its focused cell), answering yes to what it asks.</summary>
+        private static void Key(GridView view, Keys key)
+        {
+            DataGridView grid = (DataGridView)view.GridControl.Controls[0];
+            int focused = view.FocusedRowHandle;
+            ShowPage(grid);
+            grid.CurrentCell = grid.Rows[focused].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+            using (Answer())
+            {
+                Message down = Message.Create(grid.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+                grid.PreProcessMessage(ref down);
+                Ui.Pump();
+            }
         }
 
         private static Dialogs Answer(params Action<Form>[] answers)
@@ -173,6 +188,10 @@ namespace RentaNor.Tests
         private static void Cycle(WorkArea work, string bill, string table, int rows)
         {
             Assert.Equal(rows, Stored(bill, table).Rows.Count);
+            WorkArea opened = WorkArea.Start(work.Area.GetType().Name, bill);
+            Assert.Equal(bill, Bill(opened));
+            Assert.Equal(rows, opened.Field<GridView>("gvPromo").RowCount);
+            opened.Console.Close();
             FindAndDisplay(work, bill);
             Assert.Equal(bill, Bill(work));
             Assert.Equal(rows, work.Field<GridView>("gvPromo").RowCount);
@@ -258,6 +277,9 @@ namespace RentaNor.Tests
                 Assert.Equal(4, work.Field<GridView>("gvPromo").RowCount);
                 Assert.Equal("代用券", work.Field<GridView>("gvPromo").Columns["TokenCoilID"].Caption);
                 Assert.True(work.Field<DevExpress.XtraEditors.CheckEdit>("chkLoopCalculate").Checked);
+                WorkArea opened = WorkArea.Start("FormPromotions14", bill);
+                Assert.Equal(4, opened.Field<GridView>("gvPromo").RowCount);
+                opened.Console.Close();
 
                 Press(work, "Cancel");
                 Assert.True((bool)Header(bill)["Cancel"]);
@@ -335,7 +357,13 @@ namespace RentaNor.Tests
                 work.Field<PromoMainInfo>("promoMainInfo1").Priority = "1";
                 AddRow(work, "VipGrade", "03 : 金卡", "Multiple", 2);
                 AddRow(work, "VipGrade", "02 : 银卡", "Multiple", 1.5);
-                Assert.Equal("VIP等级不能重复,请检查！", Type(work.Field<GridView>("gvPromo"), 1, "VipGrade", "03 : 金卡"));
+                GridView view = work.Field<GridView>("gvPromo");
+                Assert.Equal("VIP等级不能重复,请检查！", Type(view, 1, "VipGrade", "03 : 金卡"));
+                Key(view, Keys.Down);
+                Assert.Equal(3, view.RowCount);
+                Assert.Equal(0m, view.GetRowCellValue(2, "Multiple"));
+                Key(view, Keys.Delete);
+                Assert.Equal(2, view.RowCount);
                 string bill = Bill(work);
                 Save(work);
                 Assert.Equal(1.5m, Stored(bill, "SPromoExSpType16").Select("VipGrade = '02'")[0]["Multiple"]);
@@ -554,6 +582,22 @@ namespace RentaNor.Tests
         }
 
         [Fact]
+        public void SearchListsOnlyTheFormsType()
+        {
+            Ui.Run(() =>
+            {
+                NewBill(WorkArea.Start("FormPromotions13"), new object[] { "ConditionAmount", 100, "Discount", 0.9 });
+                WorkArea work = WorkArea.Start("FormPromotions16");
+                string bill = NewBill(work, new object[] { "VipGrade", "03 : 金卡", "Multiple", 2 });
+                using (Answer(Dialogs.Press("确定")))
+                    work.Press("Find");
+                DataTable listed = work.Field<Dorvitec.Windows.LookupGridTools>("_FindTools").DataSource;
+                Assert.Equal(new object[] { bill }, listed.Rows.Cast<DataRow>().Select(r => r["Bill"]).ToArray());
+                Assert.Equal("16 - VIP积分倍数", listed.Rows[0]["SPromoTypeName"]);
+            });
+        }
+
+        [Fact]
         public void RowsDeleteResetOverlapAndClose()
         {
             Ui.Run(() =>
@@ -569,12 +613,7 @@ namespace RentaNor.Tests
                 Press(work, "Modify");
                 Assert.True(repeat.Enabled);
                 grid.CurrentCell = grid.Rows[0].Cells["Discount"];
-                using (Answer())
-                {
-                    Message key = Message.Create(grid.Handle, 0x100, (IntPtr)Keys.Delete, IntPtr.Zero);
-                    grid.PreProcessMessage(ref key);
-                    Ui.Pump();
-                }
+                Key(view, Keys.Delete);
                 Assert.Equal(1, view.RowCount);
                 work.Field<PromoMainInfo>("promoMainInfo1").Remark = "未保存";
                 Press(work, "Reset");
