@@ -97,12 +97,17 @@ namespace RentaNor.Tests
         [ThreadStatic]
         private static string Failed;
 
-        /// <summary>Ticks exactly the rows of a pick list that show one of the values, then presses 确定.</summary>
+        /// <summary>
+        /// Ticks exactly the rows of a pick list that show one of the values, then presses 确定. Other
+        /// modal forms (the one the list was opened from) are left alone.
+        /// </summary>
         private static Action<Form> Tick(params string[] values)
         {
             return Safe(form =>
             {
-                DataGridView grid = Ui.All(form).OfType<DataGridView>().First(g => g.Columns.Contains("Select"));
+                DataGridView grid = Ui.All(form).OfType<DataGridView>().FirstOrDefault(g => g.Columns.Contains("Select"));
+                if (grid == null)
+                    return;
                 foreach (DataGridViewRow row in grid.Rows)
                 {
                     row.Cells["Select"].Value = row.Cells.Cast<DataGridViewCell>().Any(c => values.Contains(Convert.ToString(c.Value)));
@@ -320,7 +325,8 @@ namespace RentaNor.Tests
                 Assert.Equal(new[] { "G1001", "G1003" }, Shown(work));
                 Assert.Equal(199m, Convert.ToDecimal(Grid(work).GetRowCellValue(1, "UnitPrice")));
 
-                Groups(work).FocusedRowHandle = 1;
+                // The changed group is listed last now; the G2001 group is deleted.
+                Groups(work).FocusedRowHandle = Enumerable.Range(0, 2).Single(i => Convert.ToString(Groups(work).GetRowCellValue(i, "Value")) == "G2001");
                 using (new Dialogs(Yes))
                 {
                     ClickBar(work.Field<Control>("promoGoodsCondition1"), "barItemDelete");
@@ -733,9 +739,13 @@ namespace RentaNor.Tests
         [Fact]
         public void PointsRedemptionBillCycle()
         {
-            // Add leaves one blank row to fill.
-            Cycle("FormPromotions12", w => Cells(Grid(w), "VipGrade", "03", "IntegralAmount", 500, "Goods_No", "G1001", "Goods_Name", "纯棉圆领T恤"), "SPromoExSpType12",
-                (w, t) => Assert.Equal("G1001", t.Rows[0]["Goods_No"]));
+            // Add leaves one blank row to fill; the grade is picked from the grades list ("03 : 金卡").
+            Cycle("FormPromotions12", w =>
+            {
+                Assert.Equal("", Edit(Grid(w), 0, "VipGrade", "03 : 金卡"));
+                Cells(Grid(w), "IntegralAmount", 500, "Goods_No", "G1001", "Goods_Name", "纯棉圆领T恤");
+            }, "SPromoExSpType12",
+                (w, t) => Assert.Equal(new object[] { "03", "G1001" }, new[] { t.Rows[0]["VipGrade"], t.Rows[0]["Goods_No"] }));
         }
 
         #endregion
