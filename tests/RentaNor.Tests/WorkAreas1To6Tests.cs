@@ -267,6 +267,7 @@ namespace RentaNor.Tests
             Assert.False(work.Offers("Delete"));
             Press(work, "Cancel");
             Assert.True(Convert.ToBoolean(Header(bill)["Cancel"]));
+            Assert.Contains(Torvoza.Fgs.Agent.Generic.GetTableData("OperateLog").Rows.Cast<DataRow>(), r => Convert.ToString(r["BillID"]) == bill && Convert.ToString(r["Action"]) == "取消");
             Assert.False(work.Offers("Cancel"));
 
             Press(work, "Copy");
@@ -500,8 +501,8 @@ namespace RentaNor.Tests
         }
 
         /// <summary>
-        /// Type 4: birthday day/month exclude each other; an e-coupon needs VIP-only and return ticket;
-        /// the max bills count and the birthday type come back on Display.
+        /// Type 4: birthday day/month exclude each other; an e-coupon needs VIP-only and return ticket
+        /// (type 6 too); the max bills count and the birthday type come back on Display.
         /// </summary>
         [Fact]
         public void BirthdayAndECouponRules4()
@@ -531,6 +532,16 @@ namespace RentaNor.Tests
                 Assert.True(work.Field<CheckEdit>("chkInputTokenCoil").Checked);
                 Assert.True(work.Field<PromoOptions>("promoOptions1").OnlyVip);
                 Assert.Equal(3m, work.Field<SpinEdit>("spinBillCount").Value);
+
+                // Type 6 holds the same e-coupon rule.
+                WorkArea six = WorkArea.Start("FormPromotions6");
+                Press(six, "Add");
+                six.Field<PromoMainInfo>("promoMainInfo1").Priority = "1";
+                AddMethodRow(six, "FormPromotions6");
+                six.Field<CheckEdit>("chkInputTokenCoil").Checked = true;
+                Assert.Contains("选择了电子券则必须勾选只能VIP参与", Press(six, "Save"));
+                six.Field<PromoOptions>("promoOptions1").OnlyVip = true;
+                Assert.Contains("选择了电子券则必须勾选返券方式", Press(six, "Save"));
             });
         }
     }
