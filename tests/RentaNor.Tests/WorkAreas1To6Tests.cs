@@ -41,7 +41,7 @@ namespace RentaNor.Tests
             }
             catch (Exception ex)
             {
-                throw new Exception("left open: " + late + " / " + ex.InnerException, ex);
+                throw new Exception((late == null ? "" : "left open: " + late + " / ") + ex.InnerException, ex);
             }
             Assert.True(late == null, "left open: " + late);
         }
@@ -63,7 +63,7 @@ namespace RentaNor.Tests
         /// <summary>Presses the (first) button of a button editor.</summary>
         private static void ClickEditorButton(Control editor)
         {
-            ((Button)editor.Controls.OfType<Button>().First()).PerformClick();
+            editor.Controls.OfType<Button>().First().PerformClick();
         }
 
         /// <summary>Ticks the rows of a picker list whose text holds one of the values, then presses 确定.</summary>
@@ -202,7 +202,8 @@ namespace RentaNor.Tests
         }
 
         /// <summary>
-        /// The bill cycle of one work area: Add, header, a store condition, a method row (Down), every option ticked,
+        /// The bill cycle of one work area: Add, header, a store condition, a method row (Down), every option
+        /// ticked and every option list on its last item,
         /// Save, Find + Display in a fresh console, Modify + Reset, Modify + Save, Post, Cancel, Copy, Delete, Close.
         /// </summary>
         private static void Cycle(string form)
@@ -221,6 +222,8 @@ namespace RentaNor.Tests
             DuplicateRefusedAndDeleted(work, form);
             foreach (CheckEdit box in Ui.All(work.Area).OfType<CheckEdit>())
                 box.Checked = true;
+            foreach (ComboBoxEdit box in Ui.All(work.Area).OfType<ComboBoxEdit>())
+                box.SelectedIndex = box.Properties.Items.Count - 1;
             Assert.Contains("保存成功", Press(work, "Save"));
 
             DataSet ds = Torvoza.Fgs.Agent.SPromoEx.SelectByID(bill);
