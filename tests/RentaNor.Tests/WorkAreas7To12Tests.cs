@@ -233,6 +233,16 @@ namespace RentaNor.Tests
             }
         }
 
+        /// <summary>Searches with FindPromo's defaults; returns how many bills the lookup list shows.</summary>
+        private static int Search(WorkArea work)
+        {
+            using (new Dialogs(Dialogs.Press("确定")))
+            {
+                work.Press("Find");
+            }
+            return Ui.Find<DataGridView>(Ui.Find<Dorvitec.Windows.LookupGridTools>(work.Console)).Rows.Count;
+        }
+
         /// <summary>Searches the bill with the lookup bar's 查找 (FindPromo) and picks it in the list (Display).</summary>
         private static void FindAndDisplay(WorkArea work, string bill)
         {
@@ -679,6 +689,10 @@ namespace RentaNor.Tests
                 Assert.Equal("改了", Main(work).Description);
                 Assert.Equal("改了", Header(second)["Description"]);
                 Assert.True(work.Offers("Modify"));
+
+                // The search lists the bills of the work area's own type only.
+                Assert.Equal(2, Search(work));
+                Assert.Equal(0, Search(WorkArea.Start("FormPromotions8")));
 
                 work.Press("Close");
                 Assert.False(work.Console.Visible);
