@@ -194,6 +194,7 @@ namespace RentaNor.Tests
             opened.Console.Close();
             FindAndDisplay(work, bill);
             Assert.Equal(bill, Bill(work));
+            Assert.Equal("测试", work.Field<PromoMainInfo>("promoMainInfo1").Description);
             Assert.Equal(rows, work.Field<GridView>("gvPromo").RowCount);
             Assert.True(work.Offers("Modify"));
             Press(work, "Modify");
@@ -285,6 +286,8 @@ namespace RentaNor.Tests
                 Assert.True((bool)Header(bill)["Cancel"]);
                 Press(work, "Delete");
                 Assert.Null(Header(bill));
+                Assert.Equal(0, Stored(bill, "tokencoilList").Rows.Count);
+                Assert.Equal(500m, Torvoza.Vip.Agent.CustomerVip.GetIntegral(Vips("V0002"), new DateTime(1900, 1, 1), DateTime.Today.AddDays(1)).Rows[0]["Integral"]);
             });
         }
 
@@ -355,6 +358,7 @@ namespace RentaNor.Tests
                 Assert.False(work.Field<DevExpress.XtraEditors.CheckEdit>("chkBirthMonth").Checked);
                 work.Field<DevExpress.XtraEditors.SpinEdit>("spinBillCount").Value = 3;
                 work.Field<PromoMainInfo>("promoMainInfo1").Priority = "1";
+                work.Field<PromoMainInfo>("promoMainInfo1").Description = "测试";
                 AddRow(work, "VipGrade", "03 : 金卡", "Multiple", 2);
                 AddRow(work, "VipGrade", "02 : 银卡", "Multiple", 1.5);
                 GridView view = work.Field<GridView>("gvPromo");
@@ -434,6 +438,7 @@ namespace RentaNor.Tests
                 work.Field<Control>("txtBuyCount").Text = "5";
                 work.Field<RadioButton>("rdoGroupType2").Checked = true;
                 work.Field<PromoMainInfo>("promoMainInfo1").Priority = "1";
+                work.Field<PromoMainInfo>("promoMainInfo1").Description = "测试";
                 AddRow(work, "VipGrade", "01 : 普通卡", "DiscountUpLimit", 0.9, "DiscountDownLimit", 0.5, "Discount", 0.95, "DiscountAmount", 100, "Integral", 1);
                 string bill = Bill(work);
                 Save(work);
