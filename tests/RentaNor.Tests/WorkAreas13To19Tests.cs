@@ -171,7 +171,14 @@ namespace RentaNor.Tests
         /// <summary>Add, a header with a priority, the given rows, Save.</summary>
         private static string NewBill(WorkArea work, params object[][] rows)
         {
+            return NewBill(work, w => { }, rows);
+        }
+
+        /// <summary>Add, a header with a priority, the options the fill sets, the given rows, Save.</summary>
+        private static string NewBill(WorkArea work, Action<WorkArea> fill, params object[][] rows)
+        {
             work.Press("Add");
+            fill(work);
             PromoMainInfo main = work.Field<PromoMainInfo>("promoMainInfo1");
             main.Priority = "1";
             main.Description = "测试";
@@ -180,6 +187,26 @@ namespace RentaNor.Tests
             string bill = Bill(work);
             Save(work);
             return bill;
+        }
+
+        /// <summary>Ticks the check boxes and takes the second price type (吊牌额).</summary>
+        private static void Options(WorkArea work, params string[] checkBoxes)
+        {
+            foreach (string name in checkBoxes)
+                work.Field<DevExpress.XtraEditors.CheckEdit>(name).Checked = true;
+            work.Field<DevExpress.XtraEditors.ComboBoxEdit>("cboxPrictType").SelectedIndex = 1;
+        }
+
+        /// <summary>Clears the screen (Add, Reset), displays the bill by search and checks the options came back.</summary>
+        private static void OptionsShown(WorkArea work, string bill, params string[] checkBoxes)
+        {
+            Press(work, "Add");
+            Press(work, "Reset");
+            Assert.Equal(0, work.Field<DevExpress.XtraEditors.ComboBoxEdit>("cboxPrictType").SelectedIndex);
+            FindAndDisplay(work, bill);
+            foreach (string name in checkBoxes)
+                Assert.True(work.Field<DevExpress.XtraEditors.CheckEdit>(name).Checked, name);
+            Assert.Equal(1, work.Field<DevExpress.XtraEditors.ComboBoxEdit>("cboxPrictType").SelectedIndex);
         }
 
         /// <summary>
@@ -234,7 +261,9 @@ namespace RentaNor.Tests
             Ui.Run(() =>
             {
                 WorkArea work = WorkArea.Start("FormPromotions13");
-                string bill = NewBill(work, new object[] { "ConditionAmount", 100, "Discount", 0.9 }, new object[] { "ConditionAmount", 200, "Discount", 0.8 });
+                string[] options = { "chkOverlayAll", "chkManualOption", "chkLoopCalculate", "chkSuperposeDiscountTicket" };
+                string bill = NewBill(work, w => Options(w, options), new object[] { "ConditionAmount", 100, "Discount", 0.9 }, new object[] { "ConditionAmount", 200, "Discount", 0.8 });
+                OptionsShown(work, bill, options);
                 DataTable rows = Stored(bill, "SPromoExSpType13");
                 Assert.Equal(0.8m, rows.Select("ConditionAmount = 200")[0]["Discount"]);
                 Cycle(work, bill, "SPromoExSpType13", 2);
@@ -320,9 +349,10 @@ namespace RentaNor.Tests
             Ui.Run(() =>
             {
                 WorkArea work = WorkArea.Start("FormPromotions15");
-                string bill = NewBill(work,
+                string bill = NewBill(work, w => Options(w, "chkOverlayAll"),
                     new object[] { "VipGrade", "02 : 银卡", "MinAmount", 100, "MaxAmount", 500, "Discount", 0.9, "IntegralAmount", 2 },
                     new object[] { "VipGrade", "02 : 银卡", "MinAmount", 500, "MaxAmount", 1000, "Discount", 0.8, "IntegralAmount", 3 });
+                OptionsShown(work, bill, "chkOverlayAll");
                 Assert.Equal(0.8m, Stored(bill, "SPromoExSpType15").Select("VipGrade = '02' AND MinAmount = 500 AND MaxAmount = 1000")[0]["Discount"]);
                 Cycle(work, bill, "SPromoExSpType15", 2);
             });
@@ -386,13 +416,14 @@ namespace RentaNor.Tests
             Ui.Run(() =>
             {
                 WorkArea work = WorkArea.Start("FormPromotions17");
-                string bill = NewBill(work,
+                string bill = NewBill(work, w => Options(w),
                     new object[] { "VipGrade", "02 : 银卡", "ConditionAmount", 500, "Surcharge", 10, "EffectState", "即时生效", "WhetherTheDiscount", "本单不取VIP折扣" },
                     new object[] { "VipGrade", "03 : 金卡", "ConditionAmount", 1000 });
                 DataTable rows = Stored(bill, "SPromoExSpType17");
                 DataRow first = rows.Select("ConditionAmount = 500")[0];
                 Assert.Equal(new object[] { "02", 10m, true, true, 2, 2 }, new[] { first["VipGrade"], first["Surcharge"], first["IsIntegral"], first["IsTakeEffect"], first["EffectState"], first["WhetherTheDiscount"] });
                 Assert.Equal(1, rows.Select("ConditionAmount = 1000")[0]["EffectState"]);
+                OptionsShown(work, bill);
                 Cycle(work, bill, "SPromoExSpType17", 2);
             });
         }
