@@ -201,6 +201,14 @@ namespace RentaNor.Tests
             return string.Join(" ", bill.Tables["SPromoExProp"].Rows.Cast<DataRow>().Select(r => r["Name"] + "=" + r["Value"]).OrderBy(o => o));
         }
 
+        /// <summary>The stored header fields a user enters.</summary>
+        private static string HeaderText(string bill)
+        {
+            DataRow h = Header(bill);
+            return string.Join(" ", new[] { "Description", "Manual_ID", "Priority", "Exclusive", "BalanceDiscount", "TakeEffectDate", "LapseDate", "SPromoTypeID" }
+                .Select(c => h[c] is DateTime ? ((DateTime)h[c]).ToString("yyyy-MM-dd") : h[c] is decimal || h[c] is double ? Convert.ToDecimal(h[c]).ToString("0.##") : Convert.ToString(h[c])));
+        }
+
         /// <summary>
         /// The bill cycle of one work area: Add, header, a store condition, a method row (Down), every option
         /// ticked and every option list on its last item,
@@ -217,6 +225,9 @@ namespace RentaNor.Tests
             Assert.StartsWith("S", bill);
             main.Description = "cycle";
             main.Priority = "1";
+            main.Manual_ID = "M-" + form;
+            main.BalanceDiscount = 0.9m;
+            main.LapseDate = main.TakeEffectDate.AddDays(10);
             AddRegion(work.Field<Control>(Stores(work)), "华东");
             AddMethodRow(work, form);
             DuplicateRefusedAndDeleted(work, form);
@@ -227,7 +238,8 @@ namespace RentaNor.Tests
             Assert.Contains("保存成功", Press(work, "Save"));
 
             DataSet ds = Torvoza.Fgs.Agent.SPromoEx.SelectByID(bill);
-            string options = Options(ds);
+            string options = Options(ds) + HeaderText(bill);
+            Assert.Contains("M-" + form + " 1 True 0.9", options);
             Assert.Contains("OverlayAll=1", options);
             Assert.Equal("cycle", ds.Tables["SPromoEx"].Rows[0]["Description"]);
             Assert.Equal(1, ds.Tables[table].Rows.Count);
@@ -261,7 +273,7 @@ namespace RentaNor.Tests
             main.Remark = "second";
             Assert.Contains("保存成功", Press(work, "Save"));
             Assert.Equal("second", Header(bill)["Remark"]);
-            Assert.Equal(options, Options(Torvoza.Fgs.Agent.SPromoEx.SelectByID(bill)));
+            Assert.Equal(options, Options(Torvoza.Fgs.Agent.SPromoEx.SelectByID(bill)) + HeaderText(bill));
             Assert.Equal(1, Torvoza.Fgs.Agent.SPromoEx.SelectByID(bill).Tables[table].Rows.Count);
 
             Press(work, "Post");
