@@ -402,7 +402,7 @@ namespace RentaNor.Tests
         [Fact]
         public void RetailPriceExcelImport()
         {
-            string file = Workbook("t3-retail.xls", "Sheet1", new object[] { "货号", "零售价" }, new object[] { "G1001", 79 }, new object[] { "G2002", 200 });
+            string file = Workbook("RentaNor-retail-prices.xls", "Sheet1", new object[] { "货号", "零售价" }, new object[] { "G1001", 79 }, new object[] { "G2002", 200 });
             Ui.Run(() =>
             {
                 WorkArea work = WorkArea.StartAs("clerk", "FormPromotions7");
@@ -487,7 +487,7 @@ namespace RentaNor.Tests
         [Fact]
         public void PointsImportFromExcelWritesResults()
         {
-            string file = Workbook("t3-points.xlsx", "积分", new object[] { "等级", "积分", "金额", "货号" },
+            string file = Workbook("RentaNor-points-goods.xlsx", "积分", new object[] { "等级", "积分", "金额", "货号" },
                 new object[] { "03", 800, 10, "G1002" },
                 new object[] { "09", 100, 0, "G1001" },
                 new object[] { "02", "多", 0, "G1001" },
