@@ -454,7 +454,7 @@ namespace RentaNor.Tests
                     using (new Dialogs(fileDialog =>
                     {
                         Ui.All(fileDialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                        ((IButtonControl)Ui.All(fileDialog).First(c => c is IButtonControl && c.Text == "&Open")).PerformClick();
+                        ((IButtonControl)Ui.All(fileDialog).First(c => c is IButtonControl && c.Text.Replace("&", "") == "Open")).PerformClick();
                     }))
                     {
                         ((IButtonControl)Ui.Find<Control>(f, "btnBrowse")).PerformClick();
