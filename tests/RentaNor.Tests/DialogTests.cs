@@ -315,9 +315,9 @@ namespace RentaNor.Tests
                 Assert.Equal(2, view.RowCount);
                 Assert.Equal("华东\n上海,杭州\nRO01", view.GetRowCellValue(0, "Value"));
 
-                // Modify by double click: the picker reopens with the group, Cancel keeps it.
+                // Modify by double click: the dialog reopens with the group; a cancelled pick keeps the cities.
                 view.FocusedRowHandle = 0;
-                List<string> seen = Answer(() => Raise((Control)Get<Control>(control, "dgCustomerCondition").Controls[0], "OnDoubleClick", EventArgs.Empty),
+                Answer(() => Raise(Get<Control>(control, "dgCustomerCondition").Controls[0], "OnDoubleClick", EventArgs.Empty),
                     Dialogs.Do<SelectCustomer>(f =>
                     {
                         Assert.Equal("上海,杭州", Ui.Find<Control>(f, "bteCity").Text);
@@ -532,7 +532,7 @@ namespace RentaNor.Tests
 
                 GridView view = Get<GridView>(control, "gvVIPCondition");
                 view.FocusedRowHandle = 1;
-                Answer(() => Raise((Control)Get<Control>(control, "dgVIPCondition").Controls[0], "OnDoubleClick", EventArgs.Empty), Dialogs.Do<SelectVIP>(f =>
+                Answer(() => Raise(Get<Control>(control, "dgVIPCondition").Controls[0], "OnDoubleClick", EventArgs.Empty), Dialogs.Do<SelectVIP>(f =>
                 {
                     Assert.Equal("V0001,V0003", Ui.Find<Control>(f, "bmsVip").Text);
                     Press(f, "btnCancel");
