@@ -63,7 +63,7 @@ namespace RentaNor.Tests
         /// <summary>Presses the (first) button of a button editor.</summary>
         private static void ClickEditorButton(Control editor)
         {
-            editor.Controls.OfType<Button>().First().PerformClick();
+            Ui.All(editor).OfType<Button>().First().PerformClick();
         }
 
         /// <summary>Ticks the rows of a picker list whose text holds one of the values, then presses 确定.</summary>
@@ -81,20 +81,37 @@ namespace RentaNor.Tests
             };
         }
 
-        /// <summary>Adds a store condition "region 华东" through the store control's 新增 and its pickers.</summary>
-        private static void AddRegion(Control stores, string region)
+        /// <summary>
+        /// Adds a condition group through a condition control's 新增: its picker dialog, one of the
+        /// dialog's list editors, the value ticked, then the dialog's OK.
+        /// </summary>
+        private static void AddCondition(Control control, string editor, string value)
         {
-            using (new Dialogs(Dialogs.Do<SelectCustomer>(f =>
+            using (new Dialogs(f =>
             {
-                using (new Dialogs(Tick(region)))
+                using (new Dialogs(Tick(value)))
                 {
-                    ClickEditorButton(Ui.Find<Control>(f, "bteRegion"));
+                    ClickEditorButton(Ui.Find<Control>(f, editor));
                 }
                 ((IButtonControl)Ui.Find<Control>(f, "btnOk")).PerformClick();
-            })))
+            }))
             {
-                ClickItem(stores, "barItemAdd");
+                ClickItem(control, "barItemAdd");
             }
+        }
+
+        /// <summary>Whether a control's list shows a value (in a cell of its grid).</summary>
+        private static bool Shows(Control control, string value)
+        {
+            return Ui.All(control).OfType<DataGridView>().SelectMany(g => g.Rows.Cast<DataGridViewRow>()).SelectMany(r => r.Cells.Cast<DataGridViewCell>())
+                .Any(c => Convert.ToString(c.Value).Contains(value));
+        }
+
+        /// <summary>The stored store, goods and member conditions of a bill.</summary>
+        private static string Conditions(DataSet bill)
+        {
+            return string.Join(" ", new[] { "SPromoExCustomer", "SPromoExGoodsCondition", "SPromoExVip" }
+                .SelectMany(t => bill.Tables[t].Rows.Cast<DataRow>().Select(r => t + ":" + r["FieldName"] + "=" + r["Value"])));
         }
 
         /// <summary>Sends a key to the grid of a view, as a user's key press.</summary>
@@ -189,7 +206,7 @@ namespace RentaNor.Tests
             main.Description = "cycle";
             main.Priority = "1";
             if (stores)
-                AddRegion(work.Field<Control>(Stores(work)), "华东");
+                AddCondition(work.Field<Control>(Stores(work)), "bteRegion", "华东");
             AddMethodRow(work, form);
             Assert.Contains("保存成功", Press(work, "Save"));
             return main.SPromoID;
@@ -228,7 +245,9 @@ namespace RentaNor.Tests
             main.Manual_ID = "M-" + form;
             main.BalanceDiscount = 0.9m;
             main.LapseDate = main.TakeEffectDate.AddDays(10);
-            AddRegion(work.Field<Control>(Stores(work)), "华东");
+            AddCondition(work.Field<Control>(Stores(work)), "bteRegion", "华东");
+            AddCondition(work.Field<Control>("promoGoodsCondition1"), "bteBrand", "风尚");
+            AddCondition(work.Field<Control>("promoVIPCondition1"), "bcmSex", "女");
             AddMethodRow(work, form);
             DuplicateRefusedAndDeleted(work, form);
             foreach (CheckEdit box in Ui.All(work.Area).OfType<CheckEdit>())
@@ -244,7 +263,8 @@ namespace RentaNor.Tests
             Assert.Equal("cycle", ds.Tables["SPromoEx"].Rows[0]["Description"]);
             Assert.Equal(1, ds.Tables[table].Rows.Count);
             Assert.Equal(MethodRow(form)[1].ToString(), Convert.ToDecimal(ds.Tables[table].Rows[0][(string)MethodRow(form)[0]]).ToString("0.##"));
-            Assert.Equal("华东", ds.Tables["SPromoExCustomer"].Rows[0]["Value"]);
+            string conditions = Conditions(ds);
+            Assert.Equal("SPromoExCustomer:Region=华东 SPromoExGoodsCondition:Brand=风尚 SPromoExVip:Sex=女", conditions);
 
             // A fresh console finds the bill and displays it as saved.
             work.Console.Close();
@@ -260,7 +280,9 @@ namespace RentaNor.Tests
             Assert.Equal("cycle", main.Description);
             Assert.Equal(1, gv.RowCount);
             Assert.Equal(MethodRow(form)[3].ToString(), Convert.ToDecimal(gv.GetRowCellValue(0, (string)MethodRow(form)[2])).ToString("0.##"));
-            Assert.Contains("华东", Ui.All(work.Field<Control>(Stores(work))).OfType<DataGridView>().First().Rows[0].Cells["Value"].Value.ToString());
+            Assert.True(Shows(work.Field<Control>(Stores(work)), "华东"));
+            Assert.True(Shows(work.Field<Control>("promoGoodsCondition1"), "风尚"));
+            Assert.True(Shows(work.Field<Control>("promoVIPCondition1"), "女"));
 
             Press(work, "Modify");
             main.Description = "edited";
@@ -274,6 +296,7 @@ namespace RentaNor.Tests
             Assert.Contains("保存成功", Press(work, "Save"));
             Assert.Equal("second", Header(bill)["Remark"]);
             Assert.Equal(options, Options(Torvoza.Fgs.Agent.SPromoEx.SelectByID(bill)) + HeaderText(bill));
+            Assert.Equal(conditions, Conditions(Torvoza.Fgs.Agent.SPromoEx.SelectByID(bill)));
             Assert.Equal(1, Torvoza.Fgs.Agent.SPromoEx.SelectByID(bill).Tables[table].Rows.Count);
 
             Press(work, "Post");
@@ -430,7 +453,7 @@ namespace RentaNor.Tests
                 one.Field<PromoMainInfo>("promoMainInfo1").Priority = "1";
                 AddMethodRow(one, "FormPromotions1");
                 Assert.Contains("当前选择的店铺超过用户的权限范围", Press(one, "Save"));
-                AddRegion(one.Field<Control>("tabPromoCustomer"), "华东");
+                AddCondition(one.Field<Control>("tabPromoCustomer"), "bteRegion", "华东");
                 Assert.Contains("保存成功", Press(one, "Save"));
                 Assert.Equal("clerk", Header(one.Field<PromoMainInfo>("promoMainInfo1").SPromoID)["Operator"]);
             });
