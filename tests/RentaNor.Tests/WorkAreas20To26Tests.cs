@@ -525,8 +525,9 @@ namespace RentaNor.Tests
         }
 
         /// <summary>
-        /// Type rules: 21 by amount bands needs a cash-back amount (a ratio is not enough) and shows the
-        /// band columns again on display; 23's birthday range needs its days; 26 refuses a negative price
+        /// Type rules: 21's grade and payment are picked from their lists (an unknown payment refused, the
+        /// name filled in); by amount bands it needs a cash-back amount (a ratio is not enough) and shows
+        /// the band columns again on display; 23's birthday range needs its days; 26 refuses a negative price
         /// and an empty goods list.
         /// </summary>
         [Fact]
@@ -538,7 +539,17 @@ namespace RentaNor.Tests
                 PressWith(cash, "Add");
                 Main(cash).Priority = "1";
                 cash.Field<DevExpress.XtraEditors.RadioGroup>("rdoType").SelectedIndex = 1;
-                Row(Grid(cash), "VipGrade", "02", "PaymentID", "01", "BackMoneyScale", 0.05m);
+                GridView gv = Grid(cash);
+                Row(gv, "BackMoneyScale", 0.05m);
+                Choose(gv, "VipGrade", "02 : 银卡");
+                Edit(gv, "PaymentID", "09");
+                DataGridView grid = (DataGridView)gv.GridControl.Controls[0];
+                Assert.Equal("没有此付款方式", grid.CurrentCell.ErrorText);
+                grid.CancelEdit();
+                grid.EndEdit();
+                Choose(gv, "PaymentID", "01：现金");
+                Assert.Equal("现金", gv.GetFocusedRowCellValue("PaymentName"));
+                Assert.Equal("02", gv.GetFocusedRowCellValue("VipGrade"));
                 Assert.Contains("VIP等级、付款方式、返现金额", PressWith(cash, "Save"));
                 Grid(cash).SetRowCellValue(0, "MinMoney", 0);
                 Grid(cash).SetRowCellValue(0, "MaxMoney", 500);
