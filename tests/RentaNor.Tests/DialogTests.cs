@@ -335,6 +335,12 @@ namespace RentaNor.Tests
                     }));
                 Assert.Equal(new[] { "2:Customer_ID=C004", "1:Region=华东", "1:City=上海", "1:City=杭州", "1:City=南京", "1:Company_ID=CP01", "1:RepOffice_ID=RO01", "1:VipUseGroup=通用" }, Rows(rows));
 
+                view.FocusedRowHandle = 0;
+                Answer(() => Bar(control, "barItemModify"), Dialogs.Do<SelectCustomer>(f =>
+                {
+                    Assert.Equal("C004", Ui.Find<Control>(f, "cTreCustomer").Text);
+                    Press(f, "btnCancel");
+                }));
                 view.FocusedRowHandle = view.RowCount - 1;
                 Answer(() => Bar(control, "barItemDelete"), Dialogs.Press("是"));
                 Assert.Equal(1, view.RowCount);
@@ -538,6 +544,11 @@ namespace RentaNor.Tests
                     Press(f, "btnCancel");
                 }));
                 view.FocusedRowHandle = 0;
+                Answer(() => Bar(control, "barItemModify"), Dialogs.Do<SelectVIP>(f =>
+                {
+                    Assert.Equal("03|女", Ui.Find<Control>(f, "bcmVipGrade").Text + "|" + Ui.Find<Control>(f, "bcmSex").Text);
+                    Press(f, "btnCancel");
+                }));
                 Answer(() => Bar(control, "barItemDelete"), Dialogs.Press("是"));
                 Assert.Equal(new[] { "2:Vip=V0001", "2:Vip=V0003" }, Rows(Main(work, "SPromoExVip")));
             });
