@@ -5,4 +5,4 @@ cd "$(dirname "$0")"
 dotnet build RentaNor.sln -nologo -v q
 RUNNER="$(ls -d "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe"
 export MONO_IOMAP=all
-xvfb-run -a mono "$RUNNER" tests/RentaNor.Tests/bin/Debug/net48/RentaNor.Tests.dll -noshadow -parallel none
+timeout 2400 xvfb-run -a mono "$RUNNER" tests/RentaNor.Tests/bin/Debug/net48/RentaNor.Tests.dll -noshadow -parallel none

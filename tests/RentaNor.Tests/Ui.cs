@@ -34,8 +34,11 @@ namespace RentaNor.Tests
                 }
             });
             thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
             thread.Start();
-            thread.Join();
+            // A dialog nobody answers would block the test for ever.
+            if (!thread.Join(TimeSpan.FromMinutes(2)))
+                throw new TimeoutException("The test's windows did not finish within two minutes");
             if (failure != null)
                 throw new Exception(failure.Message, failure);
         }
