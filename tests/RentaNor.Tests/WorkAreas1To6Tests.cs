@@ -107,10 +107,10 @@ namespace RentaNor.Tests
                 .Any(c => Convert.ToString(c.Value).Contains(value));
         }
 
-        /// <summary>The stored store, goods and member conditions of a bill.</summary>
+        /// <summary>The stored store, goods condition, goods content and member conditions of a bill.</summary>
         private static string Conditions(DataSet bill)
         {
-            return string.Join(" ", new[] { "SPromoExCustomer", "SPromoExGoodsCondition", "SPromoExVip" }
+            return string.Join(" ", new[] { "SPromoExCustomer", "SPromoExGoodsCondition", "SPromoExGoodsContent", "SPromoExVip" }
                 .SelectMany(t => bill.Tables[t].Rows.Cast<DataRow>().Select(r => t + ":" + r["FieldName"] + "=" + r["Value"])));
         }
 
@@ -247,6 +247,7 @@ namespace RentaNor.Tests
             main.LapseDate = main.TakeEffectDate.AddDays(10);
             AddCondition(work.Field<Control>(Stores(work)), "bteRegion", "华东");
             AddCondition(work.Field<Control>("promoGoodsCondition1"), "bteBrand", "风尚");
+            AddCondition(work.Field<Control>("promoGoodsCondition2"), "bteBrand", "雅趣");
             AddCondition(work.Field<Control>("promoVIPCondition1"), "bcmSex", "女");
             AddMethodRow(work, form);
             DuplicateRefusedAndDeleted(work, form);
@@ -264,7 +265,7 @@ namespace RentaNor.Tests
             Assert.Equal(1, ds.Tables[table].Rows.Count);
             Assert.Equal(MethodRow(form)[1].ToString(), Convert.ToDecimal(ds.Tables[table].Rows[0][(string)MethodRow(form)[0]]).ToString("0.##"));
             string conditions = Conditions(ds);
-            Assert.Equal("SPromoExCustomer:Region=华东 SPromoExGoodsCondition:Brand=风尚 SPromoExVip:Sex=女", conditions);
+            Assert.Equal("SPromoExCustomer:Region=华东 SPromoExGoodsCondition:Brand=风尚 SPromoExGoodsContent:Brand=雅趣 SPromoExVip:Sex=女", conditions);
 
             // A fresh console finds the bill and displays it as saved.
             work.Console.Close();
@@ -282,6 +283,7 @@ namespace RentaNor.Tests
             Assert.Equal(MethodRow(form)[3].ToString(), Convert.ToDecimal(gv.GetRowCellValue(0, (string)MethodRow(form)[2])).ToString("0.##"));
             Assert.True(Shows(work.Field<Control>(Stores(work)), "华东"));
             Assert.True(Shows(work.Field<Control>("promoGoodsCondition1"), "风尚"));
+            Assert.True(Shows(work.Field<Control>("promoGoodsCondition2"), "雅趣"));
             Assert.True(Shows(work.Field<Control>("promoVIPCondition1"), "女"));
 
             Press(work, "Modify");
