@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -97,6 +98,39 @@ namespace RentaNor.Tests
             {
                 Message down = Message.Create(grid.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
                 grid.PreProcessMessage(ref down);
+                Ui.Pump();
+            }
+        }
+
+        /// <summary>Adds a store condition through the store picker (SelectCustomer and its store tree).</summary>
+        private static void AddStore(WorkArea work, string store)
+        {
+            Control condition = work.Field<Control>("promoCustomerCondition1");
+            ShowPage(condition);
+            HashSet<Form> open = new HashSet<Form>();
+            Action<Form> answer = null;
+            answer = form =>
+            {
+                if (form is SelectCustomer)
+                {
+                    if (!open.Add(form))
+                        return;
+                    using (new Dialogs(answer))
+                    {
+                        Ui.All(Ui.Find<Control>(form, "cTreCustomer")).OfType<IButtonControl>().First().PerformClick();
+                        Ui.Pump();
+                    }
+                    ((IButtonControl)Ui.Find<Control>(form, "btnOk")).PerformClick();
+                    return;
+                }
+                TreeView tree = Ui.All(form).OfType<TreeView>().First();
+                foreach (TreeNode node in tree.Nodes.Cast<TreeNode>().SelectMany(g => g.Nodes.Cast<TreeNode>()))
+                    node.Checked = node.Name == store;
+                Dialogs.Press("确定")(form);
+            };
+            using (new Dialogs(answer))
+            {
+                Ui.All(condition).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).First(i => i.Name == "barItemAdd").PerformClick();
                 Ui.Pump();
             }
         }
@@ -542,6 +576,15 @@ namespace RentaNor.Tests
                 Assert.Contains("当前用户的店铺权限不足，不允许保存", Save(clerk));
                 Assert.Null(Header(refused));
                 Assert.True(clerk.Offers("Save"));
+
+                // Limited to a store of the clerk's, the same bill is saved, posted and copied.
+                AddStore(clerk, "C001");
+                Save(clerk);
+                Assert.Equal("C001", Stored(refused, "SPromoExCustomer").Rows[0]["Value"]);
+                Press(clerk, "Post");
+                Assert.True((bool)Header(refused)["Posted"]);
+                Press(clerk, "Copy");
+                Assert.Equal(3, Torvoza.Fgs.Agent.Generic.GetTableData("SPromoEx").Rows.Count);
             });
         }
 
