@@ -203,7 +203,7 @@ namespace RentaNor.Tests
         /// The cycle every type offers: save, find and display as saved, modify, post, cancel, copy
         /// (own bill) and delete, each as the tool bar allows it.
         /// </summary>
-        private static void Cycle(string form, Action<WorkArea> rows, string table, Action<DataTable> shown)
+        private static void Cycle(string form, Action<WorkArea> rows, string table, Action<WorkArea, DataTable> shown)
         {
             Run(() =>
             {
@@ -216,7 +216,7 @@ namespace RentaNor.Tests
                 Assert.Equal("促销" + form, Main(other).Description);
                 DataTable grid = (DataTable)other.Field<DevExpress.XtraGrid.GridControl>("dgPromo").DataSource;
                 Assert.Equal(Stored(bill, table).Rows.Count, grid.Rows.Count);
-                shown(grid);
+                shown(other, grid);
 
                 other.Press("Modify");
                 Main(other).Description = "改过";
@@ -251,22 +251,32 @@ namespace RentaNor.Tests
         [Fact]
         public void VipBirthdayByGradeBillCycle()
         {
-            Cycle("FormPromotions20", w => Row(Grid(w), "VipGrade", "03", "ConditionQuantity", 1, "Discount", 0.9m), "SPromoExSpType20",
-                t => Assert.Equal("03", t.Rows[0]["VipGrade"]));
+            Cycle("FormPromotions20", w =>
+            {
+                w.Field<RadioButton>("rbBirthday").Checked = true;
+                w.Field<Control>("txtBirthdayMax").Text = "2";
+                w.Field<DevExpress.XtraEditors.CheckEdit>("chkSuitType").Checked = true;
+                Row(Grid(w), "VipGrade", "03", "ConditionQuantity", 1, "Discount", 0.9m);
+            }, "SPromoExSpType20", (w, t) =>
+            {
+                Assert.Equal("03", t.Rows[0]["VipGrade"]);
+                Assert.True(w.Field<RadioButton>("rbBirthday").Checked && w.Field<DevExpress.XtraEditors.CheckEdit>("chkSuitType").Checked);
+                Assert.Equal("2", w.Field<Control>("txtBirthdayMax").Text);
+            });
         }
 
         [Fact]
         public void CashBackBillCycle()
         {
             Cycle("FormPromotions21", w => Row(Grid(w), "VipGrade", "02", "PaymentID", "01", "BackMoneyScale", 0.05m), "SPromoExSpType21",
-                t => Assert.Equal("现金", t.Rows[0]["PaymentName"]));
+                (w, t) => Assert.Equal("现金", t.Rows[0]["PaymentName"]));
         }
 
         [Fact]
         public void ReduceByPiecesBillCycle()
         {
             Cycle("FormPromotions22", w => Row(Grid(w), "ConditionQuantity", 3, "SPromoAmount", 50), "SPromoExSpType22",
-                t => Assert.Equal(50m, Convert.ToDecimal(t.Rows[0]["SPromoAmount"])));
+                (w, t) => Assert.Equal(50m, Convert.ToDecimal(t.Rows[0]["SPromoAmount"])));
         }
 
         [Fact]
@@ -274,7 +284,7 @@ namespace RentaNor.Tests
         {
             // Add leaves one blank row to fill.
             Cycle("FormPromotions23", w => Cells(Grid(w), "VipGrade", "01", "Integral", 2), "SPromoExSpType23",
-                t => Assert.Equal(2m, Convert.ToDecimal(t.Rows[0]["Integral"])));
+                (w, t) => Assert.Equal(2m, Convert.ToDecimal(t.Rows[0]["Integral"])));
         }
 
         [Fact]
@@ -290,21 +300,28 @@ namespace RentaNor.Tests
                 DataTable goods = w.Field<PromoGoodsCondition24>("promoGoodsCondition1").DataSource;
                 goods.Rows[0]["Quantity"] = 2;
             }, "SPromoExSpType24",
-                t => Assert.Equal("夏装套餐", t.Rows[0]["Package"]));
+                (w, t) => Assert.Equal("夏装套餐", t.Rows[0]["Package"]));
         }
 
         [Fact]
         public void QuantityDiscountBillCycle()
         {
-            Cycle("FormPromotions25", w => Row(Grid(w), "ConditionQuantity", 3, "ContentQuantity", 1, "Discount", 0.8m), "SPromoExSpType25",
-                t => Assert.Equal(0.8m, Convert.ToDecimal(t.Rows[0]["Discount"])));
+            Cycle("FormPromotions25", w =>
+            {
+                w.Field<DevExpress.XtraEditors.ComboBoxEdit>("cboxDiscountOrder").SelectedIndex = 1;
+                Row(Grid(w), "ConditionQuantity", 3, "ContentQuantity", 1, "Discount", 0.8m);
+            }, "SPromoExSpType25", (w, t) =>
+            {
+                Assert.Equal(0.8m, Convert.ToDecimal(t.Rows[0]["Discount"]));
+                Assert.Equal(1, w.Field<DevExpress.XtraEditors.ComboBoxEdit>("cboxDiscountOrder").SelectedIndex);
+            });
         }
 
         [Fact]
         public void ColourPriceBillCycle()
         {
             Cycle("FormPromotions26", w => Row(Grid(w), "Goods_No", "G1001", "Goods_Name", "纯棉圆领T恤", "ColorID", "01", "Color", "黑色", "UnitPrice", 79), "SPromoExSpType26",
-                t => Assert.Equal("01", t.Rows[0]["ColorID"]));
+                (w, t) => Assert.Equal("01", t.Rows[0]["ColorID"]));
         }
 
         #endregion
