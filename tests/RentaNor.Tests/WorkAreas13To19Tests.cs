@@ -96,8 +96,8 @@ namespace RentaNor.Tests
             grid.CurrentCell = grid.Rows[focused].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
             using (Answer())
             {
-                Message down = Message.Create(grid.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
-                grid.PreProcessMessage(ref down);
+                Message message = Message.Create(grid.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+                grid.PreProcessMessage(ref message);
                 Ui.Pump();
             }
         }
@@ -470,9 +470,8 @@ namespace RentaNor.Tests
                 WorkArea work = WorkArea.Start("FormPromotions17");
                 work.Press("Add");
                 GridView view = work.Field<GridView>("gvPromo");
-                Func<string[]> offered = () => ((DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit)view.Columns["WhetherTheDiscount"].ColumnEdit).DataSource is DataTable
-                    ? ((DataTable)((DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit)view.Columns["WhetherTheDiscount"].ColumnEdit).DataSource).Rows.Cast<DataRow>().Select(r => (string)r["TypeName"]).ToArray()
-                    : null;
+                Func<string[]> offered = () => ((DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit)view.Columns["WhetherTheDiscount"].ColumnEdit)
+                    .DataSource.Rows.Cast<DataRow>().Select(r => (string)r["TypeName"]).ToArray();
                 AddRow(work, "VipGrade", "02 : 银卡", "ConditionAmount", 500, "EffectState", "即时生效");
                 Assert.Equal(1, view.GetRowCellValue(0, "WhetherTheDiscount"));
                 Assert.Equal(new[] { "本单重新取VIP折扣", "本单不取VIP折扣", "本单取折上折" }, offered());
