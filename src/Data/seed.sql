@@ -128,11 +128,13 @@ INSERT INTO RetailPayment (PaymentID, PaymentName) VALUES
 -- Users and rights
 INSERT INTO Users (UserID, UserName, ChannelID, IsAgentMode, LanguageID) VALUES
     ('admin', '管理员', '', 0, 'zh-CN'),
-    ('clerk', '店员',   '', 0, 'zh-CN');
+    ('clerk', '店员',   '', 0, 'zh-CN'),
+    ('agent', '代理',   '', 1, 'zh-CN');
 
 INSERT INTO UserCustomerRight (UserID, Customer_ID) VALUES
     ('admin', 'C001'), ('admin', 'C002'), ('admin', 'C003'), ('admin', 'C004'), ('admin', 'C005'),
-    ('clerk', 'C001'), ('clerk', 'C002'), ('clerk', 'C003');
+    ('clerk', 'C001'), ('clerk', 'C002'), ('clerk', 'C003'),
+    ('agent', 'C001'), ('agent', 'C002');
 
 INSERT INTO UserBrandRight (UserID, Brand) VALUES
     ('admin', '风尚'), ('admin', '雅趣'),

@@ -370,24 +370,19 @@ namespace RentaNor.Tests
                 Assert.Contains(refused, s => s.Contains("店铺不能和其他条件同时存在"));
                 Assert.Empty(Rows(Main(work, "SPromoExCustomer")));
 
-                PropertyInfo agent = typeof(Dorvitec.Generic.GlobalDorvitec).GetProperty("IsAgentMode");
-                agent.SetValue(null, true, null);
-                try
+                // An agent's user works in agent mode: stores must be chosen, and nothing else.
+                work = WorkArea.StartAs("agent", "FormPromotions3");
+                NewBill(work, "代理");
+                control = work.Field<PromoCustomerCondition>("promoCustomerCondition1");
+                Answer(() => Bar(control, "barItemAdd"), Dialogs.Do<SelectCustomer>(f =>
                 {
-                    Answer(() => Bar(control, "barItemAdd"), Dialogs.Do<SelectCustomer>(f =>
-                    {
-                        Assert.False(Ui.Find<Control>(f, "bteRegion").Visible);
-                        refused = Answer(() => Press(f, "btnOk"), Dialogs.Press("确定"));
-                        Answer(() => Pick(f, "cTreCustomer"), Tick("C001", "C002"));
-                        Press(f, "btnOk");
-                    }));
-                    Assert.Contains(refused, s => s.Contains("店铺必须选择"));
-                    Assert.Equal(new[] { "1:Customer_ID=C001", "1:Customer_ID=C002" }, Rows(Main(work, "SPromoExCustomer")));
-                }
-                finally
-                {
-                    agent.SetValue(null, false, null);
-                }
+                    Assert.False(Ui.Find<Control>(f, "bteRegion").Visible);
+                    refused = Answer(() => Press(f, "btnOk"), Dialogs.Press("确定"));
+                    Answer(() => Pick(f, "cTreCustomer"), Tick("C001", "C002"));
+                    Press(f, "btnOk");
+                }));
+                Assert.Contains(refused, s => s.Contains("店铺必须选择"));
+                Assert.Equal(new[] { "1:Customer_ID=C001", "1:Customer_ID=C002" }, Rows(Main(work, "SPromoExCustomer")));
             });
         }
 

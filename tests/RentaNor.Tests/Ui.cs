@@ -93,6 +93,10 @@ namespace RentaNor.Tests
         public Dialogs(params Action<Form>[] answers)
         {
             _answers = new Queue<Action<Form>>(answers);
+            // A dialog already open (the one whose answer creates this) is not this one's to answer.
+            foreach (Form open in Application.OpenForms)
+                if (open.Modal)
+                    _answered.Add(open);
             // Dialogs already open (the one whose answer opens a nested picker) are not this one's.
             _answered.UnionWith(Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible));
             _timer.Interval = 40;
