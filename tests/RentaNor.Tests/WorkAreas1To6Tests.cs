@@ -227,9 +227,10 @@ namespace RentaNor.Tests
         }
 
         /// <summary>
-        /// The bill cycle of one work area: Add, header, a store condition, a method row (Down), every option
-        /// ticked and every option list on its last item,
-        /// Save, Find + Display in a fresh console, Modify + Reset, Modify + Save, Post, Cancel, Copy, Delete, Close.
+        /// The bill cycle of one work area: Add, header, store / goods / content / member conditions through
+        /// their pickers, a method row (Down; a duplicate refused, Delete), every option ticked and every
+        /// option list on its last item; Save; Find + Display in a fresh console; Modify + Reset; Modify +
+        /// Save keeps header, options and conditions; Post, Cancel (logged), Copy, Delete, Close.
         /// </summary>
         private static void Cycle(string form)
         {
@@ -315,6 +316,7 @@ namespace RentaNor.Tests
             Assert.NotEqual(bill, copy);
             Assert.False(Convert.ToBoolean(Header(copy)["Posted"]));
             Assert.Equal(1, Torvoza.Fgs.Agent.SPromoEx.SelectByID(copy).Tables[table].Rows.Count);
+            Assert.Equal(conditions, Conditions(Torvoza.Fgs.Agent.SPromoEx.SelectByID(copy)));
             Press(work, "Delete");
             Assert.Null(Header(copy));
             Assert.NotNull(Header(bill));
