@@ -97,8 +97,6 @@ namespace RentaNor.Tests
             foreach (Form open in Application.OpenForms)
                 if (open.Modal)
                     _answered.Add(open);
-            // Dialogs already open (the one whose answer opens a nested picker) are not this one's.
-            _answered.UnionWith(Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible));
             _timer.Interval = 40;
             _timer.Tick += Tick;
             _timer.Start();

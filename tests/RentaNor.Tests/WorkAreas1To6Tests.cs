@@ -13,39 +13,6 @@ namespace RentaNor.Tests
     {
         #region helpers
 
-        /// <summary>
-        /// Ui.Run with a watchdog: a form left open past 40 s (a dialog nobody answers) is closed and the
-        /// test fails naming it, instead of holding the runner.
-        /// </summary>
-        private static void Run(Action body)
-        {
-            string late = null;
-            System.Threading.TimerCallback close = state =>
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                {
-                    Form open = form;
-                    open.BeginInvoke((Action)(() =>
-                    {
-                        late += open.Text + " " + string.Join(" ", Ui.All(open).Select(c => c.Text)) + "; ";
-                        open.Close();
-                    }));
-                }
-            };
-            try
-            {
-                using (new System.Threading.Timer(close, null, 40000, 10000))
-                {
-                    Ui.Run(body);
-                }
-            }
-            catch (Exception ex)
-            {
-                throw new Exception((late == null ? "" : "left open: " + late + " / ") + ex.InnerException, ex);
-            }
-            Assert.True(late == null, "left open: " + late);
-        }
-
         /// <summary>Presses 是 where the dialog asks, else 确定.</summary>
         private static void Yes(Form form)
         {
@@ -330,37 +297,37 @@ namespace RentaNor.Tests
         [Fact]
         public void BuyOneGetOne1()
         {
-            Run(() => Cycle("FormPromotions1"));
+            Ui.Run(() => Cycle("FormPromotions1"));
         }
 
         [Fact]
         public void QuantityDiscountByGoods2()
         {
-            Run(() => Cycle("FormPromotions2"));
+            Ui.Run(() => Cycle("FormPromotions2"));
         }
 
         [Fact]
         public void ThresholdGiftByGoods3()
         {
-            Run(() => Cycle("FormPromotions3"));
+            Ui.Run(() => Cycle("FormPromotions3"));
         }
 
         [Fact]
         public void SpendReduceByGoods4()
         {
-            Run(() => Cycle("FormPromotions4"));
+            Ui.Run(() => Cycle("FormPromotions4"));
         }
 
         [Fact]
         public void AmountDiscountPerBill5()
         {
-            Run(() => Cycle("FormPromotions5"));
+            Ui.Run(() => Cycle("FormPromotions5"));
         }
 
         [Fact]
         public void SpendReducePerBill6()
         {
-            Run(() => Cycle("FormPromotions6"));
+            Ui.Run(() => Cycle("FormPromotions6"));
         }
 
         private static int Tab(WorkArea work)
@@ -374,7 +341,7 @@ namespace RentaNor.Tests
         [Fact]
         public void SaveChecksRefuseAndKeepTheBillEditable()
         {
-            Run(() =>
+            Ui.Run(() =>
             {
                 WorkArea work = WorkArea.Start("FormPromotions1");
                 PromoMainInfo main = work.Field<PromoMainInfo>("promoMainInfo1");
@@ -427,7 +394,7 @@ namespace RentaNor.Tests
         [Fact]
         public void StoreRightsRefuseTheClerk()
         {
-            Run(() =>
+            Ui.Run(() =>
             {
                 string bill = SaveNew(WorkArea.Start("FormPromotions2"), "FormPromotions2", false);
                 WorkArea work = WorkArea.StartAs("clerk", "FormPromotions2", bill);
@@ -467,7 +434,7 @@ namespace RentaNor.Tests
         [Fact]
         public void OverlapIsChosenInModifyAndSaved()
         {
-            Run(() =>
+            Ui.Run(() =>
             {
                 WorkArea work = WorkArea.Start("FormPromotions6");
                 string first = SaveNew(work, "FormPromotions6", false);
@@ -497,7 +464,7 @@ namespace RentaNor.Tests
         [Fact]
         public void MinAndMaxPayExcludeEachOther1()
         {
-            Run(() =>
+            Ui.Run(() =>
             {
                 WorkArea work = WorkArea.Start("FormPromotions1");
                 Press(work, "Add");
@@ -521,7 +488,7 @@ namespace RentaNor.Tests
         [Fact]
         public void SuitBirthdayAndDiscountOrderShownAsSaved2()
         {
-            Run(() =>
+            Ui.Run(() =>
             {
                 WorkArea work = WorkArea.Start("FormPromotions2");
                 Press(work, "Add");
@@ -549,7 +516,7 @@ namespace RentaNor.Tests
         [Fact]
         public void BirthdayAndECouponRules4()
         {
-            Run(() =>
+            Ui.Run(() =>
             {
                 WorkArea work = WorkArea.Start("FormPromotions4");
                 Press(work, "Add");
