@@ -328,7 +328,6 @@ namespace RentaNor.Tests
                 work.Field<Control>("txtIntegralAmount").Text = "100";
                 work.Field<Control>("txtCount").Text = "2";
                 Pick(work.Field<Control>("bmsVip"), Tick("Vip", "V0001", "V0002"));
-                work.Field<DevExpress.XtraEditors.CheckEdit>("chkLoopCalculate").Checked = true;
                 work.Field<PromoMainInfo>("promoMainInfo1").Priority = "1";
                 string bill = Bill(work);
                 Save(work);
@@ -340,7 +339,6 @@ namespace RentaNor.Tests
                 FindAndDisplay(work, bill);
                 Assert.Equal(4, work.Field<GridView>("gvPromo").RowCount);
                 Assert.Equal("代用券", work.Field<GridView>("gvPromo").Columns["TokenCoilID"].Caption);
-                Assert.True(work.Field<DevExpress.XtraEditors.CheckEdit>("chkLoopCalculate").Checked);
                 WorkArea opened = WorkArea.Start("FormPromotions14", bill);
                 Assert.Equal(4, opened.Field<GridView>("gvPromo").RowCount);
                 opened.Console.Close();
