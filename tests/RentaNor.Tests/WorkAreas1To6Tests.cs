@@ -336,7 +336,8 @@ namespace RentaNor.Tests
         }
 
         /// <summary>
-        /// The save checks refuse with their message, switch to their tab and leave the bill editable.
+        /// The save checks refuse with their message, switch to their tab and leave the bill editable
+        /// (type 1; the agent-mode store check on type 3).
         /// </summary>
         [Fact]
         public void SaveChecksRefuseAndKeepTheBillEditable()
@@ -383,6 +384,17 @@ namespace RentaNor.Tests
                 Assert.True(gv.OptionsBehavior.Editable);
                 Assert.Contains("保存成功", Press(work, "Save"));
                 Assert.NotNull(Header(bill));
+
+                // In agent mode stores are required: no "all stores?" prompt.
+                WorkArea agent = WorkArea.StartAs("agent", "FormPromotions3");
+                Press(agent, "Add");
+                agent.Field<PromoMainInfo>("promoMainInfo1").Priority = "1";
+                AddMethodRow(agent, "FormPromotions3");
+                Ui.Find<DevExpress.XtraTab.XtraTabControl>(agent.Area).SelectedTabPageIndex = 2;
+                string seen = Press(agent, "Save");
+                Assert.Contains("请选择促销店铺", seen);
+                Assert.DoesNotContain("所有店铺", seen);
+                Assert.Equal(0, Tab(agent));
             });
         }
 
