@@ -102,13 +102,8 @@ namespace Torvoza.Eip
         internal FormCustomerTree(DataTable stores, string groupColumn, bool showAll, DataTable selected)
         {
             _Stores = stores;
-            Name = "FormCustomerTree";
-            Text = "选择店铺";
-            StartPosition = FormStartPosition.CenterParent;
+            PickerDialog.Setup(this, "FormCustomerTree", "选择店铺");
             Size = new Size(360, 460);
-            MinimizeBox = false;
-            MaximizeBox = false;
-            ShowInTaskbar = false;
 
             _Tree = new TreeView();
             _Tree.Name = "treeCustomer";
@@ -156,20 +151,8 @@ namespace Torvoza.Eip
             _Checking = false;
             _Tree.ExpandAll();
 
-            Button ok = new Button();
-            ok.Name = "btnOK";
-            ok.Text = "确定";
-            ok.DialogResult = DialogResult.OK;
-            Button cancel = new Button();
-            cancel.Name = "btnCancel";
-            cancel.Text = "取消";
-            cancel.DialogResult = DialogResult.Cancel;
-            FlowLayoutPanel buttons = new FlowLayoutPanel();
-            buttons.FlowDirection = FlowDirection.RightToLeft;
-            buttons.Dock = DockStyle.Bottom;
-            buttons.Height = 36;
-            buttons.Controls.Add(cancel);
-            buttons.Controls.Add(ok);
+            Controls.Add(_Tree);
+            FlowLayoutPanel buttons = PickerDialog.AddOkCancelPanel(this, false);
             if (showAll)
             {
                 CheckBox all = new CheckBox();
@@ -186,10 +169,6 @@ namespace Torvoza.Eip
                 };
                 buttons.Controls.Add(all);
             }
-
-            Controls.Add(_Tree);
-            Controls.Add(buttons);
-            CancelButton = cancel;
         }
 
         /// <summary>

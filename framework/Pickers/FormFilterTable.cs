@@ -24,13 +24,8 @@ namespace Torvoza.Eip.BusinessControl
 
         public FormFilterTable()
         {
-            Name = "FormFilterTable";
-            Text = "请选择一行数据";
-            StartPosition = FormStartPosition.CenterParent;
+            PickerDialog.Setup(this, "FormFilterTable", "请选择一行数据");
             Size = new Size(520, 420);
-            MinimizeBox = false;
-            MaximizeBox = false;
-            ShowInTaskbar = false;
 
             FlowLayoutPanel top = new FlowLayoutPanel();
             top.Dock = DockStyle.Top;
@@ -59,25 +54,9 @@ namespace Torvoza.Eip.BusinessControl
             _Grid.CellDoubleClick += new DataGridViewCellEventHandler(OnCellDoubleClick);
             _Grid.KeyDown += new KeyEventHandler(OnGridKeyDown);
 
-            Button ok = new Button();
-            ok.Name = "btnOK";
-            ok.Text = "确定";
-            ok.DialogResult = DialogResult.OK;
-            Button cancel = new Button();
-            cancel.Name = "btnCancel";
-            cancel.Text = "取消";
-            cancel.DialogResult = DialogResult.Cancel;
-            FlowLayoutPanel buttons = new FlowLayoutPanel();
-            buttons.FlowDirection = FlowDirection.RightToLeft;
-            buttons.Dock = DockStyle.Bottom;
-            buttons.Height = 36;
-            buttons.Controls.Add(cancel);
-            buttons.Controls.Add(ok);
-
             Controls.Add(_Grid);
             Controls.Add(top);
-            Controls.Add(buttons);
-            CancelButton = cancel;
+            PickerDialog.AddOkCancelPanel(this, false);
         }
 
         #region 属性

@@ -37,13 +37,8 @@ namespace Torvoza.Controls
         internal FormMultiSelect(MultiSelectProperties properties)
         {
             _Properties = properties;
-            Name = "FormMultiSelect";
-            Text = "选择";
-            StartPosition = FormStartPosition.CenterParent;
+            Torvoza.Eip.PickerDialog.Setup(this, "FormMultiSelect", "选择");
             Size = new Size(520, 480);
-            MinimizeBox = false;
-            MaximizeBox = false;
-            ShowInTaskbar = false;
 
             _Grid = new CheckListGrid();
             _Grid.Name = "gridSelect";
@@ -54,25 +49,9 @@ namespace Torvoza.Controls
             _FilterPanel.AutoSize = true;
             _FilterPanel.AutoSizeMode = AutoSizeMode.GrowAndShrink;
 
-            Button ok = new Button();
-            ok.Name = "btnOK";
-            ok.Text = "确定";
-            ok.DialogResult = DialogResult.OK;
-            Button cancel = new Button();
-            cancel.Name = "btnCancel";
-            cancel.Text = "取消";
-            cancel.DialogResult = DialogResult.Cancel;
-            FlowLayoutPanel buttons = new FlowLayoutPanel();
-            buttons.FlowDirection = FlowDirection.RightToLeft;
-            buttons.Dock = DockStyle.Bottom;
-            buttons.Height = 36;
-            buttons.Controls.Add(cancel);
-            buttons.Controls.Add(ok);
-
             Controls.Add(_Grid);
             Controls.Add(_FilterPanel);
-            Controls.Add(buttons);
-            CancelButton = cancel;
+            Torvoza.Eip.PickerDialog.AddOkCancelPanel(this, false);
 
             _Properties.DataSourceChanged += new EventHandler(OnDataSourceChanged);
             _Properties.SelectedChanged += new EventHandler(OnSelectedChanged);

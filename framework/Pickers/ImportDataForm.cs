@@ -21,13 +21,8 @@ namespace Dorvitec.Windows
 
         public ImportDataForm()
         {
-            Name = "ImportDataForm";
-            Text = "导入";
+            Torvoza.Eip.PickerDialog.Setup(this, "ImportDataForm", "导入");
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MinimizeBox = false;
-            MaximizeBox = false;
-            ShowInTaskbar = false;
             ClientSize = new Size(420, 130);
 
             Label label = new Label();
@@ -60,15 +55,10 @@ namespace Dorvitec.Windows
             _Discount.AutoSize = true;
             _Discount.Location = new Point(200, 48);
 
-            Button ok = new Button();
-            ok.Name = "btnOK";
-            ok.Text = "确定";
-            ok.DialogResult = DialogResult.OK;
+            Button ok;
+            Button cancel;
+            Torvoza.Eip.PickerDialog.CreateOkCancel(out ok, out cancel);
             ok.Location = new Point(255, 92);
-            Button cancel = new Button();
-            cancel.Name = "btnCancel";
-            cancel.Text = "取消";
-            cancel.DialogResult = DialogResult.Cancel;
             cancel.Location = new Point(336, 92);
 
             Controls.AddRange(new Control[] { label, _File, browse, columns, _Price, _Discount, ok, cancel });

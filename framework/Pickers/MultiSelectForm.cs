@@ -27,36 +27,14 @@ namespace Dorvitec.Common
         public MultiSelectForm(DataTable dataSource)
         {
             _DataSource = dataSource;
-            Name = "MultiSelectForm";
-            Text = "选择";
-            StartPosition = FormStartPosition.CenterParent;
+            Torvoza.Eip.PickerDialog.Setup(this, "MultiSelectForm", "选择");
             Size = new Size(420, 420);
-            MinimizeBox = false;
-            MaximizeBox = false;
-            ShowInTaskbar = false;
 
             _Grid = new CheckListGrid();
             _Grid.Name = "gridSelect";
 
-            Button ok = new Button();
-            ok.Name = "btnOK";
-            ok.Text = "确定";
-            ok.DialogResult = DialogResult.OK;
-            Button cancel = new Button();
-            cancel.Name = "btnCancel";
-            cancel.Text = "取消";
-            cancel.DialogResult = DialogResult.Cancel;
-            FlowLayoutPanel buttons = new FlowLayoutPanel();
-            buttons.FlowDirection = FlowDirection.RightToLeft;
-            buttons.Dock = DockStyle.Bottom;
-            buttons.Height = 36;
-            buttons.Controls.Add(cancel);
-            buttons.Controls.Add(ok);
-
             Controls.Add(_Grid);
-            Controls.Add(buttons);
-            AcceptButton = ok;
-            CancelButton = cancel;
+            Torvoza.Eip.PickerDialog.AddOkCancelPanel(this, true);
         }
 
         #region 属性

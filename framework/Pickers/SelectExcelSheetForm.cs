@@ -15,13 +15,8 @@ namespace Torvoza.Eip
 
         public SelectExcelSheetForm()
         {
-            Name = "SelectExcelSheetForm";
-            Text = "选择工作表";
+            PickerDialog.Setup(this, "SelectExcelSheetForm", "选择工作表");
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MinimizeBox = false;
-            MaximizeBox = false;
-            ShowInTaskbar = false;
             ClientSize = new Size(300, 90);
 
             Label label = new Label();
@@ -36,15 +31,10 @@ namespace Torvoza.Eip
             _Sheet.Location = new Point(70, 13);
             _Sheet.Width = 210;
 
-            Button ok = new Button();
-            ok.Name = "btnOK";
-            ok.Text = "确定";
-            ok.DialogResult = DialogResult.OK;
+            Button ok;
+            Button cancel;
+            PickerDialog.CreateOkCancel(out ok, out cancel);
             ok.Location = new Point(124, 52);
-            Button cancel = new Button();
-            cancel.Name = "btnCancel";
-            cancel.Text = "取消";
-            cancel.DialogResult = DialogResult.Cancel;
             cancel.Location = new Point(205, 52);
             Controls.Add(label);
             Controls.Add(_Sheet);

@@ -149,17 +149,26 @@ namespace Torvoza.Fgs.Agent
         public static DataSet SearchData(DataSet filter, string columns, bool flag)
         {
             DataSet ds = new DataSet();
+            ds.Tables.Add(SelectFiltered("Goods", columns, filter, "m_", "Goods_No"));
+            return ds;
+        }
+
+        /// <summary>
+        /// The given columns of the table's rows, limited by the filter rows (ID, Data) whose ID, less
+        /// the prefix, names a column of the table, in the order of orderBy.
+        /// </summary>
+        internal static DataTable SelectFiltered(string table, string columns, DataSet filter, string prefix, string orderBy)
+        {
             using (SqliteConnection connection = Database.Open())
             {
                 HashSet<string> known = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-                foreach (Database.ColumnInfo column in Database.Columns(connection, null, "Goods"))
+                foreach (Database.ColumnInfo column in Database.Columns(connection, null, table))
                 {
                     known.Add(column.Name);
                 }
-                Dictionary<string, List<string>> values = FilterValues(filter, "m_", known);
-                System.Text.StringBuilder sql = new System.Text.StringBuilder("SELECT " + columns + " FROM Goods WHERE 1 = 1");
+                System.Text.StringBuilder sql = new System.Text.StringBuilder("SELECT " + columns + " FROM " + table + " WHERE 1 = 1");
                 List<object> parameters = new List<object>();
-                foreach (KeyValuePair<string, List<string>> pair in values)
+                foreach (KeyValuePair<string, List<string>> pair in FilterValues(filter, prefix, known))
                 {
                     sql.Append(" AND [" + pair.Key + "] IN (");
                     for (int i = 0; i < pair.Value.Count; i++)
@@ -171,17 +180,16 @@ namespace Torvoza.Fgs.Agent
                     }
                     sql.Append(")");
                 }
-                sql.Append(" ORDER BY Goods_No");
-                ds.Tables.Add(Database.Query(connection, null, "Goods", sql.ToString(), parameters.ToArray()));
+                sql.Append(" ORDER BY " + orderBy);
+                return Database.Query(connection, null, table, sql.ToString(), parameters.ToArray());
             }
-            return ds;
         }
 
         /// <summary>
         /// Filter rows (ID, Data) whose ID, less the prefix, names a known column: column -> values
         /// (a Data of several comma-separated values counts as each).
         /// </summary>
-        internal static Dictionary<string, List<string>> FilterValues(DataSet filter, string prefix, HashSet<string> known)
+        private static Dictionary<string, List<string>> FilterValues(DataSet filter, string prefix, HashSet<string> known)
         {
             Dictionary<string, List<string>> values = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
             if (filter == null || filter.Tables.Count == 0)

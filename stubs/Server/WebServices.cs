@@ -20,15 +20,43 @@ namespace Dorvitec.Generic
     }
 
     /// <summary>
-    /// Proxy of the generic web service. After each call ReturnID is 1 on success and negative
+    /// What the web-service proxies share: after each call ReturnID is 1 on success and negative
     /// on failure (with ReturnMessage).
     /// </summary>
-    public class WebServiceDorvitecGeneric
+    public abstract class WebServiceProxy
     {
+        internal WebServiceProxy()
+        {
+        }
+
         public int ReturnID { get; protected set; }
 
         public string ReturnMessage { get; protected set; }
 
+        /// <summary>Runs a call and sets ReturnID and ReturnMessage.</summary>
+        protected T Call<T>(Func<T> call)
+        {
+            try
+            {
+                T result = call();
+                ReturnID = 1;
+                ReturnMessage = "";
+                return result;
+            }
+            catch (Exception ex)
+            {
+                ReturnID = -1;
+                ReturnMessage = ex.Message;
+                return default(T);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Proxy of the generic web service.
+    /// </summary>
+    public class WebServiceDorvitecGeneric : WebServiceProxy
+    {
         /// <summary>Tables[0] = the dictionary table "Dict" + type (e.g. DictRegion with column Region).</summary>
         public DataSet GetDictList(WsDorvitecGeneric.DictType dictType)
         {
@@ -103,36 +131,13 @@ namespace Dorvitec.Generic
             }
             return goods;
         }
-
-        /// <summary>Runs a call and sets ReturnID and ReturnMessage.</summary>
-        protected T Call<T>(Func<T> call)
-        {
-            try
-            {
-                T result = call();
-                ReturnID = 1;
-                ReturnMessage = "";
-                return result;
-            }
-            catch (Exception ex)
-            {
-                ReturnID = -1;
-                ReturnMessage = ex.Message;
-                return default(T);
-            }
-        }
     }
 
     /// <summary>
-    /// Proxy of the module web service. After each call ReturnID is 1 on success and negative on
-    /// failure (with ReturnMessage).
+    /// Proxy of the module web service.
     /// </summary>
-    public class WebServiceDorvitecModule
+    public class WebServiceDorvitecModule : WebServiceProxy
     {
-        public int ReturnID { get; protected set; }
-
-        public string ReturnMessage { get; protected set; }
-
         /// <summary>Tables[0] = the companies of the stores the user has rights to.</summary>
         public DataSet GetCompanyListByUser(string userID)
         {
@@ -158,24 +163,6 @@ namespace Dorvitec.Generic
                 return Database.Query(connection, null, "Supply",
                     "SELECT * FROM Supply WHERE Supply_No IN (SELECT Supply_No FROM Goods WHERE Brand IN "
                     + "(SELECT Brand FROM UserBrandRight WHERE UserID = @user)) ORDER BY Supply_No", "@user", userID ?? "");
-            }
-        }
-
-        /// <summary>Runs a call and sets ReturnID and ReturnMessage.</summary>
-        protected T Call<T>(Func<T> call)
-        {
-            try
-            {
-                T result = call();
-                ReturnID = 1;
-                ReturnMessage = "";
-                return result;
-            }
-            catch (Exception ex)
-            {
-                ReturnID = -1;
-                ReturnMessage = ex.Message;
-                return default(T);
             }
         }
     }

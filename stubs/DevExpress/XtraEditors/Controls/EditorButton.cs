@@ -1,7 +1,6 @@
 // Stand-in for DevExpress DevExpress.XtraEditors.Controls (paid control suite, not served by any registry): the buttons of a button editor.
 
 using System;
-using System.Collections;
 using DevExpress.Utils;
 
 namespace DevExpress.XtraEditors.Controls
@@ -59,45 +58,8 @@ namespace DevExpress.XtraEditors.Controls
     }
 
     /// <summary>The buttons of a button editor.</summary>
-    public class EditorButtonCollection : CollectionBase
+    public class EditorButtonCollection : EditorItemCollection<EditorButton>
     {
-        internal event EventHandler Changed;
-
-        internal EditorButton this[int index]
-        {
-            get { return (EditorButton)List[index]; }
-        }
-
-        public void AddRange(EditorButton[] buttons)
-        {
-            foreach (EditorButton button in buttons)
-            {
-                List.Add(button);
-            }
-        }
-
-        protected override void OnInsertComplete(int index, object value)
-        {
-            OnChanged();
-        }
-
-        protected override void OnRemoveComplete(int index, object value)
-        {
-            OnChanged();
-        }
-
-        protected override void OnClearComplete()
-        {
-            OnChanged();
-        }
-
-        private void OnChanged()
-        {
-            if (Changed != null)
-            {
-                Changed(this, EventArgs.Empty);
-            }
-        }
     }
 
     /// <summary>Data of ButtonClick: the button pressed.</summary>

@@ -5,39 +5,29 @@ using System.Collections;
 
 namespace DevExpress.XtraEditors.Controls
 {
-    /// <summary>The items a combo box offers.</summary>
-    public class ComboBoxItemCollection : CollectionBase
+    /// <summary>
+    /// What the editors' item lists share: adding a range, reading by index, and Changed on every
+    /// insert, removal and clear.
+    /// </summary>
+    public abstract class EditorItemCollection<T> : CollectionBase
     {
+        internal EditorItemCollection()
+        {
+        }
+
         internal event EventHandler Changed;
 
-        internal object this[int index]
+        internal T this[int index]
         {
-            get { return List[index]; }
+            get { return (T)List[index]; }
         }
 
-        public void Add(object item)
+        public void AddRange(T[] items)
         {
-            List.Add(item);
-        }
-
-        public void AddRange(object[] items)
-        {
-            foreach (object item in items)
+            foreach (T item in items)
             {
                 List.Add(item);
             }
-        }
-
-        internal int IndexOf(object item)
-        {
-            for (int i = 0; i < List.Count; i++)
-            {
-                if (object.Equals(List[i], item))
-                {
-                    return i;
-                }
-            }
-            return -1;
         }
 
         protected override void OnInsertComplete(int index, object value)
@@ -61,6 +51,27 @@ namespace DevExpress.XtraEditors.Controls
             {
                 Changed(this, EventArgs.Empty);
             }
+        }
+    }
+
+    /// <summary>The items a combo box offers.</summary>
+    public class ComboBoxItemCollection : EditorItemCollection<object>
+    {
+        public void Add(object item)
+        {
+            List.Add(item);
+        }
+
+        internal int IndexOf(object item)
+        {
+            for (int i = 0; i < List.Count; i++)
+            {
+                if (object.Equals(List[i], item))
+                {
+                    return i;
+                }
+            }
+            return -1;
         }
     }
 
@@ -79,45 +90,8 @@ namespace DevExpress.XtraEditors.Controls
     }
 
     /// <summary>The choices of a radio group.</summary>
-    public class RadioGroupItemCollection : CollectionBase
+    public class RadioGroupItemCollection : EditorItemCollection<RadioGroupItem>
     {
-        internal event EventHandler Changed;
-
-        internal RadioGroupItem this[int index]
-        {
-            get { return (RadioGroupItem)List[index]; }
-        }
-
-        public void AddRange(RadioGroupItem[] items)
-        {
-            foreach (RadioGroupItem item in items)
-            {
-                List.Add(item);
-            }
-        }
-
-        protected override void OnInsertComplete(int index, object value)
-        {
-            OnChanged();
-        }
-
-        protected override void OnRemoveComplete(int index, object value)
-        {
-            OnChanged();
-        }
-
-        protected override void OnClearComplete()
-        {
-            OnChanged();
-        }
-
-        private void OnChanged()
-        {
-            if (Changed != null)
-            {
-                Changed(this, EventArgs.Empty);
-            }
-        }
     }
 
     /// <summary>A column of a look-up editor's drop-down list.</summary>
