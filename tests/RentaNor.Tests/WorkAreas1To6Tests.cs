@@ -165,15 +165,13 @@ namespace RentaNor.Tests
             Assert.Equal(1, gv.RowCount);
         }
 
-        /// <summary>Add, header, optionally stores of region 华东, a method row, Save (all prompts answered 是).</summary>
-        private static string SaveNew(WorkArea work, string form, bool stores)
+        /// <summary>Add, header, a method row, Save for all stores, goods and members (prompts answered 是).</summary>
+        private static string SaveNew(WorkArea work, string form)
         {
             PromoMainInfo main = work.Field<PromoMainInfo>("promoMainInfo1");
             Press(work, "Add");
             main.Description = "cycle";
             main.Priority = "1";
-            if (stores)
-                AddCondition(work.Field<Control>(Stores(work)), "bteRegion", "华东");
             AddMethodRow(work, form);
             Assert.Contains("保存成功", Press(work, "Save"));
             return main.SPromoID;
@@ -408,7 +406,7 @@ namespace RentaNor.Tests
         {
             Ui.Run(() =>
             {
-                string bill = SaveNew(WorkArea.Start("FormPromotions2"), "FormPromotions2", false);
+                string bill = SaveNew(WorkArea.Start("FormPromotions2"), "FormPromotions2");
                 WorkArea work = WorkArea.StartAs("clerk", "FormPromotions2", bill);
                 Assert.Equal(bill, work.Field<PromoMainInfo>("promoMainInfo1").SPromoID);
                 Assert.False(work.Offers("Cancel"));
@@ -449,8 +447,8 @@ namespace RentaNor.Tests
             Ui.Run(() =>
             {
                 WorkArea work = WorkArea.Start("FormPromotions6");
-                string first = SaveNew(work, "FormPromotions6", false);
-                string second = SaveNew(work, "FormPromotions6", false);
+                string first = SaveNew(work, "FormPromotions6");
+                string second = SaveNew(work, "FormPromotions6");
                 Control repeat = work.Field<Control>("btnRepeat");
                 Assert.False(repeat.Enabled);
                 Press(work, "Modify");
