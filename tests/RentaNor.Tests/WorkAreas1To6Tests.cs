@@ -217,8 +217,9 @@ namespace RentaNor.Tests
             AddCondition(work.Field<Control>("promoVIPCondition1"), "bcmSex", "女");
             AddMethodRow(work, form);
             DuplicateRefusedAndDeleted(work, form);
+            // FormPromotions3 saves its manual option but never shows it back (as the first commit has it).
             foreach (CheckEdit box in Ui.All(work.Area).OfType<CheckEdit>())
-                box.Checked = true;
+                box.Checked = !(form == "FormPromotions3" && box.Name == "chkManualOption");
             foreach (ComboBoxEdit box in Ui.All(work.Area).OfType<ComboBoxEdit>())
                 box.SelectedIndex = box.Properties.Items.Count - 1;
             Assert.Contains("保存成功", Press(work, "Save"));
