@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
-using SPromoEx = Torvoza.Fgs.Agent.SPromoEx;
+using static RentaNor.Tests.Bills;
 
 namespace RentaNor.Tests
 {
@@ -55,75 +55,12 @@ namespace RentaNor.Tests
             });
         }
 
-        /// <summary>Presses 是 where the dialog asks, else 确定.</summary>
-        private static void Yes(Form form)
-        {
-            Dialogs.Press(Ui.All(form).Any(c => c is IButtonControl && c.Text == "是" && c.Visible) ? "是" : "确定")(form);
-        }
-
-        private static PromoMainInfo Main(WorkArea work)
-        {
-            return work.Field<PromoMainInfo>("promoMainInfo1");
-        }
-
-        private static DataRow Header(string bill)
-        {
-            DataTable header = SPromoEx.SelectByID(bill).Tables["SPromoEx"];
-            return header.Rows.Count == 0 ? null : header.Rows[0];
-        }
-
-        private static DataTable Stored(string bill, string table)
-        {
-            return SPromoEx.SelectByID(bill).Tables[table];
-        }
-
-        /// <summary>Presses a button answering every dialog with the given answers (default 是/确定); returns the texts shown.</summary>
-        private static string PressWith(WorkArea work, string button, params Action<Form>[] answers)
-        {
-            using (Dialogs dialogs = new Dialogs(answers.Length == 0 ? new Action<Form>[] { Yes } : answers))
-            {
-                work.Press(button);
-                return string.Join("|", dialogs.Seen);
-            }
-        }
-
-        /// <summary>Add, header, the type's rows (filled by rows), Save accepting every prompt.</summary>
-        private static string SaveNew(WorkArea work, string description, Action<WorkArea> rows)
-        {
-            PressWith(work, "Add");
-            Main(work).Description = description;
-            Main(work).Priority = "1";
-            rows(work);
-            string seen = PressWith(work, "Save");
-            Assert.True(seen.Contains("保存成功"), seen);
-            return Main(work).SPromoID;
-        }
-
-        private static GridView Grid(WorkArea work)
-        {
-            return work.Field<GridView>("gvPromo");
-        }
-
-        /// <summary>A new row as Down on the last row adds it, with values set as the form sets cells.</summary>
-        private static void Row(GridView gv, params object[] fieldsAndValues)
-        {
-            gv.AddNewRow();
-            Cells(gv, fieldsAndValues);
-        }
-
-        /// <summary>Values set on the focused row as the form sets cells.</summary>
-        private static void Cells(GridView gv, params object[] fieldsAndValues)
-        {
-            for (int i = 0; i < fieldsAndValues.Length; i += 2)
-                gv.SetRowCellValue(gv.FocusedRowHandle, (string)fieldsAndValues[i], fieldsAndValues[i + 1]);
-        }
-
         /// <summary>A user's cell edit: the editor opened on the focused row's cell, text typed, editor posted; returns the texts of the dialogs it opened.</summary>
         private static string Edit(GridView gv, string field, string text, params Action<Form>[] answers)
         {
             DataGridView grid = (DataGridView)gv.GridControl.Controls[0];
             grid.CurrentCell = grid.Rows[gv.FocusedRowHandle].Cells[field];
-            using (Dialogs dialogs = new Dialogs(answers.Length == 0 ? new Action<Form>[] { Yes } : answers))
+            using (Dialogs dialogs = Answer(answers))
             {
                 grid.BeginEdit(true);
                 grid.EditingControl.Text = text;
@@ -136,112 +73,16 @@ namespace RentaNor.Tests
         /// <summary>A key pressed on the grid (Down, Delete), answering its confirmation.</summary>
         private static void Key(GridView gv, Keys key)
         {
-            DataGridView grid = (DataGridView)gv.GridControl.Controls[0];
-            using (new Dialogs(Yes))
+            using (Answer())
             {
-                Message message = Message.Create(grid.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
-                grid.PreProcessMessage(ref message);
-                Ui.Pump();
+                Bills.Key(gv.GridControl.Controls[0], key);
             }
         }
 
-        /// <summary>Clicks an item of a bar (新增, 修改, 删除 ...) inside a control.</summary>
-        private static void ClickBar(Control owner, string itemName)
-        {
-            Ui.All(owner).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Name == itemName).PerformClick();
-            Ui.Pump();
-        }
-
-        /// <summary>Ticks the rows of a pick list that show one of the values, then presses 确定.</summary>
-        private static Action<Form> Tick(params string[] values)
-        {
-            return form =>
-            {
-                DataGridView grid = Ui.All(form).OfType<DataGridView>().First(g => g.Columns.Contains("Select"));
-                foreach (DataGridViewRow row in grid.Rows)
-                {
-                    if (row.Cells.Cast<DataGridViewCell>().Any(c => values.Contains(Convert.ToString(c.Value))))
-                        row.Cells["Select"].Value = true;
-                }
-                Dialogs.Press("确定")(form);
-            };
-        }
-
-        /// <summary>The goods picker (SelectGoods) answered by ticking goods numbers in its goods list.</summary>
-        private static Action<Form> PickGoods(params string[] goods)
-        {
-            return selectGoods =>
-            {
-                using (new Dialogs(Tick(goods)))
-                {
-                    Ui.All(Ui.Find<Control>(selectGoods, "bmsGoods")).OfType<Button>().First().PerformClick();
-                }
-                Dialogs.Press("确定(&O)")(selectGoods);
-            };
-        }
-
-        /// <summary>Searches the bill with the lookup bar's 查找 (FindPromo) and picks it in the list (Display).</summary>
-        private static void FindAndDisplay(WorkArea work, string bill)
-        {
-            using (new Dialogs(Dialogs.Do<FindPromo>(f =>
-            {
-                Ui.Find<Control>(f, "txtID").Text = bill;
-                Dialogs.Press("确定")(f);
-            })))
-            {
-                work.Press("Find");
-            }
-            DataGridView list = Ui.Find<DataGridView>(Ui.Find<Dorvitec.Windows.LookupGridTools>(work.Console));
-            Assert.Equal(1, list.Rows.Count);
-            list.CurrentCell = list.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
-            list.Rows[0].Selected = true;
-            Ui.Pump();
-            Assert.Equal(bill, Main(work).SPromoID);
-        }
-
-        /// <summary>
-        /// The cycle every type offers: save, find and display as saved, modify, post, cancel, copy
-        /// (own bill) and delete, each as the tool bar allows it.
-        /// </summary>
+        /// <summary>The bill cycle of Bills.Cycle, under Run's guard.</summary>
         private static void Cycle(string form, Action<WorkArea> rows, string table, Action<WorkArea, DataTable> shown)
         {
-            Run(() =>
-            {
-                WorkArea work = WorkArea.Start(form);
-                string bill = SaveNew(work, "促销" + form, rows);
-                Assert.Equal("促销" + form, Header(bill)["Description"]);
-
-                WorkArea other = WorkArea.Start(form);
-                FindAndDisplay(other, bill);
-                Assert.Equal("促销" + form, Main(other).Description);
-                DataTable grid = (DataTable)other.Field<DevExpress.XtraGrid.GridControl>("dgPromo").DataSource;
-                Assert.Equal(Stored(bill, table).Rows.Count, grid.Rows.Count);
-                shown(other, grid);
-
-                other.Press("Modify");
-                Main(other).Description = "改过";
-                PressWith(other, "Save");
-                Assert.Equal("改过", Header(bill)["Description"]);
-                Assert.Equal("admin", Header(bill)["ModifyOperator"]);
-
-                PressWith(other, "Post");
-                Assert.True(Convert.ToBoolean(Header(bill)["Posted"]));
-                Assert.False(other.Offers("Modify") || other.Offers("Delete") || other.Offers("Post"));
-
-                PressWith(other, "Cancel");
-                Assert.True(Convert.ToBoolean(Header(bill)["Cancel"]));
-                Assert.False(other.Offers("Cancel"));
-
-                PressWith(other, "Copy");
-                string copy = Main(other).SPromoID;
-                Assert.NotEqual(bill, copy);
-                Assert.False(Convert.ToBoolean(Header(copy)["Posted"]));
-                Assert.Equal(Stored(bill, table).Rows.Count, Stored(copy, table).Rows.Count);
-
-                PressWith(other, "Delete");
-                Assert.Null(Header(copy));
-                Assert.NotNull(Header(bill));
-            });
+            Run(() => Bills.Cycle(form, rows, table, shown));
         }
 
         #endregion
@@ -293,9 +134,9 @@ namespace RentaNor.Tests
             Cycle("FormPromotions24", w =>
             {
                 Row(Grid(w), "Package", "夏装套餐", "Amount", 399);
-                using (new Dialogs(PickGoods("G1001")))
+                using (new Dialogs(PickGoods(Tick("G1001"))))
                 {
-                    ClickBar(w.Field<Control>("promoGoodsCondition1"), "barItemAdd");
+                    Bar(w.Field<Control>("promoGoodsCondition1"), "barItemAdd");
                 }
                 DataTable goods = w.Field<PromoGoodsCondition24>("promoGoodsCondition1").DataSource;
                 goods.Rows[0]["Quantity"] = 2;
@@ -339,20 +180,20 @@ namespace RentaNor.Tests
             Run(() =>
             {
                 WorkArea work = WorkArea.Start("FormPromotions24");
-                PressWith(work, "Add");
+                Press(work, "Add");
                 Main(work).Priority = "1";
                 PromoGoodsCondition24 goods = work.Field<PromoGoodsCondition24>("promoGoodsCondition1");
                 GridView bundles = Grid(work);
                 foreach (string[] bundle in new[] { new[] { "夏装", "G1001" }, new[] { "裙装", "G2001" } })
                 {
                     Row(bundles, "Package", bundle[0], "Amount", 299);
-                    using (new Dialogs(PickGoods(bundle[1])))
+                    using (new Dialogs(PickGoods(Tick(bundle[1]))))
                     {
-                        ClickBar(goods, "barItemAdd");
+                        Bar(goods, "barItemAdd");
                     }
                     Edit(goods.gvDetail, "Quantity", "2");
                 }
-                Assert.Contains("保存成功", PressWith(work, "Save"));
+                Assert.Contains("保存成功", Press(work, "Save"));
 
                 string bill = Main(work).SPromoID;
                 DataTable stored = Stored(bill, "SPromoEx24GoodsCondition");
@@ -361,7 +202,7 @@ namespace RentaNor.Tests
                 DataRow summer = Stored(bill, "SPromoExSpType24").Select("Package = '夏装'")[0];
                 Assert.Equal("G1001", stored.Select("ID = '" + summer["ID"] + "'")[0]["Value"]);
 
-                PressWith(work, "Copy");
+                Press(work, "Copy");
                 string copy = Main(work).SPromoID;
                 Assert.NotEqual(bill, copy);
                 DataRow copied = Stored(copy, "SPromoExSpType24").Select("Package = '夏装'")[0];
@@ -389,7 +230,7 @@ namespace RentaNor.Tests
         {
             DataGridView grid = (DataGridView)gv.GridControl.Controls[0];
             grid.CurrentCell = grid.Rows[gv.FocusedRowHandle].Cells[field];
-            using (Dialogs dialogs = new Dialogs(Yes))
+            using (Dialogs dialogs = Answer())
             {
                 grid.BeginEdit(true);
                 ((ComboBox)grid.EditingControl).SelectedItem = item;
@@ -410,7 +251,7 @@ namespace RentaNor.Tests
             Run(() =>
             {
                 WorkArea work = WorkArea.StartAs("clerk", "FormPromotions26");
-                PressWith(work, "Add");
+                Press(work, "Add");
                 GoodsTab(work);
                 GridView gv = Grid(work);
                 gv.AddNewRow();
@@ -432,7 +273,7 @@ namespace RentaNor.Tests
 
                 work.Field<DevExpress.XtraEditors.CheckEdit>("chkDiscount").Checked = true;
                 work.Field<Control>("txtData").Text = "1.2";
-                using (Dialogs dialogs = new Dialogs(Yes))
+                using (Dialogs dialogs = Answer())
                 {
                     ((IButtonControl)work.Field<Control>("btnOK")).PerformClick();
                     Assert.Contains("折扣不能大于1", string.Join("|", dialogs.Seen));
@@ -463,16 +304,12 @@ namespace RentaNor.Tests
                 string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "t5-import.csv");
                 System.IO.File.WriteAllText(file, "货号,颜色,折扣\nG1001,01,0.5\nG1001,03,0.5\nG2001,03,0.85\n");
                 WorkArea work = WorkArea.Start("FormPromotions26");
-                PressWith(work, "Add");
+                Press(work, "Add");
                 Main(work).Priority = "1";
                 GoodsTab(work);
                 using (new Dialogs(Dialogs.Do<Dorvitec.Windows.ImportDataForm>(f =>
                 {
-                    using (new Dialogs(fileDialog =>
-                    {
-                        Ui.All(fileDialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                        ((IButtonControl)Ui.All(fileDialog).First(c => c is IButtonControl && c.Text.Replace("&", "") == "Open")).PerformClick();
-                    }))
+                    using (new Dialogs(OpenFile(file)))
                     {
                         ((IButtonControl)Ui.Find<Control>(f, "btnBrowse")).PerformClick();
                     }
@@ -491,7 +328,7 @@ namespace RentaNor.Tests
                 Assert.Equal("碎花连衣裙", dress["Goods_Name"]);
                 Assert.Equal(339.15m, Convert.ToDecimal(dress["UnitPrice"]));
                 Assert.True(Convert.ToBoolean(dress["IsDiscount"]));
-                Assert.Contains("保存成功", PressWith(work, "Save"));
+                Assert.Contains("保存成功", Press(work, "Save"));
                 Assert.Equal(2, Stored(Main(work).SPromoID, "SPromoExSpType26").Rows.Count);
             });
         }
@@ -511,32 +348,32 @@ namespace RentaNor.Tests
             Run(() =>
             {
                 WorkArea work = WorkArea.Start("FormPromotions20");
-                PressWith(work, "Add");
+                Press(work, "Add");
                 PromoMainInfo main = Main(work);
                 main.Priority = "1";
-                Assert.Contains("请设置数量条件价格", PressWith(work, "Save"));
+                Assert.Contains("请设置数量条件价格", Press(work, "Save"));
                 Row(Grid(work), "VipGrade", "03", "Discount", 0.9m);
-                Assert.Contains("请设置数量条件价格", PressWith(work, "Save"));
+                Assert.Contains("请设置数量条件价格", Press(work, "Save"));
                 Grid(work).SetRowCellValue(0, "ConditionQuantity", 1);
 
                 work.Field<RadioButton>("rbBirthMonth").Checked = false;
-                Assert.Contains("‘生日当月’或‘生日当日’必须设置一个", PressWith(work, "Save"));
+                Assert.Contains("‘生日当月’或‘生日当日’必须设置一个", Press(work, "Save"));
                 work.Field<RadioButton>("rbBirthday").Checked = true;
                 main.Priority = "";
-                Assert.Contains("优先级必须设置", PressWith(work, "Save"));
+                Assert.Contains("优先级必须设置", Press(work, "Save"));
                 main.Priority = "1";
                 main.BalanceDiscount = 1.2m;
-                Assert.Contains("商场额计算折扣要大于0并且不能大于1", PressWith(work, "Save"));
+                Assert.Contains("商场额计算折扣要大于0并且不能大于1", Press(work, "Save"));
                 main.BalanceDiscount = 1;
                 DateTime lapse = main.LapseDate;
                 main.LapseDate = main.TakeEffectDate.AddDays(-1);
-                Assert.Contains("失效日期不能小于生效日期", PressWith(work, "Save"));
+                Assert.Contains("失效日期不能小于生效日期", Press(work, "Save"));
                 main.LapseDate = lapse;
-                Assert.Contains("没有选择促销店铺", PressWith(work, "Save", Dialogs.Press("否")));
+                Assert.Contains("没有选择促销店铺", Press(work, "Save", Dialogs.Press("否")));
                 Assert.Null(Header(main.SPromoID));
                 Assert.True(work.Offers("Save"));
 
-                Assert.Contains("保存成功", PressWith(work, "Save"));
+                Assert.Contains("保存成功", Press(work, "Save"));
                 Assert.Equal("day", Stored(main.SPromoID, "SPromoExProp").Select("Name = 'BirthdayType'")[0]["Value"]);
             });
         }
@@ -553,7 +390,7 @@ namespace RentaNor.Tests
             Run(() =>
             {
                 WorkArea cash = WorkArea.Start("FormPromotions21");
-                PressWith(cash, "Add");
+                Press(cash, "Add");
                 Main(cash).Priority = "1";
                 cash.Field<DevExpress.XtraEditors.RadioGroup>("rdoType").SelectedIndex = 1;
                 GridView gv = Grid(cash);
@@ -567,11 +404,11 @@ namespace RentaNor.Tests
                 Choose(gv, "PaymentID", "01：现金");
                 Assert.Equal("现金", gv.GetFocusedRowCellValue("PaymentName"));
                 Assert.Equal("02", gv.GetFocusedRowCellValue("VipGrade"));
-                Assert.Contains("VIP等级、付款方式、返现金额", PressWith(cash, "Save"));
+                Assert.Contains("VIP等级、付款方式、返现金额", Press(cash, "Save"));
                 Grid(cash).SetRowCellValue(0, "MinMoney", 0);
                 Grid(cash).SetRowCellValue(0, "MaxMoney", 500);
                 Grid(cash).SetRowCellValue(0, "BackMoney", 20);
-                Assert.Contains("保存成功", PressWith(cash, "Save"));
+                Assert.Contains("保存成功", Press(cash, "Save"));
                 string bill = Main(cash).SPromoID;
                 Assert.Equal(20m, Convert.ToDecimal(Stored(bill, "SPromoExSpType21").Rows[0]["BackMoney"]));
                 WorkArea shown = WorkArea.Start("FormPromotions21", bill);
@@ -580,20 +417,20 @@ namespace RentaNor.Tests
                 Assert.False(Grid(shown).Columns["BackMoneyScale"].Visible);
 
                 WorkArea points = WorkArea.Start("FormPromotions23");
-                PressWith(points, "Add");
+                Press(points, "Add");
                 Main(points).Priority = "1";
                 Cells(Grid(points), "VipGrade", "01", "Integral", 2);
                 points.Field<RadioButton>("rbBirthRangeDay").Checked = true;
-                Assert.Contains("请输入生日前后天数", PressWith(points, "Save"));
+                Assert.Contains("请输入生日前后天数", Press(points, "Save"));
                 points.Field<DevExpress.XtraEditors.TextEdit>("txtBirthRangeDay").Text = "3";
-                Assert.Contains("保存成功", PressWith(points, "Save"));
+                Assert.Contains("保存成功", Press(points, "Save"));
 
                 WorkArea colour = WorkArea.Start("FormPromotions26");
-                PressWith(colour, "Add");
+                Press(colour, "Add");
                 Main(colour).Priority = "1";
-                Assert.Contains("请设置促销方式", PressWith(colour, "Save"));
+                Assert.Contains("请设置促销方式", Press(colour, "Save"));
                 Row(Grid(colour), "Goods_No", "G1001", "ColorID", "01", "UnitPrice", -1);
-                Assert.Contains("零售价小于0", PressWith(colour, "Save"));
+                Assert.Contains("零售价小于0", Press(colour, "Save"));
                 Assert.Null(Header(Main(colour).SPromoID));
             });
         }
@@ -608,7 +445,7 @@ namespace RentaNor.Tests
             Run(() =>
             {
                 WorkArea work = WorkArea.Start("FormPromotions25");
-                PressWith(work, "Add");
+                Press(work, "Add");
                 GridView gv = Grid(work);
                 DataGridView grid = (DataGridView)gv.GridControl.Controls[0];
                 Key(gv, Keys.Down);
@@ -643,26 +480,26 @@ namespace RentaNor.Tests
                 string bill = SaveNew(admin, "全部店铺", w =>
                 {
                     Row(Grid(w), "Package", "套餐", "Amount", 199);
-                    using (new Dialogs(PickGoods("G1001")))
+                    using (new Dialogs(PickGoods(Tick("G1001"))))
                     {
-                        ClickBar(w.Field<Control>("promoGoodsCondition1"), "barItemAdd");
+                        Bar(w.Field<Control>("promoGoodsCondition1"), "barItemAdd");
                     }
                     w.Field<PromoGoodsCondition24>("promoGoodsCondition1").DataSource.Rows[0]["Quantity"] = 1;
                 });
 
                 WorkArea clerk = WorkArea.StartAs("clerk", "FormPromotions24", bill);
                 Assert.Equal(bill, Main(clerk).SPromoID);
-                Assert.Contains("店铺权限不足，不允许取消!", PressWith(clerk, "Cancel"));
-                Assert.Contains("店铺权限不足，不允许审核!", PressWith(clerk, "Post"));
-                Assert.Contains("店铺权限不足，不允许删除!", PressWith(clerk, "Delete"));
-                using (Dialogs dialogs = new Dialogs(Yes))
+                Assert.Contains("店铺权限不足，不允许取消!", Press(clerk, "Cancel"));
+                Assert.Contains("店铺权限不足，不允许审核!", Press(clerk, "Post"));
+                Assert.Contains("店铺权限不足，不允许删除!", Press(clerk, "Delete"));
+                using (Dialogs dialogs = Answer())
                 {
                     clerk.Field<DevExpress.XtraTab.XtraTabControl>("tabControlDorvitec1").SelectedTabPage = clerk.Field<DevExpress.XtraTab.XtraTabPage>("xtraTabPage2");
                     Ui.Pump();
                     Assert.Contains(dialogs.Seen, t => t.Contains("店铺权限不足，不允许查看!"));
                 }
                 clerk.Press("Modify");
-                Assert.Contains("当前用户的店铺权限不足，不允许保存", PressWith(clerk, "Save"));
+                Assert.Contains("当前用户的店铺权限不足，不允许保存", Press(clerk, "Save"));
                 DataRow header = Header(bill);
                 Assert.False(Convert.ToBoolean(header["Posted"]) || Convert.ToBoolean(header["Cancel"]));
                 Assert.True(Convert.IsDBNull(header["ModifyOperator"]) || Convert.ToString(header["ModifyOperator"]) == "");
@@ -690,7 +527,7 @@ namespace RentaNor.Tests
                 Key(gv, Keys.Down);
                 Assert.Equal(2, gv.RowCount);
                 Main(work).Description = "不要了";
-                PressWith(work, "Reset");
+                Press(work, "Reset");
                 Assert.Equal("按颜色", Main(work).Description);
                 Assert.Equal(1, gv.RowCount);
                 work.Press("Close");
