@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
-using SPromoEx = Torvoza.Fgs.Agent.SPromoEx;
+using static RentaNor.Tests.Bills;
 
 namespace RentaNor.Tests
 {
@@ -13,65 +13,13 @@ namespace RentaNor.Tests
     {
         #region Helpers
 
-        /// <summary>Presses 是 where the dialog asks, else 确定.</summary>
-        private static readonly Action<Form> Yes = Safe(form =>
-            Dialogs.Press(Ui.All(form).Any(c => c is IButtonControl && c.Text == "是" && c.Visible) ? "是" : "确定")(form));
-
-        private static PromoMainInfo Main(WorkArea work)
-        {
-            return work.Field<PromoMainInfo>("promoMainInfo1");
-        }
-
-        private static DataRow Header(string bill)
-        {
-            DataTable header = SPromoEx.SelectByID(bill).Tables["SPromoEx"];
-            return header.Rows.Count == 0 ? null : header.Rows[0];
-        }
+        /// <summary>Bills.Yes, closing its dialog if it fails (see Safe).</summary>
+        private static readonly Action<Form> Yes = Safe(Bills.Yes);
 
         /// <summary>Press a button answering every dialog with 是/确定; returns the texts shown.</summary>
         private static string PressYes(WorkArea work, string button)
         {
-            using (Dialogs dialogs = new Dialogs(Yes))
-            {
-                work.Press(button);
-                return string.Join("|", dialogs.Seen);
-            }
-        }
-
-        /// <summary>Add, header, the type's rows (filled by rows), Save accepting every prompt.</summary>
-        private static string SaveNew(WorkArea work, string description, Action<WorkArea> rows)
-        {
-            PressYes(work, "Add");
-            Main(work).Description = description;
-            Main(work).Priority = "1";
-            rows(work);
-            Assert.Contains("保存成功", PressYes(work, "Save"));
-            return Main(work).SPromoID;
-        }
-
-        private static GridView Grid(WorkArea work)
-        {
-            return work.Field<GridView>("gvPromo");
-        }
-
-        /// <summary>A new row as Down on the last row adds it, with values set as the form sets cells.</summary>
-        private static void Row(GridView gv, params object[] fieldsAndValues)
-        {
-            gv.AddNewRow();
-            Cells(gv, fieldsAndValues);
-        }
-
-        private static void Cells(GridView gv, params object[] fieldsAndValues)
-        {
-            for (int i = 0; i < fieldsAndValues.Length; i += 2)
-                gv.SetRowCellValue(gv.FocusedRowHandle, (string)fieldsAndValues[i], fieldsAndValues[i + 1]);
-        }
-
-        /// <summary>Clicks an item of a bar (新增, 修改, 删除 ...) inside a control.</summary>
-        private static void ClickBar(Control owner, string itemName)
-        {
-            Ui.All(owner).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Name == itemName).PerformClick();
-            Ui.Pump();
+            return Press(work, button, Yes);
         }
 
         /// <summary>
@@ -116,29 +64,13 @@ namespace RentaNor.Tests
             });
         }
 
-        /// <summary>
-        /// Answers the goods-condition picker (SelectGoods) by ticking goods numbers in the list its
-        /// goods button opens (answered by a Dialogs of its own: the outer one is busy meanwhile).
-        /// </summary>
-        private static Action<Form> PickGoods(params string[] goods)
-        {
-            return Safe(selectGoods =>
-            {
-                using (new Dialogs(Tick(goods)))
-                {
-                    Ui.All(Ui.Find<Control>(selectGoods, "bmsGoods")).OfType<Button>().First().PerformClick();
-                }
-                Dialogs.Press("确定(&O)")(selectGoods);
-            });
-        }
-
         /// <summary>Adds (新增) or changes (修改, on the focused group) a goods condition of goods numbers.</summary>
         private static void GoodsCondition(WorkArea work, string item, params string[] goods)
         {
             Failed = null;
-            using (new Dialogs(PickGoods(goods)))
+            using (new Dialogs(Safe(PickGoods(Tick(goods)))))
             {
-                ClickBar(work.Field<Control>("promoGoodsCondition1"), item);
+                Bar(work.Field<Control>("promoGoodsCondition1"), item);
             }
             Assert.Null(Failed);
         }
@@ -164,18 +96,6 @@ namespace RentaNor.Tests
             Ui.Pump();
         }
 
-        /// <summary>Opens the tab pages holding the control.</summary>
-        private static void Reveal(Control control)
-        {
-            for (Control c = control; c != null; c = c.Parent)
-            {
-                DevExpress.XtraTab.XtraTabPage page = c as DevExpress.XtraTab.XtraTabPage;
-                if (page != null)
-                    ((DevExpress.XtraTab.XtraTabControl)page.Parent).SelectedTabPage = page;
-            }
-            Ui.Pump();
-        }
-
         /// <summary>A user's cell edit: the editor opened on the cell, text typed, posted. Returns the refusal, if any.</summary>
         private static string Edit(GridView gv, int handle, string field, string text)
         {
@@ -188,17 +108,6 @@ namespace RentaNor.Tests
             gv.PostEditor();
             Ui.Pump();
             return grid.CurrentCell.ErrorText;
-        }
-
-        /// <summary>Answers Mono's file dialog as a user: the file name typed, then Open (its accept button).</summary>
-        private static Action<Form> OpenFile(string path)
-        {
-            return Safe(form =>
-            {
-                ComboBox name = Ui.All(form).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
-                name.Text = path;
-                ((Button)form.AcceptButton).PerformClick();
-            });
         }
 
         /// <summary>Writes a small workbook (first sheet named sheet) with the given rows, the first being the header.</summary>
@@ -243,68 +152,10 @@ namespace RentaNor.Tests
             return Ui.Find<DataGridView>(Ui.Find<Dorvitec.Windows.LookupGridTools>(work.Console)).Rows.Count;
         }
 
-        /// <summary>Searches the bill with the lookup bar's 查找 (FindPromo) and picks it in the list (Display).</summary>
-        private static void FindAndDisplay(WorkArea work, string bill)
-        {
-            using (new Dialogs(Safe(f =>
-            {
-                Ui.Find<Control>(f, "txtID").Text = bill;
-                Dialogs.Press("确定")(f);
-            })))
-            {
-                work.Press("Find");
-            }
-            DataGridView list = Ui.Find<DataGridView>(Ui.Find<Dorvitec.Windows.LookupGridTools>(work.Console));
-            Assert.Equal(1, list.Rows.Count);
-            list.CurrentCell = list.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
-            list.Rows[0].Selected = true;
-            Ui.Pump();
-            Assert.Equal(bill, Main(work).SPromoID);
-        }
-
-        /// <summary>
-        /// The cycle every type offers: save, find and display as saved, modify, post, cancel, copy
-        /// (own bill) and delete, each as the tool bar allows it.
-        /// </summary>
+        /// <summary>The bill cycle of Bills.Cycle, its prompts answered by Yes.</summary>
         private static void Cycle(string form, Action<WorkArea> rows, string table, Action<WorkArea, DataTable> shown)
         {
-            Ui.Run(() =>
-            {
-                WorkArea work = WorkArea.Start(form);
-                string bill = SaveNew(work, "促销" + form, rows);
-                Assert.Equal("促销" + form, Header(bill)["Description"]);
-
-                WorkArea other = WorkArea.Start(form);
-                FindAndDisplay(other, bill);
-                Assert.Equal("促销" + form, Main(other).Description);
-                DataTable grid = (DataTable)other.Field<DevExpress.XtraGrid.GridControl>("dgPromo").DataSource;
-                Assert.Equal(SPromoEx.SelectByID(bill).Tables[table].Rows.Count, grid.Rows.Count);
-                shown(other, grid);
-
-                other.Press("Modify");
-                Main(other).Description = "改过";
-                PressYes(other, "Save");
-                Assert.Equal("改过", Header(bill)["Description"]);
-                Assert.Equal("admin", Header(bill)["ModifyOperator"]);
-
-                PressYes(other, "Post");
-                Assert.Equal(true, Convert.ToBoolean(Header(bill)["Posted"]));
-                Assert.False(other.Offers("Modify") || other.Offers("Delete") || other.Offers("Post"));
-
-                PressYes(other, "Cancel");
-                Assert.Equal(true, Convert.ToBoolean(Header(bill)["Cancel"]));
-                Assert.False(other.Offers("Cancel"));
-
-                PressYes(other, "Copy");
-                string copy = Main(other).SPromoID;
-                Assert.NotEqual(bill, copy);
-                Assert.False(Convert.ToBoolean(Header(copy)["Posted"]));
-                Assert.Equal(SPromoEx.SelectByID(bill).Tables[table].Rows.Count, SPromoEx.SelectByID(copy).Tables[table].Rows.Count);
-
-                PressYes(other, "Delete");
-                Assert.Null(Header(copy));
-                Assert.NotNull(Header(bill));
-            });
+            Ui.Run(() => Bills.Cycle(form, rows, table, shown, Yes));
         }
 
         #endregion
@@ -339,7 +190,7 @@ namespace RentaNor.Tests
                 Groups(work).FocusedRowHandle = Enumerable.Range(0, 2).Single(i => Convert.ToString(Groups(work).GetRowCellValue(i, "Value")) == "G2001");
                 using (new Dialogs(Yes))
                 {
-                    ClickBar(work.Field<Control>("promoGoodsCondition1"), "barItemDelete");
+                    Bar(work.Field<Control>("promoGoodsCondition1"), "barItemDelete");
                 }
                 DataTable rows = (DataTable)work.Field<DevExpress.XtraGrid.GridControl>("dgPromo").DataSource;
                 Assert.Equal(new[] { "G1001", "G1003" }, rows.Rows.Cast<DataRow>().Select(r => (string)r["Goods_No"]).ToArray());
@@ -389,7 +240,7 @@ namespace RentaNor.Tests
                 Assert.Equal(false, gv.GetRowCellValue(0, "IsDiscount"));
 
                 Assert.Contains("保存成功", PressYes(work, "Save"));
-                DataTable stored = SPromoEx.SelectByID(Main(work).SPromoID).Tables["SPromoExSpType7"];
+                DataTable stored = Stored(Main(work).SPromoID, "SPromoExSpType7");
                 Assert.Equal(88m, Convert.ToDecimal(stored.Select("Goods_No = 'G1002'")[0]["UnitPrice"]));
                 Assert.Equal(399m, Convert.ToDecimal(stored.Select("Goods_No = 'G2001'")[0]["UnitPrice"]));
             });
@@ -409,7 +260,7 @@ namespace RentaNor.Tests
                 PressYes(work, "Add");
                 Main(work).Priority = "1";
                 Failed = null;
-                using (Dialogs dialogs = new Dialogs(OpenFile(file), Yes))
+                using (Dialogs dialogs = new Dialogs(Safe(OpenFile(file)), Yes))
                 {
                     Click(work, "btnBatchImport");
                     Assert.Null(Failed);
@@ -444,7 +295,7 @@ namespace RentaNor.Tests
                 Assert.Equal("", Edit(gv, 0, "Discount", "0.9"));
                 Assert.Contains("保存成功", PressYes(work, "Save"));
                 string bill = Main(work).SPromoID;
-                Assert.Equal("04", SPromoEx.SelectByID(bill).Tables["SPromoExSpType11"].Rows[0]["PaymentID"]);
+                Assert.Equal("04", Stored(bill, "SPromoExSpType11").Rows[0]["PaymentID"]);
                 Assert.Equal("储值卡", Grid(work).GetRowCellValue(0, "PaymentName"));
             });
         }
@@ -470,9 +321,7 @@ namespace RentaNor.Tests
                     Dialogs.Press("确定")(f);
                 })))
                 {
-                    Message enter = Message.Create(grid.EditingControl.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero);
-                    grid.EditingControl.PreProcessMessage(ref enter);
-                    Ui.Pump();
+                    Bills.Key(grid.EditingControl, Keys.Enter);
                 }
                 Assert.Null(Failed);
                 Assert.Equal("G2002", gv.GetRowCellValue(0, "Goods_No"));
@@ -497,7 +346,7 @@ namespace RentaNor.Tests
                 WorkArea work = WorkArea.StartAs("clerk", "FormPromotions12");
                 PressYes(work, "Add");
                 Failed = null;
-                using (Dialogs dialogs = new Dialogs(OpenFile(file), Safe(f =>
+                using (Dialogs dialogs = new Dialogs(Safe(OpenFile(file)), Safe(f =>
                 {
                     Ui.Find<ComboBox>(f, "cboSheet").Text = "积分";
                     Dialogs.Press("确定")(f);
@@ -522,9 +371,7 @@ namespace RentaNor.Tests
         {
             DataGridView grid = (DataGridView)Grid(work).GridControl.Controls[0];
             Reveal(grid);
-            Message down = Message.Create(grid.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
-            grid.PreProcessMessage(ref down);
-            Ui.Pump();
+            Bills.Key(grid, key);
         }
 
         /// <summary>
@@ -626,7 +473,7 @@ namespace RentaNor.Tests
             Ui.Run(() =>
             {
                 WorkArea admin = WorkArea.Start("FormPromotions11");
-                string bill = SaveNew(admin, "全部店铺", w => Row(Grid(w), "PaymentID", "01", "Discount", 0.9m));
+                string bill = SaveNew(admin, "全部店铺", w => Row(Grid(w), "PaymentID", "01", "Discount", 0.9m), Yes);
 
                 WorkArea clerk = WorkArea.StartAs("clerk", "FormPromotions11", bill);
                 Assert.Equal(bill, Main(clerk).SPromoID);
@@ -663,8 +510,8 @@ namespace RentaNor.Tests
             Ui.Run(() =>
             {
                 WorkArea work = WorkArea.Start("FormPromotions10");
-                string first = SaveNew(work, "第一张", w => Row(Grid(w), "ConditionQuantity", 2, "SPromoQuantity", 1, "Price", 1));
-                string second = SaveNew(work, "第二张", w => Row(Grid(w), "ConditionQuantity", 2, "SPromoQuantity", 1, "Price", 1));
+                string first = SaveNew(work, "第一张", w => Row(Grid(w), "ConditionQuantity", 2, "SPromoQuantity", 1, "Price", 1), Yes);
+                string second = SaveNew(work, "第二张", w => Row(Grid(w), "ConditionQuantity", 2, "SPromoQuantity", 1, "Price", 1), Yes);
                 Control repeat = work.Field<Control>("btnRepeat");
                 Assert.False(repeat.Enabled);
                 work.Press("Modify");
@@ -681,7 +528,7 @@ namespace RentaNor.Tests
                 }
                 Main(work).Description = "改了";
                 PressYes(work, "Save");
-                Assert.Equal(first, SPromoEx.SelectByID(second).Tables["SPromoExOverlap"].Rows[0]["OverlapSPromoID"]);
+                Assert.Equal(first, Stored(second, "SPromoExOverlap").Rows[0]["OverlapSPromoID"]);
 
                 work.Press("Modify");
                 Main(work).Description = "不要了";
