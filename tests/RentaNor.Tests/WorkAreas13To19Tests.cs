@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
+using static RentaNor.Tests.Bills;
 
 namespace RentaNor.Tests
 {
@@ -13,20 +14,13 @@ namespace RentaNor.Tests
     {
         #region Helpers
 
-        /// <summary>Answers yes to a question and OK to a message.</summary>
-        private static readonly Action<Form> Yes = form =>
-        {
-            bool hasYes = Ui.All(form).Any(c => c is IButtonControl && c.Text == "是" && c.Visible);
-            Dialogs.Press(hasYes ? "是" : "确定")(form);
-        };
-
         /// <summary>
         /// Types the values into the blank row a new bill starts with (15, 17), else into a row added the way
         /// Down on the last row adds it.
         /// </summary>
         private static void AddRow(WorkArea work, params object[] fieldsAndTexts)
         {
-            GridView view = work.Field<GridView>("gvPromo");
+            GridView view = Grid(work);
             int last = view.RowCount - 1;
             if (last < 0 || fieldsAndTexts.Length > 0 && view.GetRowCellValue(last, (string)fieldsAndTexts[0]) != DBNull.Value)
                 view.AddNewRow();
@@ -51,22 +45,10 @@ namespace RentaNor.Tests
             return error;
         }
 
-        /// <summary>Brings the tab page holding the control to the front, as a user clicks its tab.</summary>
-        private static void ShowPage(Control control)
-        {
-            for (Control c = control; c != null; c = c.Parent)
-            {
-                DevExpress.XtraTab.XtraTabPage page = c as DevExpress.XtraTab.XtraTabPage;
-                if (page != null)
-                    ((DevExpress.XtraTab.XtraTabControl)page.Parent).SelectedTabPage = page;
-            }
-            Ui.Pump();
-        }
-
         /// <summary>Presses the button of a button edit (a picker), answering the dialog it opens.</summary>
         private static void Pick(Control edit, Action<Form> answer)
         {
-            ShowPage(edit);
+            Reveal(edit);
             using (new Dialogs(answer))
             {
                 Ui.All(edit).OfType<IButtonControl>().First().PerformClick();
@@ -92,13 +74,11 @@ namespace RentaNor.Tests
         {
             DataGridView grid = (DataGridView)view.GridControl.Controls[0];
             int focused = view.FocusedRowHandle;
-            ShowPage(grid);
+            Reveal(grid);
             grid.CurrentCell = grid.Rows[focused].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
             using (Answer())
             {
-                Message message = Message.Create(grid.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
-                grid.PreProcessMessage(ref message);
-                Ui.Pump();
+                Bills.Key(grid, key);
             }
         }
 
@@ -106,7 +86,7 @@ namespace RentaNor.Tests
         private static void AddStore(WorkArea work, string store)
         {
             Control condition = work.Field<Control>("promoCustomerCondition1");
-            ShowPage(condition);
+            Reveal(condition);
             HashSet<Form> open = new HashSet<Form>();
             Action<Form> answer = null;
             answer = form =>
@@ -130,62 +110,14 @@ namespace RentaNor.Tests
             };
             using (new Dialogs(answer))
             {
-                Ui.All(condition).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).First(i => i.Name == "barItemAdd").PerformClick();
-                Ui.Pump();
+                Bar(condition, "barItemAdd");
             }
-        }
-
-        private static Dialogs Answer(params Action<Form>[] answers)
-        {
-            return new Dialogs(answers.Length == 0 ? new[] { Yes } : answers);
         }
 
         /// <summary>Saves, answering yes to every prompt; returns the texts shown.</summary>
         private static string Save(WorkArea work)
         {
-            using (Dialogs dialogs = Answer())
-            {
-                work.Press("Save");
-                return string.Join("|", dialogs.Seen);
-            }
-        }
-
-        /// <summary>Searches the bill with FindPromo (by number) and chooses it in the lookup list.</summary>
-        private static void FindAndDisplay(WorkArea work, string bill)
-        {
-            using (new Dialogs(Dialogs.Do<FindPromo>(f =>
-            {
-                Ui.Find<Control>(f, "txtID").Text = bill;
-                Dialogs.Press("确定")(f);
-            })))
-            {
-                work.Press("Find");
-            }
-            Dorvitec.Windows.LookupGridTools lookup = work.Field<Dorvitec.Windows.LookupGridTools>("_FindTools");
-            DataGridView list = Ui.Find<DataGridView>(lookup);
-            DataGridViewRow row = list.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells["Bill"].Value) == bill);
-            list.CurrentCell = row.Cells["Bill"];
-            Ui.Pump();
-        }
-
-        private static string Press(WorkArea work, string button, params Action<Form>[] answers)
-        {
-            using (Dialogs dialogs = Answer(answers))
-            {
-                work.Press(button);
-                return string.Join("|", dialogs.Seen);
-            }
-        }
-
-        private static DataRow Header(string bill)
-        {
-            DataTable header = Torvoza.Fgs.Agent.SPromoEx.SelectByID(bill).Tables["SPromoEx"];
-            return header.Rows.Count == 0 ? null : header.Rows[0];
-        }
-
-        private static DataTable Stored(string bill, string table)
-        {
-            return Torvoza.Fgs.Agent.SPromoEx.SelectByID(bill).Tables[table];
+            return Press(work, "Save");
         }
 
         private static DataTable Vips(params string[] cards)
@@ -199,7 +131,7 @@ namespace RentaNor.Tests
 
         private static string Bill(WorkArea work)
         {
-            return work.Field<PromoMainInfo>("promoMainInfo1").SPromoID;
+            return Main(work).SPromoID;
         }
 
         /// <summary>Add, a header with a priority, the given rows, Save.</summary>
@@ -213,7 +145,7 @@ namespace RentaNor.Tests
         {
             work.Press("Add");
             fill(work);
-            PromoMainInfo main = work.Field<PromoMainInfo>("promoMainInfo1");
+            PromoMainInfo main = Main(work);
             main.Priority = "1";
             main.Description = "测试";
             foreach (object[] row in rows)
@@ -251,15 +183,15 @@ namespace RentaNor.Tests
             Assert.Equal(rows, Stored(bill, table).Rows.Count);
             WorkArea opened = WorkArea.Start(work.Area.GetType().Name, bill);
             Assert.Equal(bill, Bill(opened));
-            Assert.Equal(rows, opened.Field<GridView>("gvPromo").RowCount);
+            Assert.Equal(rows, Grid(opened).RowCount);
             opened.Console.Close();
             FindAndDisplay(work, bill);
             Assert.Equal(bill, Bill(work));
-            Assert.Equal("测试", work.Field<PromoMainInfo>("promoMainInfo1").Description);
-            Assert.Equal(rows, work.Field<GridView>("gvPromo").RowCount);
+            Assert.Equal("测试", Main(work).Description);
+            Assert.Equal(rows, Grid(work).RowCount);
             Assert.True(work.Offers("Modify"));
             Press(work, "Modify");
-            work.Field<PromoMainInfo>("promoMainInfo1").Remark = "改";
+            Main(work).Remark = "改";
             Save(work);
             Assert.Equal("改", Header(bill)["Remark"]);
             Assert.Equal("admin", Header(bill)["ModifyOperator"]);
@@ -328,7 +260,7 @@ namespace RentaNor.Tests
                 work.Field<Control>("txtIntegralAmount").Text = "100";
                 work.Field<Control>("txtCount").Text = "2";
                 Pick(work.Field<Control>("bmsVip"), Tick("Vip", "V0001", "V0002"));
-                work.Field<PromoMainInfo>("promoMainInfo1").Priority = "1";
+                Main(work).Priority = "1";
                 string bill = Bill(work);
                 Save(work);
 
@@ -337,10 +269,10 @@ namespace RentaNor.Tests
                 Assert.Equal(2, issued.Select("Vip = 'V0002' AND Amount = 50 AND Integral = 100 AND Name = '刘洋'").Length);
                 Assert.Equal(300m, Torvoza.Vip.Agent.CustomerVip.GetIntegral(Vips("V0002"), new DateTime(1900, 1, 1), DateTime.Today.AddDays(1)).Rows[0]["Integral"]);
                 FindAndDisplay(work, bill);
-                Assert.Equal(4, work.Field<GridView>("gvPromo").RowCount);
-                Assert.Equal("代用券", work.Field<GridView>("gvPromo").Columns["TokenCoilID"].Caption);
+                Assert.Equal(4, Grid(work).RowCount);
+                Assert.Equal("代用券", Grid(work).Columns["TokenCoilID"].Caption);
                 WorkArea opened = WorkArea.Start("FormPromotions14", bill);
-                Assert.Equal(4, opened.Field<GridView>("gvPromo").RowCount);
+                Assert.Equal(4, Grid(opened).RowCount);
                 opened.Console.Close();
 
                 Press(work, "Cancel");
@@ -364,7 +296,7 @@ namespace RentaNor.Tests
                 work.Field<Control>("txtIntegralAmount").Text = "300";
                 work.Field<Control>("txtCount").Text = "2";
                 Pick(work.Field<Control>("bmsVip"), Tick("Vip", "V0001", "V0002"));
-                work.Field<PromoMainInfo>("promoMainInfo1").Priority = "1";
+                Main(work).Priority = "1";
                 string bill = Bill(work);
                 Assert.Contains("VIP卡积分不足!", Save(work));
                 Assert.Null(Header(bill));
@@ -397,7 +329,7 @@ namespace RentaNor.Tests
             {
                 WorkArea work = WorkArea.Start("FormPromotions15");
                 work.Press("Add");
-                GridView view = work.Field<GridView>("gvPromo");
+                GridView view = Grid(work);
                 AddRow(work, "VipGrade", "02 : 银卡", "MinAmount", 100, "MaxAmount", 500);
                 AddRow(work, "VipGrade", "02 : 银卡", "MinAmount", 100);
                 Assert.Equal("VIP等级+最小金额+最大金额不能重复,请检查！", Type(view, 1, "MaxAmount", "500"));
@@ -419,11 +351,11 @@ namespace RentaNor.Tests
                 work.Field<DevExpress.XtraEditors.CheckEdit>("chkBirthday").Checked = true;
                 Assert.False(work.Field<DevExpress.XtraEditors.CheckEdit>("chkBirthMonth").Checked);
                 work.Field<DevExpress.XtraEditors.SpinEdit>("spinBillCount").Value = 3;
-                work.Field<PromoMainInfo>("promoMainInfo1").Priority = "1";
-                work.Field<PromoMainInfo>("promoMainInfo1").Description = "测试";
+                Main(work).Priority = "1";
+                Main(work).Description = "测试";
                 AddRow(work, "VipGrade", "03 : 金卡", "Multiple", 2);
                 AddRow(work, "VipGrade", "02 : 银卡", "Multiple", 1.5);
-                GridView view = work.Field<GridView>("gvPromo");
+                GridView view = Grid(work);
                 Assert.Equal("VIP等级不能重复,请检查！", Type(view, 1, "VipGrade", "03 : 金卡"));
                 Key(view, Keys.Down);
                 Assert.Equal(3, view.RowCount);
@@ -467,7 +399,7 @@ namespace RentaNor.Tests
             {
                 WorkArea work = WorkArea.Start("FormPromotions17");
                 work.Press("Add");
-                GridView view = work.Field<GridView>("gvPromo");
+                GridView view = Grid(work);
                 Func<string[]> offered = () => ((DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit)view.Columns["WhetherTheDiscount"].ColumnEdit)
                     .DataSource.Rows.Cast<DataRow>().Select(r => (string)r["TypeName"]).ToArray();
                 AddRow(work, "VipGrade", "02 : 银卡", "ConditionAmount", 500, "EffectState", "即时生效");
@@ -499,8 +431,8 @@ namespace RentaNor.Tests
                 work.Field<Control>("txtBuyTimes").Text = "2";
                 work.Field<Control>("txtBuyCount").Text = "5";
                 work.Field<RadioButton>("rdoGroupType2").Checked = true;
-                work.Field<PromoMainInfo>("promoMainInfo1").Priority = "1";
-                work.Field<PromoMainInfo>("promoMainInfo1").Description = "测试";
+                Main(work).Priority = "1";
+                Main(work).Description = "测试";
                 AddRow(work, "VipGrade", "01 : 普通卡", "DiscountUpLimit", 0.9, "DiscountDownLimit", 0.5, "Discount", 0.95, "DiscountAmount", 100, "Integral", 1);
                 string bill = Bill(work);
                 Save(work);
@@ -511,7 +443,7 @@ namespace RentaNor.Tests
                 Assert.True(work.Field<RadioButton>("rbBirthRangeDay").Checked);
                 Assert.Equal(new[] { "3", "2", "5" }, new[] { "txtBirthRangeDay", "txtBuyTimes", "txtBuyCount" }.Select(n => work.Field<Control>(n).Text).ToArray());
                 Assert.True(work.Field<RadioButton>("rdoGroupType2").Checked);
-                Assert.Equal("吊牌折扣上限", work.Field<GridView>("gvPromo").Columns["DiscountUpLimit"].Caption);
+                Assert.Equal("吊牌折扣上限", Grid(work).Columns["DiscountUpLimit"].Caption);
                 Cycle(work, bill, "SPromoExSpType19", 1);
             });
         }
@@ -523,7 +455,7 @@ namespace RentaNor.Tests
             {
                 WorkArea work = WorkArea.Start("FormPromotions19");
                 work.Press("Add");
-                GridView view = work.Field<GridView>("gvPromo");
+                GridView view = Grid(work);
                 Assert.Equal("实卖折扣上限|实卖折扣下限", view.Columns["DiscountUpLimit"].Caption + "|" + view.Columns["DiscountDownLimit"].Caption);
                 work.Field<RadioButton>("rdoGroupType2").Checked = true;
                 Assert.Equal("吊牌折扣上限|吊牌折扣下限", view.Columns["DiscountUpLimit"].Caption + "|" + view.Columns["DiscountDownLimit"].Caption);
@@ -531,7 +463,7 @@ namespace RentaNor.Tests
                 Assert.Equal("实卖折扣上限", view.Columns["DiscountUpLimit"].Caption);
                 work.Field<RadioButton>("rbBirthRangeDay").Checked = true;
                 Assert.True(work.Field<Control>("txtBirthRangeDay").Enabled);
-                work.Field<PromoMainInfo>("promoMainInfo1").Priority = "1";
+                Main(work).Priority = "1";
                 AddRow(work, "VipGrade", "01 : 普通卡", "DiscountUpLimit", 0.9, "DiscountDownLimit", 0.5, "Discount", 0.95, "DiscountAmount", 100, "Integral", 1);
                 string bill = Bill(work);
                 Assert.Contains("请输入生日前后天数", Save(work));
@@ -567,7 +499,7 @@ namespace RentaNor.Tests
                 Assert.Equal(1, Torvoza.Fgs.Agent.Generic.GetTableData("SPromoEx").Rows.Count);
 
                 clerk.Press("Add");
-                clerk.Field<PromoMainInfo>("promoMainInfo1").Priority = "1";
+                Main(clerk).Priority = "1";
                 AddRow(clerk, "ConditionAmount", 100, "Discount", 0.9);
                 string refused = Bill(clerk);
                 Assert.Contains("当前用户的店铺权限不足，不允许保存", Save(clerk));
@@ -593,7 +525,7 @@ namespace RentaNor.Tests
                 WorkArea work = WorkArea.Start("FormPromotions13");
                 work.Press("Add");
                 string bill = Bill(work);
-                PromoMainInfo main = work.Field<PromoMainInfo>("promoMainInfo1");
+                PromoMainInfo main = Main(work);
                 Assert.Contains("优先级必须设置", Save(work));
                 main.Priority = "1";
                 main.BalanceDiscount = 0;
@@ -605,7 +537,7 @@ namespace RentaNor.Tests
                 Assert.Contains("请设置数量条件价格", Save(work));
                 AddRow(work, "ConditionAmount", 100);
                 Assert.Contains("请设置数量条件价格", Save(work));
-                GridView view = work.Field<GridView>("gvPromo");
+                GridView view = Grid(work);
                 Type(view, 0, "Discount", "0.9");
                 AddRow(work, "Discount", 0.8);
                 Assert.Equal("金额(条件)不能重复,请检查！", Type(view, 1, "ConditionAmount", "100"));
@@ -646,7 +578,7 @@ namespace RentaNor.Tests
                 {
                     WorkArea work = WorkArea.Start(c[0]);
                     work.Press("Add");
-                    work.Field<PromoMainInfo>("promoMainInfo1").Priority = "1";
+                    Main(work).Priority = "1";
                     if (c[0] != "FormPromotions14")
                         AddRow(work);
                     string bill = Bill(work);
@@ -684,21 +616,21 @@ namespace RentaNor.Tests
                     new object[] { "VipGrade", "02 : 银卡", "MinAmount", 100, "MaxAmount", 500, "Discount", 0.9, "IntegralAmount", 2 },
                     new object[] { "VipGrade", "03 : 金卡", "MinAmount", 100, "MaxAmount", 500, "Discount", 0.8, "IntegralAmount", 3 });
                 Control repeat = work.Field<Control>("btnRepeat");
-                GridView view = work.Field<GridView>("gvPromo");
+                GridView view = Grid(work);
                 DataGridView grid = (DataGridView)view.GridControl.Controls[0];
                 Press(work, "Modify");
                 Assert.True(repeat.Enabled);
                 grid.CurrentCell = grid.Rows[0].Cells["Discount"];
                 Key(view, Keys.Delete);
                 Assert.Equal(1, view.RowCount);
-                work.Field<PromoMainInfo>("promoMainInfo1").Remark = "未保存";
+                Main(work).Remark = "未保存";
                 Press(work, "Reset");
                 Assert.Equal(2, view.RowCount);
-                Assert.Equal("", work.Field<PromoMainInfo>("promoMainInfo1").Remark);
+                Assert.Equal("", Main(work).Remark);
                 Assert.False(work.Offers("Save"));
 
                 Press(work, "Modify");
-                ShowPage(repeat);
+                Reveal(repeat);
                 using (new Dialogs(Dialogs.Do<FormGetOverlap>(f =>
                 {
                     DataGridView list = (DataGridView)Ui.Find<DevExpress.XtraGrid.GridControl>(f, "dgPromotions").Controls[0];
