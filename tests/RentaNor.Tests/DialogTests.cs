@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
+using static RentaNor.Tests.Bills;
 
 namespace RentaNor.Tests
 {
@@ -71,29 +72,6 @@ namespace RentaNor.Tests
             return seen;
         }
 
-        /// <summary>Ticks the list rows (or tree stores) showing one of the values, then presses 确定.</summary>
-        internal static Action<Form> Tick(params string[] values)
-        {
-            return form =>
-            {
-                TreeView tree = Ui.All(form).OfType<TreeView>().FirstOrDefault();
-                if (tree != null)
-                {
-                    foreach (TreeNode node in tree.Nodes.Cast<TreeNode>().SelectMany(g => g.Nodes.Cast<TreeNode>()))
-                        if (values.Contains(node.Name))
-                            node.Checked = true;
-                }
-                else
-                {
-                    DataGridView grid = Ui.Find<DataGridView>(form, "gridSelect");
-                    foreach (DataGridViewRow row in grid.Rows)
-                        if (row.Cells.Cast<DataGridViewCell>().Any(c => values.Contains(Convert.ToString(c.Value))))
-                            row.Cells["Select"].Value = true;
-                }
-                Dialogs.Press("确定")(form);
-            };
-        }
-
         /// <summary>The ticked values of an open multi-select list.</summary>
         internal static List<string> Ticked(Form form, string column)
         {
@@ -106,14 +84,6 @@ namespace RentaNor.Tests
         {
             ButtonEdit edit = Ui.Find<ButtonEdit>(form, editName);
             Ui.All(edit).OfType<Button>().First().PerformClick();
-        }
-
-        /// <summary>Presses a bar button of a condition control (barItemAdd ...).</summary>
-        internal static void Bar(Control control, string itemName)
-        {
-            ToolStripItem item = Ui.All(control).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).First(i => i.Name == itemName);
-            item.PerformClick();
-            Ui.Pump();
         }
 
         /// <summary>Presses a dialog's button by its name (btnOk, btnCancel).</summary>
@@ -150,11 +120,6 @@ namespace RentaNor.Tests
                 .Select(r => r["GroupID"] + ":" + r["FieldName"] + "=" + r["Value"]).ToList();
         }
 
-        internal static void Yes(Form form)
-        {
-            Dialogs.Press(Ui.All(form).Any(c => c is IButtonControl && c.Text == "是") ? "是" : "确定")(form);
-        }
-
         /// <summary>Add in FormPromotions3 with a header and one tier.</summary>
         internal static void NewBill(WorkArea work, string description)
         {
@@ -162,10 +127,7 @@ namespace RentaNor.Tests
             PromoMainInfo main = work.Field<PromoMainInfo>("promoMainInfo1");
             main.Description = description;
             main.Priority = "1";
-            GridView gv = work.Field<GridView>("gvPromo");
-            gv.AddNewRow();
-            gv.SetRowCellValue(gv.FocusedRowHandle, "ConditionAmount", 300);
-            gv.SetRowCellValue(gv.FocusedRowHandle, "SPromoQuantity", 1);
+            Row(Grid(work), "ConditionAmount", 300, "SPromoQuantity", 1);
         }
 
         internal static string Save(WorkArea work)
@@ -199,10 +161,7 @@ namespace RentaNor.Tests
                 Answer(() => other.Press("Add"), Yes);
                 other.Field<PromoMainInfo>("promoMainInfo1").Description = "类型8";
                 other.Field<PromoMainInfo>("promoMainInfo1").Priority = "1";
-                GridView gv8 = other.Field<GridView>("gvPromo");
-                gv8.AddNewRow();
-                gv8.SetRowCellValue(gv8.FocusedRowHandle, "ConditionQuantity", 3);
-                gv8.SetRowCellValue(gv8.FocusedRowHandle, "Price", 99);
+                Row(Grid(other), "ConditionQuantity", 3, "Price", 99);
                 Save(other);
 
                 WorkArea work = WorkArea.Start("FormPromotions3");
@@ -406,11 +365,7 @@ namespace RentaNor.Tests
                     System.IO.File.WriteAllText(file, "货号,品名\nG2001,碎花连衣裙\nG1002,修身牛仔裤\n");
                     Answer(() => Pick(f, "bmsGoods"), Dialogs.Do<Form>(m =>
                     {
-                        Answer(() => ((IButtonControl)Ui.Find<Control>(m, "btnImportGoods")).PerformClick(), Dialogs.Do<Form>(d =>
-                        {
-                            Ui.All(d).OfType<ComboBox>().Last(c => c.GetType() == typeof(ComboBox)).Text = file;
-                            Dialogs.Press("Open")(d);
-                        }));
+                        Answer(() => ((IButtonControl)Ui.Find<Control>(m, "btnImportGoods")).PerformClick(), OpenFile(file));
                         Assert.Equal(new[] { "G1002", "G2001" }, Ticked(m, "Goods_No"));
                         Dialogs.Press("确定")(m);
                     }));
@@ -466,7 +421,7 @@ namespace RentaNor.Tests
                 List<string> seen = Answer(() => Bar(control, "barItemAdd"), Dialogs.Press("确定"));
                 Assert.Contains(seen, s => s.Contains("必须先增加套餐"));
 
-                GridView bundles = work.Field<GridView>("gvPromo");
+                GridView bundles = Grid(work);
                 bundles.AddNewRow();
                 Ui.Pump();
                 object first = bundles.GetFocusedRowCellValue("ID");
