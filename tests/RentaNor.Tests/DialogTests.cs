@@ -25,51 +25,12 @@ namespace RentaNor.Tests
         /// </summary>
         internal static List<string> Answer(Action open, params Action<Form>[] answers)
         {
-            HashSet<Form> done = new HashSet<Form>(Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible));
-            Queue<Action<Form>> queue = new Queue<Action<Form>>(answers);
-            Action<Form> last = null;
-            List<string> seen = new List<string>();
-            Exception failure = null;
-            Timer timer = new Timer();
-            timer.Interval = 40;
-            timer.Tick += delegate
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (!form.Modal || !form.Visible || done.Contains(form))
-                        continue;
-                    done.Add(form);
-                    seen.Add(form.Text + ": " + string.Join(" ", Ui.All(form).Where(c => !(c is IButtonControl) && !string.IsNullOrEmpty(c.Text)).Select(c => c.Text)));
-                    if (queue.Count > 0)
-                        last = queue.Dequeue();
-                    try
-                    {
-                        if (last == null)
-                            form.DialogResult = DialogResult.Cancel;
-                        else
-                            last(form);
-                    }
-                    catch (Exception ex)
-                    {
-                        failure = failure ?? ex;
-                        form.DialogResult = DialogResult.Cancel;
-                    }
-                }
-            };
-            timer.Start();
-            try
+            using (Dialogs dialogs = new Dialogs(answers))
             {
                 open();
                 Ui.Pump();
+                return dialogs.Seen;
             }
-            finally
-            {
-                timer.Stop();
-                timer.Dispose();
-            }
-            if (failure != null)
-                throw new Exception(failure.Message, failure);
-            return seen;
         }
 
         /// <summary>The ticked values of an open multi-select list.</summary>

@@ -79,7 +79,8 @@ namespace RentaNor.Tests
 
     /// <summary>
     /// Answers the modal forms that open while it lives: each one is handed to the next answer in turn
-    /// (the last answer repeats), and the texts it showed are kept in <see cref="Seen"/>.
+    /// (the last answer repeats), and the texts it showed are kept in <see cref="Seen"/>. An answer that
+    /// fails closes its form (Cancel); Dispose then throws the first such failure.
     /// </summary>
     internal sealed class Dialogs : IDisposable
     {
@@ -87,6 +88,7 @@ namespace RentaNor.Tests
         private readonly Queue<Action<Form>> _answers;
         private Action<Form> _last;
         private readonly HashSet<Form> _answered = new HashSet<Form>();
+        private Exception _failure;
 
         public readonly List<string> Seen = new List<string>();
 
@@ -129,10 +131,18 @@ namespace RentaNor.Tests
                 Seen.Add(form.Text + ": " + string.Join(" ", Ui.All(form).Where(c => !(c is IButtonControl) && !string.IsNullOrEmpty(c.Text)).Select(c => c.Text)));
                 if (_answers.Count > 0)
                     _last = _answers.Dequeue();
-                if (_last == null)
+                try
+                {
+                    if (_last == null)
+                        form.DialogResult = DialogResult.Cancel;
+                    else
+                        _last(form);
+                }
+                catch (Exception ex)
+                {
+                    _failure = _failure ?? ex;
                     form.DialogResult = DialogResult.Cancel;
-                else
-                    _last(form);
+                }
             }
         }
 
@@ -140,6 +150,8 @@ namespace RentaNor.Tests
         {
             _timer.Stop();
             _timer.Dispose();
+            if (_failure != null)
+                throw new Exception(_failure.Message, _failure);
         }
     }
 }
