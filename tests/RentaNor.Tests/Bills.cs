@@ -164,27 +164,25 @@ namespace RentaNor.Tests
             Assert.Equal(bill, Main(work).SPromoID);
         }
 
-        /// <summary>Add, header, the type's rows (filled by rows), Save accepting every prompt with yes (default 是/确定).</summary>
-        public static string SaveNew(WorkArea work, string description, Action<WorkArea> rows, Action<Form> yes = null)
+        /// <summary>Add, header, the type's rows (filled by rows), Save accepting every prompt.</summary>
+        public static string SaveNew(WorkArea work, string description, Action<WorkArea> rows)
         {
-            yes = yes ?? Yes;
-            Press(work, "Add", yes);
+            Press(work, "Add");
             Main(work).Description = description;
             Main(work).Priority = "1";
             rows(work);
-            Assert.Contains("保存成功", Press(work, "Save", yes));
+            Assert.Contains("保存成功", Press(work, "Save"));
             return Main(work).SPromoID;
         }
 
         /// <summary>
         /// The cycle every type offers: save, find and display as saved, modify, post, cancel, copy
-        /// (own bill) and delete, each as the tool bar allows it (prompts answered with yes).
+        /// (own bill) and delete, each as the tool bar allows it.
         /// </summary>
-        public static void Cycle(string form, Action<WorkArea> rows, string table, Action<WorkArea, DataTable> shown, Action<Form> yes = null)
+        public static void Cycle(string form, Action<WorkArea> rows, string table, Action<WorkArea, DataTable> shown)
         {
-            yes = yes ?? Yes;
             WorkArea work = WorkArea.Start(form);
-            string bill = SaveNew(work, "促销" + form, rows, yes);
+            string bill = SaveNew(work, "促销" + form, rows);
             Assert.Equal("促销" + form, Header(bill)["Description"]);
 
             WorkArea other = WorkArea.Start(form);
@@ -196,25 +194,25 @@ namespace RentaNor.Tests
 
             other.Press("Modify");
             Main(other).Description = "改过";
-            Press(other, "Save", yes);
+            Press(other, "Save");
             Assert.Equal("改过", Header(bill)["Description"]);
             Assert.Equal("admin", Header(bill)["ModifyOperator"]);
 
-            Press(other, "Post", yes);
+            Press(other, "Post");
             Assert.True(Convert.ToBoolean(Header(bill)["Posted"]));
             Assert.False(other.Offers("Modify") || other.Offers("Delete") || other.Offers("Post"));
 
-            Press(other, "Cancel", yes);
+            Press(other, "Cancel");
             Assert.True(Convert.ToBoolean(Header(bill)["Cancel"]));
             Assert.False(other.Offers("Cancel"));
 
-            Press(other, "Copy", yes);
+            Press(other, "Copy");
             string copy = Main(other).SPromoID;
             Assert.NotEqual(bill, copy);
             Assert.False(Convert.ToBoolean(Header(copy)["Posted"]));
             Assert.Equal(Stored(bill, table).Rows.Count, Stored(copy, table).Rows.Count);
 
-            Press(other, "Delete", yes);
+            Press(other, "Delete");
             Assert.Null(Header(copy));
             Assert.NotNull(Header(bill));
         }

@@ -13,45 +13,13 @@ namespace RentaNor.Tests
     {
         #region Helpers
 
-        /// <summary>Bills.Yes, closing its dialog if it fails (see Safe).</summary>
-        private static readonly Action<Form> Yes = Safe(Bills.Yes);
-
-        /// <summary>Press a button answering every dialog with 是/确定; returns the texts shown.</summary>
-        private static string PressYes(WorkArea work, string button)
-        {
-            return Press(work, button, Yes);
-        }
-
-        /// <summary>
-        /// An answer that closes its dialog (Cancel) instead of leaving it open when it fails, so that a
-        /// broken answer fails the test rather than hanging it; the failure is kept in Failed.
-        /// </summary>
-        private static Action<Form> Safe(Action<Form> answer)
-        {
-            return form =>
-            {
-                try
-                {
-                    answer(form);
-                }
-                catch (Exception ex)
-                {
-                    Failed = form.Text + ": " + ex.Message;
-                    form.DialogResult = DialogResult.Cancel;
-                }
-            };
-        }
-
-        [ThreadStatic]
-        private static string Failed;
-
         /// <summary>
         /// Ticks exactly the rows of a pick list that show one of the values, then presses 确定. Other
         /// modal forms (the one the list was opened from) are left alone.
         /// </summary>
         private static Action<Form> Tick(params string[] values)
         {
-            return Safe(form =>
+            return form =>
             {
                 DataGridView grid = Ui.All(form).OfType<DataGridView>().FirstOrDefault(g => g.Columns.Contains("Select"));
                 if (grid == null)
@@ -61,18 +29,16 @@ namespace RentaNor.Tests
                     row.Cells["Select"].Value = row.Cells.Cast<DataGridViewCell>().Any(c => values.Contains(Convert.ToString(c.Value)));
                 }
                 Dialogs.Press("确定")(form);
-            });
+            };
         }
 
         /// <summary>Adds (新增) or changes (修改, on the focused group) a goods condition of goods numbers.</summary>
         private static void GoodsCondition(WorkArea work, string item, params string[] goods)
         {
-            Failed = null;
-            using (new Dialogs(Safe(PickGoods(Tick(goods)))))
+            using (new Dialogs(PickGoods(Tick(goods))))
             {
                 Bar(work.Field<Control>("promoGoodsCondition1"), item);
             }
-            Assert.Null(Failed);
         }
 
         private static GridView Groups(WorkArea work)
@@ -155,7 +121,7 @@ namespace RentaNor.Tests
         /// <summary>The bill cycle of Bills.Cycle, its prompts answered by Yes.</summary>
         private static void Cycle(string form, Action<WorkArea> rows, string table, Action<WorkArea, DataTable> shown)
         {
-            Ui.Run(() => Bills.Cycle(form, rows, table, shown, Yes));
+            Ui.Run(() => Bills.Cycle(form, rows, table, shown));
         }
 
         #endregion
@@ -172,7 +138,7 @@ namespace RentaNor.Tests
             Ui.Run(() =>
             {
                 WorkArea work = WorkArea.Start("FormPromotions7");
-                PressYes(work, "Add");
+                Press(work, "Add");
                 GoodsCondition(work, "barItemAdd", "G1001", "G1002");
                 GoodsCondition(work, "barItemAdd", "G2001");
                 Assert.Equal(new[] { "G2001" }, Shown(work));
@@ -208,7 +174,7 @@ namespace RentaNor.Tests
             Ui.Run(() =>
             {
                 WorkArea work = WorkArea.Start("FormPromotions7");
-                PressYes(work, "Add");
+                Press(work, "Add");
                 Main(work).Priority = "1";
                 GoodsCondition(work, "barItemAdd", "G1001", "G1002");
                 GoodsCondition(work, "barItemAdd", "G2001");
@@ -239,7 +205,7 @@ namespace RentaNor.Tests
                 Click(work, "btnOK");
                 Assert.Equal(false, gv.GetRowCellValue(0, "IsDiscount"));
 
-                Assert.Contains("保存成功", PressYes(work, "Save"));
+                Assert.Contains("保存成功", Press(work, "Save"));
                 DataTable stored = Stored(Main(work).SPromoID, "SPromoExSpType7");
                 Assert.Equal(88m, Convert.ToDecimal(stored.Select("Goods_No = 'G1002'")[0]["UnitPrice"]));
                 Assert.Equal(399m, Convert.ToDecimal(stored.Select("Goods_No = 'G2001'")[0]["UnitPrice"]));
@@ -257,13 +223,11 @@ namespace RentaNor.Tests
             Ui.Run(() =>
             {
                 WorkArea work = WorkArea.StartAs("clerk", "FormPromotions7");
-                PressYes(work, "Add");
+                Press(work, "Add");
                 Main(work).Priority = "1";
-                Failed = null;
-                using (Dialogs dialogs = new Dialogs(Safe(OpenFile(file)), Yes))
+                using (Dialogs dialogs = new Dialogs(OpenFile(file), Yes))
                 {
                     Click(work, "btnBatchImport");
-                    Assert.Null(Failed);
                     Assert.Contains(dialogs.Seen, t => t.Contains("存在货号导入失败"));
                 }
                 DataTable rows = (DataTable)work.Field<DevExpress.XtraGrid.GridControl>("dgPromo").DataSource;
@@ -283,7 +247,7 @@ namespace RentaNor.Tests
             Ui.Run(() =>
             {
                 WorkArea work = WorkArea.Start("FormPromotions11");
-                PressYes(work, "Add");
+                Press(work, "Add");
                 Main(work).Priority = "1";
                 GridView gv = Grid(work);
                 gv.AddNewRow();
@@ -293,7 +257,7 @@ namespace RentaNor.Tests
                 Assert.Equal("", Edit(gv, 0, "PaymentID", "04：储值卡"));
                 Assert.Equal("储值卡", gv.GetRowCellValue(0, "PaymentName"));
                 Assert.Equal("", Edit(gv, 0, "Discount", "0.9"));
-                Assert.Contains("保存成功", PressYes(work, "Save"));
+                Assert.Contains("保存成功", Press(work, "Save"));
                 string bill = Main(work).SPromoID;
                 Assert.Equal("04", Stored(bill, "SPromoExSpType11").Rows[0]["PaymentID"]);
                 Assert.Equal("储值卡", Grid(work).GetRowCellValue(0, "PaymentName"));
@@ -307,23 +271,21 @@ namespace RentaNor.Tests
             Ui.Run(() =>
             {
                 WorkArea work = WorkArea.Start("FormPromotions12");
-                PressYes(work, "Add");
+                Press(work, "Add");
                 GridView gv = Grid(work);
                 DataGridView grid = (DataGridView)gv.GridControl.Controls[0];
                 Reveal(grid);
                 grid.CurrentCell = grid.Rows[0].Cells["Goods_No"];
                 grid.BeginEdit(true);
                 grid.EditingControl.Text = "G2";
-                Failed = null;
-                using (new Dialogs(Safe(f =>
+                using (new Dialogs(f =>
                 {
                     Ui.Find<TextBox>(f, "txtFilter").Text = "G2002";
                     Dialogs.Press("确定")(f);
-                })))
+                }))
                 {
                     Bills.Key(grid.EditingControl, Keys.Enter);
                 }
-                Assert.Null(Failed);
                 Assert.Equal("G2002", gv.GetRowCellValue(0, "Goods_No"));
                 Assert.Equal("女式雪纺衬衫", gv.GetRowCellValue(0, "Goods_Name"));
             });
@@ -344,16 +306,14 @@ namespace RentaNor.Tests
             Ui.Run(() =>
             {
                 WorkArea work = WorkArea.StartAs("clerk", "FormPromotions12");
-                PressYes(work, "Add");
-                Failed = null;
-                using (Dialogs dialogs = new Dialogs(Safe(OpenFile(file)), Safe(f =>
+                Press(work, "Add");
+                using (Dialogs dialogs = new Dialogs(OpenFile(file), f =>
                 {
                     Ui.Find<ComboBox>(f, "cboSheet").Text = "积分";
                     Dialogs.Press("确定")(f);
-                }), Yes))
+                }, Yes))
                 {
                     Click(work, "btnImport");
-                    Assert.Null(Failed);
                     Assert.Contains(dialogs.Seen, t => t.Contains("部分导入失败"));
                 }
                 DataTable rows = (DataTable)work.Field<DevExpress.XtraGrid.GridControl>("dgPromo").DataSource;
@@ -384,7 +344,7 @@ namespace RentaNor.Tests
             Ui.Run(() =>
             {
                 WorkArea work = WorkArea.Start("FormPromotions8");
-                PressYes(work, "Add");
+                Press(work, "Add");
                 GridView gv = Grid(work);
                 Key(work, Keys.Down);
                 Assert.Equal(1, gv.RowCount);
@@ -416,20 +376,20 @@ namespace RentaNor.Tests
             Ui.Run(() =>
             {
                 WorkArea work = WorkArea.Start("FormPromotions8");
-                PressYes(work, "Add");
+                Press(work, "Add");
                 PromoMainInfo main = Main(work);
                 string bill = main.SPromoID;
-                Assert.Contains("优先级必须设置", PressYes(work, "Save"));
+                Assert.Contains("优先级必须设置", Press(work, "Save"));
                 main.Priority = "1";
                 main.LapseDate = main.TakeEffectDate.AddDays(-1);
-                Assert.Contains("失效日期不能小于生效日期", PressYes(work, "Save"));
+                Assert.Contains("失效日期不能小于生效日期", Press(work, "Save"));
                 main.LapseDate = main.TakeEffectDate;
                 main.BalanceDiscount = 0;
-                Assert.Contains("商场额计算折扣要大于0并且不能大于1", PressYes(work, "Save"));
+                Assert.Contains("商场额计算折扣要大于0并且不能大于1", Press(work, "Save"));
                 main.BalanceDiscount = 1;
-                Assert.Contains("请设置数量条件价格", PressYes(work, "Save"));
+                Assert.Contains("请设置数量条件价格", Press(work, "Save"));
                 Row(Grid(work), "ConditionQuantity", 2, "Price", 0);
-                Assert.Contains("请设置数量条件价格", PressYes(work, "Save"));
+                Assert.Contains("请设置数量条件价格", Press(work, "Save"));
                 Grid(work).SetRowCellValue(0, "Price", 50);
                 using (Dialogs dialogs = new Dialogs(Dialogs.Press("否")))
                 {
@@ -441,24 +401,24 @@ namespace RentaNor.Tests
 
                 // Type rules: 9 needs the birthday month or day, 11 a payment, 12 grade, points and goods, 7 goods rows.
                 WorkArea birthday = WorkArea.Start("FormPromotions9");
-                PressYes(birthday, "Add");
+                Press(birthday, "Add");
                 Main(birthday).Priority = "1";
                 Row(Grid(birthday), "ConditionQuantity", 1, "Discount", 0.8m);
-                Assert.Contains("‘生日当月’或‘生日当日’必须设置一个", PressYes(birthday, "Save"));
+                Assert.Contains("‘生日当月’或‘生日当日’必须设置一个", Press(birthday, "Save"));
                 WorkArea payment = WorkArea.Start("FormPromotions11");
-                PressYes(payment, "Add");
+                Press(payment, "Add");
                 Main(payment).Priority = "1";
                 Row(Grid(payment), "Discount", 0.9m);
-                Assert.DoesNotContain("保存成功", PressYes(payment, "Save"));
+                Assert.DoesNotContain("保存成功", Press(payment, "Save"));
                 WorkArea points = WorkArea.Start("FormPromotions12");
-                PressYes(points, "Add");
+                Press(points, "Add");
                 Main(points).Priority = "1";
                 Cells(Grid(points), "VipGrade", "03", "IntegralAmount", 100);
-                Assert.Contains("VIP卡等级，积分和货号", PressYes(points, "Save"));
+                Assert.Contains("VIP卡等级，积分和货号", Press(points, "Save"));
                 WorkArea retail = WorkArea.Start("FormPromotions7");
-                PressYes(retail, "Add");
+                Press(retail, "Add");
                 Main(retail).Priority = "1";
-                Assert.Contains("请设置促销方式", PressYes(retail, "Save"));
+                Assert.Contains("请设置促销方式", Press(retail, "Save"));
                 Assert.Empty(Torvoza.Fgs.Agent.Generic.GetTableData("SPromoEx").Rows);
             });
         }
@@ -473,14 +433,14 @@ namespace RentaNor.Tests
             Ui.Run(() =>
             {
                 WorkArea admin = WorkArea.Start("FormPromotions11");
-                string bill = SaveNew(admin, "全部店铺", w => Row(Grid(w), "PaymentID", "01", "Discount", 0.9m), Yes);
+                string bill = SaveNew(admin, "全部店铺", w => Row(Grid(w), "PaymentID", "01", "Discount", 0.9m));
 
                 WorkArea clerk = WorkArea.StartAs("clerk", "FormPromotions11", bill);
                 Assert.Equal(bill, Main(clerk).SPromoID);
                 Assert.False(Ui.Find<Control>(clerk.Console, "btnCancel").Visible);
-                Assert.Contains("店铺权限不足，不允许审核!", PressYes(clerk, "Post"));
-                Assert.Contains("不能复制非当前用户制作的单!", PressYes(clerk, "Copy"));
-                Assert.Contains("店铺权限不足，不允许删除!", PressYes(clerk, "Delete"));
+                Assert.Contains("店铺权限不足，不允许审核!", Press(clerk, "Post"));
+                Assert.Contains("不能复制非当前用户制作的单!", Press(clerk, "Copy"));
+                Assert.Contains("店铺权限不足，不允许删除!", Press(clerk, "Delete"));
                 using (Dialogs dialogs = new Dialogs(Yes))
                 {
                     clerk.Field<DevExpress.XtraTab.XtraTabControl>("tabControlDorvitec1").SelectedTabPage = clerk.Field<DevExpress.XtraTab.XtraTabPage>("tabPromo");
@@ -492,10 +452,10 @@ namespace RentaNor.Tests
                 Assert.False(Convert.ToBoolean(header["Posted"]));
                 Assert.Equal(1, Torvoza.Fgs.Agent.Generic.GetTableData("SPromoEx").Rows.Count);
 
-                PressYes(clerk, "Add");
+                Press(clerk, "Add");
                 Main(clerk).Priority = "1";
                 Row(Grid(clerk), "PaymentID", "01", "Discount", 0.9m);
-                Assert.Contains("当前用户的店铺权限不足，不允许保存", PressYes(clerk, "Save"));
+                Assert.Contains("当前用户的店铺权限不足，不允许保存", Press(clerk, "Save"));
                 Assert.Equal(1, Torvoza.Fgs.Agent.Generic.GetTableData("SPromoEx").Rows.Count);
             });
         }
@@ -510,29 +470,29 @@ namespace RentaNor.Tests
             Ui.Run(() =>
             {
                 WorkArea work = WorkArea.Start("FormPromotions10");
-                string first = SaveNew(work, "第一张", w => Row(Grid(w), "ConditionQuantity", 2, "SPromoQuantity", 1, "Price", 1), Yes);
-                string second = SaveNew(work, "第二张", w => Row(Grid(w), "ConditionQuantity", 2, "SPromoQuantity", 1, "Price", 1), Yes);
+                string first = SaveNew(work, "第一张", w => Row(Grid(w), "ConditionQuantity", 2, "SPromoQuantity", 1, "Price", 1));
+                string second = SaveNew(work, "第二张", w => Row(Grid(w), "ConditionQuantity", 2, "SPromoQuantity", 1, "Price", 1));
                 Control repeat = work.Field<Control>("btnRepeat");
                 Assert.False(repeat.Enabled);
                 work.Press("Modify");
                 Assert.True(repeat.Enabled);
-                using (new Dialogs(Safe(f =>
+                using (new Dialogs(f =>
                 {
                     GridView promotions = Ui.Find<DevExpress.XtraGrid.GridControl>(f, "dgPromotions").MainView as GridView;
                     Assert.Equal(1, promotions.RowCount);
                     promotions.SetRowCellValue(0, "Select", true);
                     Dialogs.Press("确定")(f);
-                })))
+                }))
                 {
                     Click(work, "btnRepeat");
                 }
                 Main(work).Description = "改了";
-                PressYes(work, "Save");
+                Press(work, "Save");
                 Assert.Equal(first, Stored(second, "SPromoExOverlap").Rows[0]["OverlapSPromoID"]);
 
                 work.Press("Modify");
                 Main(work).Description = "不要了";
-                PressYes(work, "Reset");
+                Press(work, "Reset");
                 Assert.Equal("改了", Main(work).Description);
                 Assert.Equal("改了", Header(second)["Description"]);
                 Assert.True(work.Offers("Modify"));
