@@ -95,6 +95,13 @@ namespace RentaNor.Tests
             Ui.Pump();
         }
 
+        /// <summary>Selects a tab page of the work area's tabs (tabControlDorvitec1), as a user clicks its tab.</summary>
+        public static void Tab(WorkArea work, string page)
+        {
+            work.Field<DevExpress.XtraTab.XtraTabControl>("tabControlDorvitec1").SelectedTabPage = work.Field<DevExpress.XtraTab.XtraTabPage>(page);
+            Ui.Pump();
+        }
+
         /// <summary>Ticks the list rows (or tree stores) showing one of the values, then presses 确定.</summary>
         public static Action<Form> Tick(params string[] values)
         {

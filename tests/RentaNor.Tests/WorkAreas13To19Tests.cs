@@ -487,8 +487,7 @@ namespace RentaNor.Tests
                 DevExpress.XtraTab.XtraTabControl tabs = clerk.Field<DevExpress.XtraTab.XtraTabControl>("tabControlDorvitec1");
                 using (Dialogs dialogs = Answer())
                 {
-                    tabs.SelectedTabPage = clerk.Field<DevExpress.XtraTab.XtraTabPage>("tabPromo");
-                    Ui.Pump();
+                    Tab(clerk, "tabPromo");
                     Assert.Contains("店铺权限不足，不允许查看!", string.Join("|", dialogs.Seen));
                 }
                 Assert.Equal(0, tabs.SelectedTabPageIndex);

@@ -58,12 +58,18 @@ namespace RentaNor.Tests
         /// <summary>A user's cell edit: the editor opened on the focused row's cell, text typed, editor posted; returns the texts of the dialogs it opened.</summary>
         private static string Edit(GridView gv, string field, string text, params Action<Form>[] answers)
         {
+            return Edit(gv, field, editor => editor.Text = text, answers);
+        }
+
+        /// <summary>A user's cell edit: the editor opened on the focused row's cell, filled by type, editor posted; returns the texts of the dialogs it opened.</summary>
+        private static string Edit(GridView gv, string field, Action<Control> type, params Action<Form>[] answers)
+        {
             DataGridView grid = (DataGridView)gv.GridControl.Controls[0];
             grid.CurrentCell = grid.Rows[gv.FocusedRowHandle].Cells[field];
             using (Dialogs dialogs = Answer(answers))
             {
                 grid.BeginEdit(true);
-                grid.EditingControl.Text = text;
+                type(grid.EditingControl);
                 gv.PostEditor();
                 Ui.Pump();
                 return string.Join("|", dialogs.Seen);
@@ -218,26 +224,10 @@ namespace RentaNor.Tests
             return ((DevExpress.XtraEditors.Repository.RepositoryItemComboBox)gv.Columns["ColorID"].ColumnEdit).Items.Cast<object>().ToArray();
         }
 
-        /// <summary>Opens the goods tab of 26, where its grid and buttons are.</summary>
-        private static void GoodsTab(WorkArea work)
-        {
-            work.Field<DevExpress.XtraTab.XtraTabControl>("tabControlDorvitec1").SelectedTabPage = work.Field<DevExpress.XtraTab.XtraTabPage>("tabPromo");
-            Ui.Pump();
-        }
-
         /// <summary>Chooses an item of the open cell's combo box, as a user picks it from the list.</summary>
         private static string Choose(GridView gv, string field, string item)
         {
-            DataGridView grid = (DataGridView)gv.GridControl.Controls[0];
-            grid.CurrentCell = grid.Rows[gv.FocusedRowHandle].Cells[field];
-            using (Dialogs dialogs = Answer())
-            {
-                grid.BeginEdit(true);
-                ((ComboBox)grid.EditingControl).SelectedItem = item;
-                gv.PostEditor();
-                Ui.Pump();
-                return string.Join("|", dialogs.Seen);
-            }
+            return Edit(gv, field, editor => ((ComboBox)editor).SelectedItem = item);
         }
 
         /// <summary>
@@ -252,7 +242,7 @@ namespace RentaNor.Tests
             {
                 WorkArea work = WorkArea.StartAs("clerk", "FormPromotions26");
                 Press(work, "Add");
-                GoodsTab(work);
+                Tab(work, "tabPromo");
                 GridView gv = Grid(work);
                 gv.AddNewRow();
                 Assert.Contains("该货号不存在或者没有该货号的权限", Edit(gv, "Goods_No", "G2001"));
@@ -306,7 +296,7 @@ namespace RentaNor.Tests
                 WorkArea work = WorkArea.Start("FormPromotions26");
                 Press(work, "Add");
                 Main(work).Priority = "1";
-                GoodsTab(work);
+                Tab(work, "tabPromo");
                 using (new Dialogs(Dialogs.Do<Dorvitec.Windows.ImportDataForm>(f =>
                 {
                     using (new Dialogs(OpenFile(file)))
@@ -494,8 +484,7 @@ namespace RentaNor.Tests
                 Assert.Contains("店铺权限不足，不允许删除!", Press(clerk, "Delete"));
                 using (Dialogs dialogs = Answer())
                 {
-                    clerk.Field<DevExpress.XtraTab.XtraTabControl>("tabControlDorvitec1").SelectedTabPage = clerk.Field<DevExpress.XtraTab.XtraTabPage>("xtraTabPage2");
-                    Ui.Pump();
+                    Tab(clerk, "xtraTabPage2");
                     Assert.Contains(dialogs.Seen, t => t.Contains("店铺权限不足，不允许查看!"));
                 }
                 clerk.Press("Modify");

@@ -443,8 +443,7 @@ namespace RentaNor.Tests
                 Assert.Contains("店铺权限不足，不允许删除!", Press(clerk, "Delete"));
                 using (Dialogs dialogs = new Dialogs(Yes))
                 {
-                    clerk.Field<DevExpress.XtraTab.XtraTabControl>("tabControlDorvitec1").SelectedTabPage = clerk.Field<DevExpress.XtraTab.XtraTabPage>("tabPromo");
-                    Ui.Pump();
+                    Tab(clerk, "tabPromo");
                     Assert.Contains(dialogs.Seen, t => t.Contains("店铺权限不足，不允许查看!"));
                 }
                 Assert.NotEqual(clerk.Field<DevExpress.XtraTab.XtraTabPage>("tabPromo"), clerk.Field<DevExpress.XtraTab.XtraTabControl>("tabControlDorvitec1").SelectedTabPage);
