@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using Xunit;
+using static RentaNor.Tests.Bills;
 
 namespace RentaNor.Tests
 {
@@ -13,39 +14,10 @@ namespace RentaNor.Tests
     {
         #region helpers
 
-        /// <summary>Presses 是 where the dialog asks, else 确定.</summary>
-        private static void Yes(Form form)
-        {
-            Dialogs.Press(Ui.All(form).Any(c => c is IButtonControl && c.Text == "是") ? "是" : "确定")(form);
-        }
-
-        /// <summary>Clicks a tool bar item (condition controls' 新增/修改/删除) by its name.</summary>
-        private static void ClickItem(Control root, string name)
-        {
-            ToolStripItem item = Ui.All(root).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).First(i => i.Name == name);
-            item.PerformClick();
-            Ui.Pump();
-        }
-
         /// <summary>Presses the (first) button of a button editor.</summary>
         private static void ClickEditorButton(Control editor)
         {
             Ui.All(editor).OfType<Button>().First().PerformClick();
-        }
-
-        /// <summary>Ticks the rows of a picker list whose text holds one of the values, then presses 确定.</summary>
-        private static Action<Form> Tick(params string[] values)
-        {
-            return form =>
-            {
-                DataGridView list = Ui.All(form).OfType<DataGridView>().First();
-                foreach (DataGridViewRow row in list.Rows)
-                {
-                    if (row.Cells.Cast<DataGridViewCell>().Any(c => values.Contains(Convert.ToString(c.Value))))
-                        row.Cells["Select"].Value = true;
-                }
-                Dialogs.Press("确定")(form);
-            };
         }
 
         /// <summary>
@@ -63,7 +35,7 @@ namespace RentaNor.Tests
                 ((IButtonControl)Ui.Find<Control>(f, "btnOk")).PerformClick();
             }))
             {
-                ClickItem(control, "barItemAdd");
+                Bar(control, "barItemAdd");
             }
         }
 
@@ -84,25 +56,7 @@ namespace RentaNor.Tests
         /// <summary>Sends a key to the grid of a view, as a user's key press.</summary>
         private static void Key(GridView gv, Keys key)
         {
-            DataGridView grid = (DataGridView)gv.GridControl.Controls[0];
-            Message m = Message.Create(grid.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
-            grid.PreProcessMessage(ref m);
-            Ui.Pump();
-        }
-
-        private static string Press(WorkArea work, string button, params Action<Form>[] answers)
-        {
-            using (Dialogs dialogs = new Dialogs(answers.Length == 0 ? new Action<Form>[] { Yes } : answers))
-            {
-                work.Press(button);
-                return string.Join(" | ", dialogs.Seen);
-            }
-        }
-
-        private static DataRow Header(string bill)
-        {
-            DataTable t = Torvoza.Fgs.Agent.SPromoEx.SelectByID(bill).Tables["SPromoEx"];
-            return t.Rows.Count == 0 ? null : t.Rows[0];
+            Bills.Key(gv.GridControl.Controls[0], key);
         }
 
         /// <summary>The method row each work area's test enters: column, value pairs.</summary>
