@@ -569,28 +569,28 @@ namespace Torvoza.Fgs.Agent
             }
             if (goods.Count > 0)
             {
-                List<DataRow> goodsRows = new List<DataRow>();
+                HashSet<string> listed = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+                bool conditioned = false;
                 foreach (string table in new[] { "SPromoExGoodsCondition", "SPromoExGoodsContent", "SPromoEx24GoodsCondition" })
                 {
-                    goodsRows.AddRange(Conditions.LiveRows(Database.Query(connection, null, table,
-                        "SELECT GroupID, FieldName, Value FROM [" + table + "] WHERE SPromoID = @id", "@id", billID)));
+                    // Each table groups on its own, a bundle's groups within the bundle.
+                    string group = table == "SPromoEx24GoodsCondition" ? "ID || '/' || GroupID" : "GroupID";
+                    List<DataRow> goodsRows = Conditions.LiveRows(Database.Query(connection, null, table,
+                        "SELECT " + group + " AS GroupID, FieldName, Value FROM [" + table + "] WHERE SPromoID = @id", "@id", billID));
+                    if (goodsRows.Count > 0)
+                    {
+                        conditioned = true;
+                        listed.UnionWith(Conditions.Goods(connection, null, goodsRows));
+                    }
                 }
-                HashSet<string> listed = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
                 foreach (string table in new[] { "SPromoExSpType7", "SPromoExSpType12", "SPromoExSpType26" })
                 {
                     listed.UnionWith(Database.Strings(connection, null,
                         "SELECT TRIM(Goods_No) FROM [" + table + "] WHERE SPromoID = @id", "@id", billID));
                 }
-                if (goodsRows.Count > 0 || listed.Count > 0)
+                if ((conditioned || listed.Count > 0) && !listed.Overlaps(goods))
                 {
-                    if (goodsRows.Count > 0)
-                    {
-                        listed.UnionWith(Conditions.Goods(connection, null, goodsRows));
-                    }
-                    if (!listed.Overlaps(goods))
-                    {
-                        return false;
-                    }
+                    return false;
                 }
             }
             return true;

@@ -161,8 +161,8 @@ namespace DevExpress.XtraLayout
 
     /// <summary>
     /// Hosts controls at the bounds of their layout items (Root.Items), with the item captions
-    /// drawn to their left. Items reaching the right or bottom edge of the root stretch when the
-    /// control grows.
+    /// drawn to their left. Items reaching the right or bottom edge of the items stretch to the
+    /// control's edges.
     /// </summary>
     public class LayoutControl : Control, ISupportInitialize
     {
@@ -217,23 +217,29 @@ namespace DevExpress.XtraLayout
             Invalidate();
         }
 
-        /// <summary>Item bounds on screen: stretched by how much the control outgrew the root.</summary>
+        /// <summary>
+        /// Item bounds on screen: the root's items fill the client area, the items along the
+        /// right and bottom edges of the items taking up the room.
+        /// </summary>
         private Rectangle ScreenBounds(BaseLayoutItem item)
         {
             Rectangle bounds = item.Bounds;
-            if (root == null || root.Size.IsEmpty)
+            if (root == null)
             {
                 return bounds;
             }
-            int extraWidth = ClientSize.Width - root.Size.Width;
-            int extraHeight = ClientSize.Height - root.Size.Height;
-            if (bounds.Right >= root.Size.Width - 2 * ItemPadding)
+            Rectangle extent = Rectangle.Empty;
+            foreach (BaseLayoutItem top in root.Items.List)
             {
-                bounds.Width = Math.Max(0, bounds.Width + extraWidth);
+                extent = Rectangle.Union(extent, top.Bounds);
             }
-            if (bounds.Bottom >= root.Size.Height - 2 * ItemPadding)
+            if (bounds.Right >= extent.Right)
             {
-                bounds.Height = Math.Max(0, bounds.Height + extraHeight);
+                bounds.Width = Math.Max(0, bounds.Width + ClientSize.Width - extent.Right);
+            }
+            if (bounds.Bottom >= extent.Bottom)
+            {
+                bounds.Height = Math.Max(0, bounds.Height + ClientSize.Height - extent.Bottom);
             }
             return bounds;
         }
