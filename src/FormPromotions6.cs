@@ -192,7 +192,7 @@ namespace RentaNor
             promoGoodsCondition1.Reset();
             promoGoodsCondition2.Reset();
             showDataControl1.Reset();
-            promoCustomerCondition1.Reset();
+            promoVIPCondition1.Reset();
             chkManualOption.Checked = false;
             chkOverlayAll.Checked = false;
             if (_DsMain != null)

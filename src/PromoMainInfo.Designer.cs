@@ -377,7 +377,7 @@ namespace RentaNor
             // 
             // PromoMainInfo
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 14F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.lblSPromoID);
             this.Controls.Add(this.txtSPromoID);

@@ -40,7 +40,13 @@ namespace RentaNor
             ms.FieldListStrings = "Select,Year";
             ms.FieldCaptionListStrings = "选择,年份";
             ms.Text = "选择年份";
-            ms.ShowDialog();
+            ms.SelectedRecord = (DataTable)buttonEditDorvitec1.Tag;
+            ms.Key = "Year";
+            if (ms.ShowDialog() == DialogResult.OK)
+            {
+                buttonEditDorvitec1.Text = Utility.StringConnecter(ms.ReturnValue, "Year", ",");
+                buttonEditDorvitec1.Tag = ms.ReturnValue;
+            }
         }
 
         private void buttonEditDorvitec2_ButtonClick(object sender, ButtonPressedEventArgs e)
@@ -64,7 +70,13 @@ namespace RentaNor
             ms.FieldListStrings = "Select,Month";
             ms.FieldCaptionListStrings = "选择,月份";
             ms.Text = "选择月份";
-            ms.ShowDialog();
+            ms.SelectedRecord = (DataTable)buttonEditDorvitec2.Tag;
+            ms.Key = "Month";
+            if (ms.ShowDialog() == DialogResult.OK)
+            {
+                buttonEditDorvitec2.Text = Utility.StringConnecter(ms.ReturnValue, "Month", ",");
+                buttonEditDorvitec2.Tag = ms.ReturnValue;
+            }
         }
 
         /// <summary>

@@ -37,7 +37,7 @@ namespace Dorvitec.Windows
 
         /// <summary>
         /// Places the work area, filling the window, and its tools on their sides; the window is
-        /// sized to show the work area at its designed size and is captioned with its title.
+        /// sized to show the work area as it is laid out and is captioned with its title.
         /// </summary>
         internal void LoadWork(AreaWorkBase work)
         {
@@ -50,6 +50,17 @@ namespace Dorvitec.Windows
                 }
                 _work = work;
                 _workSize = work.Size;
+                // Controls that scale with the font here lay out past the designed size: the window shows them and their fields.
+                foreach (Control child in work.Controls)
+                {
+                    _workSize.Width = Math.Max(_workSize.Width, child.Right);
+                    _workSize.Height = Math.Max(_workSize.Height, child.Bottom);
+                    foreach (Control field in child.Controls)
+                    {
+                        _workSize.Width = Math.Max(_workSize.Width, child.Left + field.Right);
+                        _workSize.Height = Math.Max(_workSize.Height, child.Top + field.Bottom);
+                    }
+                }
                 Text = ModuleTitle(work);
             }
             Size room = _workSize;
