@@ -171,6 +171,44 @@ namespace RentaNor.Tests
             Assert.Equal(bill, Main(work).SPromoID);
         }
 
+        /// <summary>
+        /// The header as the console opens it: every field inside the header and the work area, under no
+        /// other control. Limits by date: this year, months, days and weekdays 6 and 7 chosen with their
+        /// pickers, and a time slot typed into 时段.
+        /// </summary>
+        public static void DateLimits(WorkArea work)
+        {
+            PromoMainInfo main = Main(work);
+            Control area = work.Area;
+            foreach (Control field in main.Controls)
+            {
+                System.Drawing.Rectangle shown = area.RectangleToClient(main.RectangleToScreen(field.Bounds));
+                Assert.True(main.ClientRectangle.Contains(field.Bounds) && area.ClientRectangle.Contains(shown), field.Name);
+                Assert.DoesNotContain(area.Controls.Cast<Control>(), c => c.Visible && area.Controls.GetChildIndex(c) < area.Controls.GetChildIndex(main) && c.Bounds.IntersectsWith(shown));
+            }
+            main.SpDateType = 2;
+            foreach (string box in new[] { "bteYear", "bteMonth", "bteDay", "bteWeek" })
+            {
+                using (new Dialogs(Tick(DateTime.Today.Year.ToString(), "6", "7")))
+                {
+                    Ui.All(Ui.Find<Control>(main, box)).OfType<Button>().First().PerformClick();
+                }
+            }
+            Ui.Find<Control>(main, "txtTime").Text = "09:00-12:00";
+        }
+
+        /// <summary>The date limits the header shows: years|months|days|weekdays|time slots.</summary>
+        public static string DateLimitsShown(WorkArea work)
+        {
+            return string.Join("|", new[] { "bteYear", "bteMonth", "bteDay", "bteWeek", "txtTime" }.Select(box => Ui.Find<Control>(Main(work), box).Text));
+        }
+
+        /// <summary>The date limits DateLimits chooses, as DateLimitsShown gives them.</summary>
+        public static string DateLimitsChosen
+        {
+            get { return DateTime.Today.Year + "|6,7|6,7|6,7|09:00-12:00"; }
+        }
+
         /// <summary>Add, header, the type's rows (filled by rows), Save accepting every prompt.</summary>
         public static string SaveNew(WorkArea work, string description, Action<WorkArea> rows)
         {
@@ -189,12 +227,13 @@ namespace RentaNor.Tests
         public static void Cycle(string form, Action<WorkArea> rows, string table, Action<WorkArea, DataTable> shown)
         {
             WorkArea work = WorkArea.Start(form);
-            string bill = SaveNew(work, "促销" + form, rows);
+            string bill = SaveNew(work, "促销" + form, w => { rows(w); DateLimits(w); });
             Assert.Equal("促销" + form, Header(bill)["Description"]);
 
             WorkArea other = WorkArea.Start(form);
             FindAndDisplay(other, bill);
             Assert.Equal("促销" + form, Main(other).Description);
+            Assert.Equal(DateLimitsChosen, DateLimitsShown(other));
             DataTable grid = (DataTable)other.Field<DevExpress.XtraGrid.GridControl>("dgPromo").DataSource;
             Assert.Equal(Stored(bill, table).Rows.Count, grid.Rows.Count);
             shown(other, grid);

@@ -132,6 +132,11 @@ namespace RentaNor.Tests
                     Answer(() => Pick(f, "bteBrand"), Tick("雅趣"));
                     Press(f, "btnOk");
                 }));
+                Answer(() => Bar(work.Field<Control>("promoGoodsCondition2"), "barItemAdd"), Dialogs.Do<SelectGoods>(f =>
+                {
+                    Answer(() => Pick(f, "bmsGoods"), Tick("G1002"));
+                    Press(f, "btnOk");
+                }));
                 string a = Save(work);
                 NewBill(work, "乙");
                 work.Field<PromoMainInfo>("promoMainInfo1").Manual_ID = "M7";
@@ -179,7 +184,7 @@ namespace RentaNor.Tests
                 }));
                 Assert.Equal(new[] { b }, listed());
 
-                // Stores: 甲 holds for all stores, 乙 only for C001. Goods: 乙 holds for all goods, 甲 only for brand 雅趣.
+                // Stores: 甲 holds for all stores, 乙 only for C001. Goods: 乙 holds for all goods, 甲 for brand 雅趣 and content G1002.
                 Answer(() => work.Press("Find"), Dialogs.Do<FindPromo>(f =>
                 {
                     Answer(() => Pick(f, "ctrCustomer"), Tick("C004"));
@@ -192,6 +197,12 @@ namespace RentaNor.Tests
                     Dialogs.Press("确定")(f);
                 }));
                 Assert.Equal(new[] { b }, listed());
+                Answer(() => work.Press("Find"), Dialogs.Do<FindPromo>(f =>
+                {
+                    Answer(() => Pick(f, "bmsGoods"), Tick("G1002"));
+                    Dialogs.Press("确定")(f);
+                }));
+                Assert.Equal(new[] { a, b }, listed());
 
                 // Posted: only the bill posted (the one shown, 乙).
                 Answer(() => work.Press("Post"), Yes);
@@ -515,8 +526,17 @@ namespace RentaNor.Tests
                     Tick("2012")(m);
                 }));
                 Assert.Equal(new[] { "2011", "2012", "2013" }, years);
+                Assert.Equal("2012", Ui.Find<Control>(form, "buttonEditDorvitec1").Text);
+                Answer(() => Pick(form, "buttonEditDorvitec1"), Dialogs.Do<Form>(m =>
+                {
+                    Assert.Equal(new[] { "2012" }, Ui.Find<DataGridView>(m, "gridSelect").Rows.Cast<DataGridViewRow>()
+                        .Where(r => Convert.ToBoolean(r.Cells["Select"].Value)).Select(r => Convert.ToString(r.Cells["Year"].Value)));
+                    Tick("2013")(m);
+                }));
+                Assert.Equal("2012,2013", Ui.Find<Control>(form, "buttonEditDorvitec1").Text);
                 List<string> seen = Answer(() => Pick(form, "buttonEditDorvitec2"), Tick("3"));
                 Assert.Contains(seen, s => s.StartsWith("选择月份"));
+                Assert.Equal("3", Ui.Find<Control>(form, "buttonEditDorvitec2").Text);
 
                 IButtonControl stores = (IButtonControl)Ui.Find<Control>(form, "buttonDorvitec1");
                 Answer(() => stores.PerformClick(), Dialogs.Do<SelectCustomer>(f =>

@@ -170,6 +170,7 @@ namespace RentaNor.Tests
             AddCondition(work.Field<Control>("promoGoodsCondition2"), "bteBrand", "雅趣");
             AddCondition(work.Field<Control>("promoVIPCondition1"), "bcmSex", "女");
             AddMethodRow(work, form);
+            DateLimits(work);
             DuplicateRefusedAndDeleted(work, form);
             // FormPromotions3 saves its manual option but never shows it back (as the first commit has it).
             foreach (CheckEdit box in Ui.All(work.Area).OfType<CheckEdit>())
@@ -187,6 +188,9 @@ namespace RentaNor.Tests
             Assert.Equal(MethodRow(form)[1].ToString(), Convert.ToDecimal(ds.Tables[table].Rows[0][(string)MethodRow(form)[0]]).ToString("0.##"));
             string conditions = Conditions(ds);
             Assert.Equal("SPromoExCustomer:Region=华东 SPromoExGoodsCondition:Brand=风尚 SPromoExGoodsContent:Brand=雅趣 SPromoExVip:Sex=女", conditions);
+            // 新增 after the saved bill starts with no member condition.
+            Press(work, "Add");
+            Assert.False(Shows(work.Field<Control>("promoVIPCondition1"), "女"));
 
             // A fresh console finds the bill and displays it as saved.
             work.Console.Close();
@@ -200,6 +204,7 @@ namespace RentaNor.Tests
             Ui.Pump();
             Assert.Equal(bill, main.SPromoID);
             Assert.Equal("cycle", main.Description);
+            Assert.Equal(DateLimitsChosen, DateLimitsShown(work));
             Assert.Equal(1, gv.RowCount);
             Assert.Equal(MethodRow(form)[3].ToString(), Convert.ToDecimal(gv.GetRowCellValue(0, (string)MethodRow(form)[2])).ToString("0.##"));
             Assert.True(Shows(work.Field<Control>(Stores(work)), "华东"));

@@ -273,6 +273,14 @@ namespace RentaNor.Tests
                 Assert.Equal(79.2m, Convert.ToDecimal(gv.GetRowCellValue(0, "UnitPrice")));
                 Assert.Equal(239.2m, Convert.ToDecimal(gv.GetRowCellValue(1, "UnitPrice")));
                 Assert.True(Convert.ToBoolean(gv.GetRowCellValue(1, "IsDiscount")));
+                // The grid fills the tab below the bar and shows its rows; painting them opens Discount to editing.
+                DataGridView shown = Ui.Find<DataGridView>(work.Field<Control>("dgPromo"));
+                Ui.Pump();
+                shown.Refresh();
+                Assert.True(shown.DisplayedRowCount(false) >= 2);
+                Assert.Equal(work.Field<Control>("tabPromo").ClientSize.Height, work.Field<Control>("dgPromo").Bottom + 2);
+                Assert.True(gv.Columns["Discount"].OptionsColumn.AllowEdit);
+                Assert.False(gv.Columns["UnitPrice"].OptionsColumn.AllowEdit);
                 work.Field<DevExpress.XtraEditors.CheckEdit>("chkDiscount").Checked = false;
                 work.Field<Control>("txtData").Text = "88";
                 ((IButtonControl)work.Field<Control>("btnOK")).PerformClick();
