@@ -39,6 +39,10 @@ namespace RentaNor.Tests
             // A dialog nobody answers would block the test for ever.
             if (!thread.Join(TimeSpan.FromMinutes(2)))
                 throw new TimeoutException("The test's windows did not finish within two minutes");
+            // The test's fonts are finalized now, while no window thread draws: libgdiplus frees fonts
+            // unsafely when its finalizer thread and a drawing thread meet (see test.sh).
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             if (failure != null)
                 throw new Exception(failure.Message, failure);
         }
