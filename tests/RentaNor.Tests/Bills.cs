@@ -125,6 +125,12 @@ namespace RentaNor.Tests
             };
         }
 
+        /// <summary>Presses the button of a button edit (its picker opens).</summary>
+        public static void Pick(Control form, string editName)
+        {
+            Ui.All(Ui.Find<Control>(form, editName)).OfType<Button>().First().PerformClick();
+        }
+
         /// <summary>
         /// Answers the goods-condition picker (SelectGoods): its goods button's list answered by tick (a
         /// Dialogs of its own: the outer one is busy meanwhile), then 确定.
@@ -135,7 +141,7 @@ namespace RentaNor.Tests
             {
                 using (new Dialogs(tick))
                 {
-                    Ui.All(Ui.Find<Control>(selectGoods, "bmsGoods")).OfType<Button>().First().PerformClick();
+                    Pick(selectGoods, "bmsGoods");
                 }
                 Dialogs.Press("确定(&O)")(selectGoods);
             };
@@ -191,7 +197,7 @@ namespace RentaNor.Tests
             {
                 using (new Dialogs(Tick(DateTime.Today.Year.ToString(), "6", "7")))
                 {
-                    Ui.All(Ui.Find<Control>(main, box)).OfType<Button>().First().PerformClick();
+                    Pick(main, box);
                 }
             }
             Ui.Find<Control>(main, "txtTime").Text = "09:00-12:00";

@@ -40,13 +40,6 @@ namespace RentaNor.Tests
             return grid.Rows.Cast<DataGridViewRow>().Where(r => true.Equals(r.Cells["Select"].Value)).Select(r => Convert.ToString(r.Cells[column].Value)).ToList();
         }
 
-        /// <summary>Presses the button of a button edit (its picker opens).</summary>
-        internal static void Pick(Control form, string editName)
-        {
-            ButtonEdit edit = Ui.Find<ButtonEdit>(form, editName);
-            Ui.All(edit).OfType<Button>().First().PerformClick();
-        }
-
         /// <summary>Presses a dialog's button by its name (btnOk, btnCancel).</summary>
         internal static void Press(Form form, string buttonName)
         {

@@ -14,12 +14,6 @@ namespace RentaNor.Tests
     {
         #region helpers
 
-        /// <summary>Presses the (first) button of a button editor.</summary>
-        private static void ClickEditorButton(Control editor)
-        {
-            Ui.All(editor).OfType<Button>().First().PerformClick();
-        }
-
         /// <summary>
         /// Adds a condition group through a condition control's 新增: its picker dialog, one of the
         /// dialog's list editors, the value ticked, then the dialog's OK.
@@ -30,7 +24,7 @@ namespace RentaNor.Tests
             {
                 using (new Dialogs(Tick(value)))
                 {
-                    ClickEditorButton(Ui.Find<Control>(f, editor));
+                    Pick(f, editor);
                 }
                 ((IButtonControl)Ui.Find<Control>(f, "btnOk")).PerformClick();
             }))
