@@ -1,5 +1,7 @@
 using System;
 using System.Data;
+using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
@@ -13,6 +15,32 @@ namespace Dorvitec.Windows
     /// </summary>
     public class LabelDorvitec : Label
     {
+        /// <summary>
+        /// Draws a caption whose line is taller than the label on one line, clipped to the label and placed
+        /// as TextAlign says, as a Windows label does (Mono's label leaves out a line that doesn't fit whole).
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            Size line = TextRenderer.MeasureText(e.Graphics, Text, Font);
+            if (Text.Length == 0 || line.Height <= ClientSize.Height)
+            {
+                base.OnPaint(e);
+                return;
+            }
+            int align = (int)TextAlign;
+            TextFormatFlags flags = TextFormatFlags.SingleLine | TextFormatFlags.VerticalCenter | (UseMnemonic ? 0 : TextFormatFlags.NoPrefix);
+            if ((align & 0x222) != 0)
+            {
+                flags |= TextFormatFlags.HorizontalCenter;
+            }
+            else if (((align & 0x444) != 0) != (RightToLeft == RightToLeft.Yes))
+            {
+                flags |= TextFormatFlags.Right;
+            }
+            int top = (align & 0x007) != 0 ? 0 : (align & 0x700) != 0 ? ClientSize.Height - line.Height : (ClientSize.Height - line.Height) / 2;
+            e.Graphics.SetClip(ClientRectangle, CombineMode.Intersect);
+            TextRenderer.DrawText(e.Graphics, Text, Font, new Rectangle(0, top, ClientSize.Width, line.Height), Enabled ? ForeColor : SystemColors.GrayText, flags);
+        }
     }
 
     /// <summary>

@@ -179,7 +179,7 @@ namespace RentaNor.Tests
 
         /// <summary>
         /// The header as the console opens it: every field inside the header and the work area, under no
-        /// other control. Limits by date: this year, months, days and weekdays 6 and 7 chosen with their
+        /// other control, and 促销单号's caption drawn on its right. Limits by date: this year, months, days and weekdays 6 and 7 chosen with their
         /// pickers, and a time slot typed into 时段.
         /// </summary>
         public static void DateLimits(WorkArea work)
@@ -191,6 +191,15 @@ namespace RentaNor.Tests
                 System.Drawing.Rectangle shown = area.RectangleToClient(main.RectangleToScreen(field.Bounds));
                 Assert.True(main.ClientRectangle.Contains(field.Bounds) && area.ClientRectangle.Contains(shown), field.Name);
                 Assert.DoesNotContain(area.Controls.Cast<Control>(), c => c.Visible && area.Controls.GetChildIndex(c) < area.Controls.GetChildIndex(main) && c.Bounds.IntersectsWith(shown));
+            }
+            // A caption whose line is taller than its label draws all the same, 促销单号 on the right beside its box.
+            Control caption = Ui.Find<Control>(main, "lblSPromoID");
+            using (System.Drawing.Bitmap shot = new System.Drawing.Bitmap(caption.Width, caption.Height))
+            {
+                caption.DrawToBitmap(shot, new System.Drawing.Rectangle(System.Drawing.Point.Empty, caption.Size));
+                int[] ink = Enumerable.Range(0, shot.Width).Where(x => Enumerable.Range(0, shot.Height).Any(y => shot.GetPixel(x, y) != shot.GetPixel(0, 0))).ToArray();
+                Assert.NotEmpty(ink);
+                Assert.True(ink.First() > shot.Width - 1 - ink.Last(), "促销单号 is drawn on the left");
             }
             main.SpDateType = 2;
             foreach (string box in new[] { "bteYear", "bteMonth", "bteDay", "bteWeek" })
