@@ -179,8 +179,8 @@ namespace RentaNor.Tests
 
         /// <summary>
         /// The header as the console opens it: every field inside the header and the work area, under no
-        /// other control, and 促销单号's caption drawn on its right. Limits by date: this year, months, days and weekdays 6 and 7 chosen with their
-        /// pickers, and a time slot typed into 时段.
+        /// other control, and 促销单号's caption drawn on its right. Limits by date: this year, months, days
+        /// and weekdays 6 and 7 chosen with their pickers, and a time slot typed into 时段.
         /// </summary>
         public static void DateLimits(WorkArea work)
         {
