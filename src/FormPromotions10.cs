@@ -344,6 +344,12 @@ namespace RentaNor
                 }
             }
 
+            if (!this.checkPromoMathod())
+            {
+                Dorvitec.Common.Utility.ShowMessage("促销方式的数量(条件)和价格不能为零", "数据检查");
+                return false;
+            }
+
             return true;
         }
         
