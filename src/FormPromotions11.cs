@@ -552,7 +552,11 @@ namespace RentaNor {
 			if (DevExpress.XtraEditors.XtraMessageBox.Show("确认复制当前单据吗?", "询问",MessageBoxButtons.YesNo) == DialogResult.Yes) {
 				// Saving with isUpdate false stores the loaded data as a new bill and returns the
 				// new ID.
-				string newId = SPromoEx.Save(_DsMain, false, promoMainInfo1.SPromoID, MainConsole.globalDorvitec.UserID);
+				DataSet ds = _DsMain.Copy();
+				if (ds.Tables.Contains("SPromoExSpType11") && ds.Tables["SPromoExSpType11"].Columns.Contains("PaymentName")) {
+					ds.Tables["SPromoExSpType11"].Columns.Remove("PaymentName");
+				}
+				string newId = SPromoEx.Save(ds, false, promoMainInfo1.SPromoID, MainConsole.globalDorvitec.UserID);
 				if (DevExpress.XtraEditors.XtraMessageBox.Show(string.Format("生成单据[{0}],是否定位该单？", newId), "询问", MessageBoxButtons.YesNo) == DialogResult.Yes) {
 					_BillID = newId;
 					DisplayData(newId);
