@@ -175,7 +175,7 @@ namespace RentaNor
             // 
             this.txtPercent.Location = new System.Drawing.Point(426, 52);
             this.txtPercent.Name = "txtPercent";
-            this.txtPercent.Properties.Mask.EditMask = "\\d+.?\\d+";
+            this.txtPercent.Properties.Mask.EditMask = "\\d+(\\.\\d+)?";
             this.txtPercent.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
             this.txtPercent.Properties.Mask.ShowPlaceHolders = false;
             this.txtPercent.Size = new System.Drawing.Size(89, 20);
