@@ -975,7 +975,7 @@ namespace RentaNor
             if (!e.Valid)
                 return;
 
-            string value = e.Value.ToString();
+            string value = Convert.ToString(e.Value);
 
             bool exist = this.IsExist(value, gvPromo.FocusedColumn.FieldName);
             if (exist)
