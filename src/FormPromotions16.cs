@@ -927,7 +927,7 @@ namespace RentaNor
             if (!e.Valid)
                 return;
 
-            string vipGrade = e.Value.ToString();
+            string vipGrade = Convert.ToString(e.Value);
             bool isExistsSame = Dorvitec.Common.Utility.IsExistsSameRecord(this.dgPromo, this.gvPromo, "VipGrade", vipGrade);
             if (isExistsSame)
             {
