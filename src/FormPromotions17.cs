@@ -904,7 +904,7 @@ namespace RentaNor
             {
                 return;
             }
-            string value = e.Value.ToString();
+            string value = Convert.ToString(e.Value);
             bool flag = this.IsExist(value, this.gvPromo.FocusedColumn.FieldName);
             if (flag)
             {
