@@ -1064,7 +1064,7 @@ namespace RentaNor
             }
 
             // An edit already marked invalid returns above, before its value is read.
-            string strNew = e.Value.ToString();
+            string strNew = Convert.ToString(e.Value);
 
             bool isDuplicate = Common.Utility.IsExistsSameRecord(dgPromo, gvPromo, "ConditionQuantity", strNew);
 
