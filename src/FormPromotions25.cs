@@ -964,7 +964,7 @@ namespace RentaNor
             if (!e.Valid)
                 return;
 
-            string value = e.Value.ToString();
+            string value = Convert.ToString(e.Value);
             bool existSame = Common.Utility.IsExistsSameRecord(dgPromo, gvPromo, "ConditionQuantity", value);
             if (existSame)
             {
