@@ -971,6 +971,7 @@ namespace RentaNor
             var dt = (DataTable)this.dgPromo.DataSource;
             foreach (DataRow dr in dt.Rows)
             {
+                if (dr.RowState == DataRowState.Deleted) continue;
                 if (GenericObject.ConvertToBoolean(dr["IsDiscount"]) == true)
                 {
                     object[] cell = { dr };
@@ -1038,6 +1039,7 @@ namespace RentaNor
             dtXT.Columns.Add("Goods_No", typeof(string));
             foreach (DataRow dr in dt.Rows)
             {
+                if (dr.RowState == DataRowState.Deleted) continue;
                 DataRow NewDr = dtXT.NewRow();
                 NewDr["Goods_No"] = dr["Goods_No"];
                 dtXT.Rows.Add(NewDr);
@@ -1048,6 +1050,7 @@ namespace RentaNor
                 DataTable dtW = Goods.Select("", "", dtXT, "Goods_No,Goods.UnitPrice");
                 foreach (DataRow dr in dt.Rows)
                 {
+                    if (dr.RowState == DataRowState.Deleted) continue;
                     if (chkDiscount.Checked)
                     {
                         // A goods number not found keeps a list price of 0, so in discount mode
