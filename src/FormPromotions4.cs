@@ -1075,7 +1075,7 @@ namespace RentaNor
             if (!e.Valid)
                 return;
 
-            string returnValue = (e.Value).ToString();
+            string returnValue = Convert.ToString(e.Value);
             // Each tier threshold must be unique across the grid.
             bool isExists = Regent.Common.Utility.IsExistsSameRecord(dgPromo, gvPromo, "ConditionAmount", returnValue);
             if (isExists)
@@ -1176,9 +1176,8 @@ namespace RentaNor
                     this.tabControlRegent1.Location = new System.Drawing.Point(0, this.tabControlRegent1.Location.Y + e.Y - y);
                 }
 
-                // The anchor moves with every step, so each move applies only the distance since
-                // the previous event, not since the press.
-                y = e.Y;
+                // The anchor stays at the press point, because the control moves with the cursor
+                // and the cursor stays at that point relative to the control.
             }
         }
 
