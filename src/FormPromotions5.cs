@@ -249,7 +249,7 @@ namespace RentaNor
             showDataControl1.Reset();
             promoVIPCondition1.Reset();
             chkManualOption.Checked = false;
-            chkOverlayAll.Enabled = false;
+            chkOverlayAll.Checked = false;
             chkRestoreDpPrice.Checked = false;
 
             // Before the first load, _DsMain is null. Only the tier and overlap tables are emptied
