@@ -438,7 +438,7 @@ namespace RentaNor
         private void gvDetail_ValidatingEditor(object sender, DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs e)
         {
             if (this.gvDetail.FocusedColumn.FieldName == "Quantity") {
-                string whereConditon = string.Format("ID = '{0}' and GroupID = '{1}'", this.gvDetail.GetFocusedRowCellValue("ID"), this.gvDetail.GetFocusedRowCellValue("GroupID"));
+                string whereConditon = string.Format("[{0}] = '{1}' and GroupID = '{2}'", _DetailIDField, this.gvDetail.GetFocusedRowCellValue(_DetailIDField), this.gvDetail.GetFocusedRowCellValue("GroupID"));
                 DataRow[] drDetail = _DataSource.Select(whereConditon);
                 foreach (DataRow dr in drDetail) {
                     dr["Quantity"] = e.Value;
