@@ -990,7 +990,7 @@ namespace RentaNor
         {
             if (!e.Valid)
                 return;
-            string currentValue = e.Value.ToString();
+            string currentValue = Convert.ToString(e.Value);
             // The pair of condition quantity and surcharge must be unique among the rows,
             // including the value being entered.
             bool isExists = Utility.IsExistsSameRecord(dgPromo, gvPromo, new string[] { "ConditionQuantity", "Surcharge" }, currentValue);

@@ -758,7 +758,7 @@ namespace RentaNor {
 			if (!e.Valid) {
 				return ;
 			}
-			string colName = e.Value.ToString();
+			string colName = Convert.ToString(e.Value);
 			bool b = Dorvitec.Common.Utility.IsExistsSameRecord( dgPromo, gvPromo, "ConditionQuantity", colName);
             if (b) {
                 e.Valid = false;

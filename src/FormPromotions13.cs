@@ -957,7 +957,7 @@ namespace RentaNor
                 return;
             }
             
-            string newValue = e.Value.ToString();
+            string newValue = Convert.ToString(e.Value);
             // The edited value is compared with ConditionAmount in the other rows. A match keeps
             // the editor open with the error text.
             bool result = Dorvitec.Common.Utility.IsExistsSameRecord(this.dgPromo, this.gvPromo, "ConditionAmount", newValue);

@@ -980,7 +980,7 @@ namespace RentaNor
         {
             if (!e.Valid)
                 return;
-            string str = e.Value.ToString();
+            string str = Convert.ToString(e.Value);
             // The value is rejected when IsExistsSameRecord finds it already in the
             // ConditionQuantity column of this grid.
             bool flag = Utility.IsExistsSameRecord((DataGridViewRegent)this.dgPromo, (DevExpress.XtraGrid.Views.Grid.GridView)this.gvPromo, "ConditionQuantity", str);

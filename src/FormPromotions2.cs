@@ -1133,7 +1133,7 @@ namespace RentaNor
             // Skips the check when the value has already failed validation.
             if (!e.Valid)
                 return;
-            string str = e.Value.ToString();
+            string str = Convert.ToString(e.Value);
             bool exist = Common.Utility.IsExistsSameRecord(this.dgPromo, this.gvPromo, "ConditionQuantity", str);
             if (exist)
             {

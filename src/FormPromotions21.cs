@@ -995,7 +995,7 @@ namespace RentaNor
                 return;
             }
 
-            string cellValue = e.Value.ToString();
+            string cellValue = Convert.ToString(e.Value);
 
             // The duplicate check runs for whichever column is being edited, comparing the new
             // value against ConditionQuantity.

@@ -1001,7 +1001,7 @@ namespace RentaNor
             {
                 return;
             }
-            string dataValue = e.Value.ToString();
+            string dataValue = Convert.ToString(e.Value);
             bool isExistsSame = Dorvitec.Common.Utility.IsExistsSameRecord(this.dgPromo, this.gvPromo, "ConditionAmount", dataValue);
             if (isExistsSame)
             {

@@ -919,7 +919,7 @@ namespace RentaNor
         {
             if (!e.Valid)
             { return; }
-            string val = e.Value.ToString();
+            string val = Convert.ToString(e.Value);
 
         }
         #endregion

@@ -896,7 +896,7 @@ namespace RentaNor
                 }
                 // Single quotes are doubled to keep the values inside the SQL string literals.
                 // Exactly one matching colour is required.
-                DataTable dtColor = Torvoza.Fgs.Agent.Generic.GetTableData("vGoodsColor", "Color", " AND Goods_No = '" + colorID.Replace("'", "''") + "' AND ColorID = '" + e.Value.ToString().Trim().Replace("'", "''") + "'").Tables[0];
+                DataTable dtColor = Torvoza.Fgs.Agent.Generic.GetTableData("vGoodsColor", "Color", " AND Goods_No = '" + colorID.Replace("'", "''") + "' AND ColorID = '" + Convert.ToString(e.Value).Trim().Replace("'", "''") + "'").Tables[0];
                 if (dtColor.Rows.Count == 1)
                 {
                     this.gvPromo.SetFocusedRowCellValue("Color", dtColor.Rows[0]["Color"].ToString().Trim());

@@ -903,7 +903,7 @@ namespace RentaNor
             {
                 return;
             }
-            string s = e.Value.ToString();
+            string s = Convert.ToString(e.Value);
             // The value is rejected when another row already has the same ConditionAmount and
             // Surcharge combination, as the error text states.
             bool b = Utility.IsExistsSameRecord(dgPromo, gvPromo, new string[] { "ConditionAmount", "Surcharge" }, s);

@@ -1091,7 +1091,7 @@ namespace RentaNor
         private void gvPromo_ValidatingEditor(object sender, DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs e)
         {
             if (!e.Valid) return;
-            string newContent = e.Value.ToString();
+            string newContent = Convert.ToString(e.Value);
             // Tier thresholds must be unique. With tiers of 500 and 1000, typing 500 again is
             // refused with the error text and the value is not accepted.
             bool flag = Dorvitec.Common.Utility.IsExistsSameRecord(dgPromo, gvPromo, "ConditionAmount", newContent);

@@ -1006,7 +1006,7 @@ namespace RentaNor
                 return;
             }
 
-            string strCode4 = e.Value.ToString();
+            string strCode4 = Convert.ToString(e.Value);
 
             bool isExistsSameRecord = Utility.IsExistsSameRecord(dgPromo, gvPromo, "ConditionAmount", strCode4);
 

@@ -900,7 +900,7 @@ namespace RentaNor
             // The entered value is checked with IsExistsSameRecord against the ConditionQuantity
             // column. A match marks the edit invalid with the error text. For example, a second
             // tier at 3 is refused while one at 3 exists.
-            string CurrentConditionQty = e.Value.ToString();
+            string CurrentConditionQty = Convert.ToString(e.Value);
             bool isExists = Common.Utility.IsExistsSameRecord(dgPromo, gvPromo, "ConditionQuantity",CurrentConditionQty);
             if (isExists)
             {

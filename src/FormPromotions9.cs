@@ -1025,7 +1025,7 @@ namespace RentaNor
             if (!e.Valid)
                 return;
 
-            string newrow = e.Value.ToString();
+            string newrow = Convert.ToString(e.Value);
 
             // A condition quantity already present in another row is rejected, so each quantity
             // tier is unique.
