@@ -1063,9 +1063,8 @@ namespace RentaNor
                     tabControlRegent1.Location.Offset(0, e.Y - y);
                     tabControlRegent1.Location = new Point(0, tabControlRegent1.Location.Y + e.Y - y);
                 }
-                // y is reset on every move, so each step uses only the distance since the previous
-                // event.
-                y = e.Y;
+                // The anchor stays at the press point, because the control moves with the cursor
+                // and the cursor stays at that point relative to the control.
             }
         }
 

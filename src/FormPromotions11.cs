@@ -823,8 +823,8 @@ namespace RentaNor {
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
 		private void tabControlDorvitec1_MouseDown(object sender, MouseEventArgs e) {
-			// Dragging with the left button resizes the tab control vertically; y holds the last
-			// pointer Y.
+			// Dragging with the left button resizes the tab control vertically; y holds the
+			// pointer Y at the press.
 			if (e.Button == MouseButtons.Left) {
 				IsRestSize = true;
 				y = e.Y;
@@ -844,9 +844,8 @@ namespace RentaNor {
 					this.tabControlDorvitec1.Location.Offset(0, e.Y - y);
 					tabControlDorvitec1.Location = new System.Drawing.Point(0, tabControlDorvitec1.Location.Y + e.Y - y);
 				}
-				// y is updated on every move, so each step applies only the change since the last
-				// move.
-				y = e.Y;
+				// The anchor stays at the press point, because the control moves with the cursor
+				// and the cursor stays at that point relative to the control.
 			}
 		}
 

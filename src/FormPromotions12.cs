@@ -1246,9 +1246,8 @@ namespace RentaNor
                     this.tabControlRegent1.Location.Offset(0, e.Y - y);
                     this.tabControlRegent1.Location = new Point(0, this.tabControlRegent1.Location.Y + e.Y - y);
                 }
-                // The last mouse Y is saved so each move step is measured from the previous one,
-                // not from the press point.
-                y = e.Y;
+                // The anchor stays at the press point, because the control moves with the cursor
+                // and the cursor stays at that point relative to the control.
             }
         }
         /// <summary>

@@ -1029,8 +1029,8 @@ namespace RentaNor
                     tabControlDorvitec1.Location.Offset(0, e.Y - y);
                     tabControlDorvitec1.Location = new Point(0, tabControlDorvitec1.Location.Y + e.Y - y);
                 }
-                // y is updated after every move so each step applies only the new delta.
-                y = e.Y;
+                // The anchor stays at the press point, because the control moves with the cursor
+                // and the cursor stays at that point relative to the control.
             }
         }
 

@@ -1067,9 +1067,8 @@ namespace RentaNor
                     // X is pinned to 0 while only the top moves.
                     this.tabControlRegent1.Location = new Point(0, this.tabControlRegent1.Location.Y + e.Y - y);
                 }
-                // The reference point follows each move, so each event applies only the new drag
-                // distance.
-                y = e.Y;
+                // The anchor stays at the press point, because the control moves with the cursor
+                // and the cursor stays at that point relative to the control.
             }
         }
         private void tabControlRegent1_MouseUp(object sender, MouseEventArgs e)

@@ -1084,9 +1084,8 @@ namespace RentaNor
                         this.tabControlDorvitec1.Location.Offset(0, e.Y - y);
                         this.tabControlDorvitec1.Location = new Point(0, this.tabControlDorvitec1.Location.Y + e.Y - y);
                     }
-                    // The anchor moves on every move event, so each step resizes by the change
-                    // since the last event only.
-                    y = e.Y;
+                    // The anchor stays at the press point, because the control moves with the cursor
+                    // and the cursor stays at that point relative to the control.
 
                 }
             }

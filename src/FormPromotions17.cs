@@ -1066,8 +1066,8 @@ namespace RentaNor
 
 
         /// <summary>
-        /// Dragging the tab strip with the left button resizes the tab area vertically. Y stores
-        /// the last pointer position.
+        /// Dragging the tab strip with the left button resizes the tab area vertically. y stores
+        /// the pointer position at the press.
         /// </summary>
         private void tabControlDorvitec1_MouseDown(object sender, MouseEventArgs e)
         {
@@ -1094,8 +1094,8 @@ namespace RentaNor
                     // stays in place.
                     this.tabControlDorvitec1.Location = new Point(0, this.tabControlDorvitec1.Location.Y + (e.Y - y));
                 }
-                // Y is updated on every move, so each step applies only the latest change.
-                y = e.Y;
+                // The anchor stays at the press point, because the control moves with the cursor
+                // and the cursor stays at that point relative to the control.
             }
         }
 

@@ -78,7 +78,7 @@ namespace RentaNor
         private RadioButtonDorvitec rbBirthMonth;
         private CheckEdit chkRestoreDpPrice;
         /// <summary>
-        /// Last mouse Y seen while dragging the tab control to resize it.
+        /// Mouse Y at the press that starts dragging the tab control to resize it.
         /// </summary>
         private int y;
         /// <summary>
@@ -1197,9 +1197,8 @@ namespace RentaNor
                          tabControlDorvitec1.Location = new System.Drawing.Point(0, tabControlDorvitec1.Location.Y + e.Y - y);
                     }
 
-                    // The anchor is reset on every move, even a rejected one, so each event
-                    // applies only the change since the previous event.
-                    this.y = e.Y;
+                    // The anchor stays at the press point, because the control moves with the cursor
+                    // and the cursor stays at that point relative to the control.
                 }
             }
         }

@@ -1104,7 +1104,7 @@ namespace RentaNor
 
         #region 中间条拉动调整界面大小
         /// <summary>
-        /// y holds the last mouse Y inside the tab control while its edge is dragged.
+        /// y holds the mouse Y inside the tab control at the press that starts dragging its edge.
         /// </summary>
         int y;
         bool IsRestSize = false;
@@ -1131,9 +1131,8 @@ namespace RentaNor
                     tabControlRegent1.Location = new Point(0, tabControlRegent1.Location.Y + e.Y - y);
                 }
 
-                // The reference point is updated on every move, so each step applies only the
-                // change since the last event.
-                y = e.Y;
+                // The anchor stays at the press point, because the control moves with the cursor
+                // and the cursor stays at that point relative to the control.
             }
         }
         private void tabControlRegent1_MouseUp(object sender, MouseEventArgs e)

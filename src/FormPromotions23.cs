@@ -1107,9 +1107,8 @@ namespace RentaNor
                         // The left edge is pinned to 0 while the top moves with the drag.
                         tabControlDorvitec1.Location = new Point(0, tabControlDorvitec1.Location.Y + e.Y - y);
                     }
-                    // The anchor point follows the mouse even when a limit stops the resize, so
-                    // the next move starts from here instead of jumping.
-                    y = e.Y;//改变鼠标Y向坐标 
+                    // The anchor stays at the press point, because the control moves with the cursor
+                    // and the cursor stays at that point relative to the control.
                 }
             }
         }

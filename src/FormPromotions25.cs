@@ -1021,9 +1021,8 @@ namespace RentaNor
                     tabControlRegent1.Location.Offset(0, e.Y - y);
                     tabControlRegent1.Location = new System.Drawing.Point(0, tabControlRegent1.Location.Y + e.Y - y);
                 }
-                // The reference Y is moved to each event, so the next change is measured from the
-                // last mouse position.
-                y = e.Y;
+                // The anchor stays at the press point, because the control moves with the cursor
+                // and the cursor stays at that point relative to the control.
             }
         }
 

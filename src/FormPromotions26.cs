@@ -1254,8 +1254,8 @@ namespace RentaNor
                     tabControlDorvitec1.Location.Offset(0, e.Y - y);
                     tabControlDorvitec1.Location = new Point(0, tabControlDorvitec1.Location.Y + e.Y - y);
                 }
-                // Storing the last Y makes each move apply only the step since the previous one.
-                y = e.Y;
+                // The anchor stays at the press point, because the control moves with the cursor
+                // and the cursor stays at that point relative to the control.
             }
         }
         private void tabControlDorvitec1_MouseUp(object sender, MouseEventArgs e)

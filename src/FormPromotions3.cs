@@ -960,9 +960,8 @@ namespace RentaNor
                     this.tabControlDorvitec1.Location.Offset(0, e.Y - y);
                     this.tabControlDorvitec1.Location = new System.Drawing.Point(0, this.tabControlDorvitec1.Location.Y + e.Y - y);
                 }
-                // y is updated on every move, so each step applies only the movement since the
-                // last event, not since the mouse went down.
-                y = e.Y; 
+                // The anchor stays at the press point, because the control moves with the cursor
+                // and the cursor stays at that point relative to the control.
             }
         }
         

@@ -1135,7 +1135,7 @@ namespace RentaNor
         #region 拉伸窗体的有关事件
 
         /// <summary>
-        /// Mouse Y at the last drag step. Each move resizes by the change since then.
+        /// Mouse Y at the press. Each move resizes by the change since then.
         /// </summary>
         private int y;
         private bool IsRestSize = false;
@@ -1164,9 +1164,8 @@ namespace RentaNor
                     // X is set to 0 whatever it was before.
                     tabControlDorvitec1.Location = new Point(0, tabControlDorvitec1.Location.Y + e.Y - y);
                 }
-                // Updated on every move, even when the guard above blocks the resize, so the next
-                // step starts from here.
-                y = e.Y;
+                // The anchor stays at the press point, because the control moves with the cursor
+                // and the cursor stays at that point relative to the control.
             }
         }
 

@@ -1034,7 +1034,7 @@ namespace RentaNor
         }
         /// <summary>
         /// These fields let the user resize the tab area by dragging with the left button. y holds
-        /// the mouse Y from the previous move event, and IsRestSize is true only while the button
+        /// the mouse Y at the press, and IsRestSize is true only while the button
         /// is held.
         /// </summary>
         int y;
@@ -1052,7 +1052,7 @@ namespace RentaNor
         /// Dragging up grows the tab area, and its top moves up by the same amount. For example,
         /// with height 150 and top 340, a 10 pixel drag up (e.Y - y = -10) gives height 160 and top
         /// 330. A step is applied only if the new height stays above 25 and the new top stays above
-        /// 50. y is updated even when the step is refused.
+        /// 50.
         /// </summary>
         private void tabControlRegent1_MouseMove(object sender, MouseEventArgs e)
         {
@@ -1064,7 +1064,8 @@ namespace RentaNor
                     tabControlRegent1.Location.Offset(0, e.Y - y);
                     tabControlRegent1.Location = new System.Drawing.Point(0, tabControlRegent1.Location.Y + e.Y - y); //平移，向上移动Y为负值减小
                 }
-                y = e.Y;
+                // The anchor stays at the press point, because the control moves with the cursor
+                // and the cursor stays at that point relative to the control.
             }
         }
 

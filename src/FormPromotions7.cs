@@ -1934,9 +1934,8 @@ namespace RentaNor
                     tabControlDorvitec1.Location.Offset(0, (e.Y - y));
                     tabControlDorvitec1.Location = new Point(0, tabControlDorvitec1.Location.Y + (e.Y - y));
                 }
-                // y is updated on every move, so each step applies only the change since the last
-                // event.
-                y = e.Y;
+                // The anchor stays at the press point, because the control moves with the cursor
+                // and the cursor stays at that point relative to the control.
                 #endregion
             }
         }

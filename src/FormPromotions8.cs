@@ -948,16 +948,15 @@ namespace RentaNor
                     tabControlRegent1.Height += y - e.Y;
                     tabControlRegent1.Location = new Point(0, tabControlRegent1.Location.Y + e.Y - y);
                 }
-                // The anchor follows the pointer even when the limits block a move. Each later
-                // move is therefore measured from where the pointer now is.
-                y = e.Y;
+                // The anchor stays at the press point, because the control moves with the cursor
+                // and the cursor stays at that point relative to the control.
             }
         }
 
         private void tabControlRegent1_MouseDown(object sender, MouseEventArgs e)
         {
-            // A left press anywhere on the tab control starts a resize drag. y keeps the last
-            // pointer Y for the next move.
+            // A left press anywhere on the tab control starts a resize drag. y keeps the
+            // pointer Y at the press for the moves.
             if (e.Button == MouseButtons.Left)
             {
                 IsRestSize = true;

@@ -1095,9 +1095,8 @@ namespace RentaNor
                     tabControlRegent1.Location = new Point(0, tabControlRegent1.Location.Y + e.Y - y);
                 }
 
-                // y is updated on every move so each step applies only the distance since the last
-                // event.
-                y = e.Y;
+                // The anchor stays at the press point, because the control moves with the cursor
+                // and the cursor stays at that point relative to the control.
             }
 
         }
