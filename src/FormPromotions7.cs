@@ -1151,6 +1151,7 @@ namespace RentaNor
             DataTable dt = dgPromo.DataSource as DataTable;
             foreach (DataRow r in dt.Rows)
             {
+                if (r.RowState == DataRowState.Deleted) continue;
                 if (GenericObject.ConvertToBoolean(r["IsDiscount"]) == true)
                 {
                     object[] rout = new object[] { r };
@@ -1659,7 +1660,7 @@ namespace RentaNor
                 {
                     System.IO.File.Delete(path);
                 }
-                file = System.IO.File.Open(path, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                file = System.IO.File.Open(path, FileMode.Create, FileAccess.ReadWrite);
                 try
                 {
                     wb.Write(file);
@@ -1864,7 +1865,7 @@ namespace RentaNor
                 {
                     System.IO.File.Delete(path);
                 }
-                file = System.IO.File.Open(path, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                file = System.IO.File.Open(path, FileMode.Create, FileAccess.ReadWrite);
                 try
                 {
 
