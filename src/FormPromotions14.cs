@@ -221,6 +221,7 @@ namespace RentaNor
             bmsVip.SelectProperties.UnSelectAll();
             bmsVip.ResetDisplayText();
             chkSuperposeDiscountTicket.Checked = false;
+            chkLoopCalculate.Checked = false;
 
             txtIsPostedTag.Text = "未审核";
             txtIsPostedTag.ForeColor = Color.Blue;
@@ -592,9 +593,9 @@ namespace RentaNor
 
             
             // Option rows are keyed by name, and DisplayData reads them back with the same names,
-            // so a rename must be made in both places. The check box is stored as 0 or 1.
-            int[] options = { promoMainInfo1.SpDateType, promoGoodsCondition1.GroupType, promoGoodsCondition2.GroupType, Convert.ToInt16(chkSuperposeDiscountTicket.Checked) };
-            string[] optionName = {"SpDateType", "GoodsConditionGroupType", "GoodsContentGroupType", "SuperposeDiscountTicket" };
+            // so a rename must be made in both places. The check boxes are stored as 0 or 1.
+            int[] options = { promoMainInfo1.SpDateType, promoGoodsCondition1.GroupType, promoGoodsCondition2.GroupType, Convert.ToInt16(chkSuperposeDiscountTicket.Checked), Convert.ToInt16(chkLoopCalculate.Checked) };
+            string[] optionName = {"SpDateType", "GoodsConditionGroupType", "GoodsContentGroupType", "SuperposeDiscountTicket", "LoopCalculate" };
             DataRow row;
             ds.Tables["SPromoExProp"].Rows.Clear();
             for (int i = 0; i < options.Length; i++)
