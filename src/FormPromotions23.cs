@@ -241,6 +241,8 @@ namespace RentaNor
             promoCustomerCondition1.Reset();
             promoGoodsCondition1.Reset();
             showDataControl1.Reset();
+            chkNotOverlayCalculate.Checked = false;
+            chkOverlayAll.Checked = false;
             // _DsMain is null until the first DisplayData.
             if (_DsMain != null)
             {
@@ -793,8 +795,11 @@ namespace RentaNor
             promoCustomerCondition1.DataSource = _DsMain.Tables["SPromoExCustomer"];
             promoGoodsCondition1.DataSource = _DsMain.Tables["SPromoExGoodsCondition"];
 
-            // Group type is read back from the option rows that SetBillData writes.
+            // The options are read back from the option rows that SetBillData writes.
             promoGoodsCondition1.GroupType = Dorvitec.Generic.GenericObject.ConvertToInt(Utility.GetPromoOption(_DsMain.Tables["SPromoExProp"], "GoodsConditionGroupType"));
+            promoMainInfo1.SpDateType = Dorvitec.Generic.GenericObject.ConvertToInt(Utility.GetPromoOption(_DsMain.Tables["SPromoExProp"], "SpDateType"));
+            chkNotOverlayCalculate.Checked = Dorvitec.Generic.GenericObject.ConvertToBoolean(Utility.GetPromoOption(_DsMain.Tables["SPromoExProp"], "NotOverlayCalculate"));
+            chkOverlayAll.Checked = Dorvitec.Generic.GenericObject.ConvertToBoolean(Utility.GetPromoOption(_DsMain.Tables["SPromoExProp"], "OverlayAll"));
 
 
             dgPromo.DataSource = _DsMain.Tables[SPromoExSpType];
