@@ -212,6 +212,26 @@ namespace RentaNor.Tests
             Ui.Find<Control>(main, "txtTime").Text = "09:00-12:00";
         }
 
+        /// <summary>
+        /// Dragging the tab area's top edge: pressed 10 px below it, the pointer goes up 6 px, then 2 px
+        /// more (8 px below the moved edge), then back down; the edge follows the pointer each step.
+        /// </summary>
+        public static void DragTabs(WorkArea work)
+        {
+            Control tabs = Ui.All(work.Area).OfType<DevExpress.XtraTab.XtraTabControl>().First(c => c.Name.StartsWith("tabControl"));
+            int top = tabs.Top;
+            int height = tabs.Height;
+            Action<string, int> mouse = (name, y) => typeof(Control).GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(tabs, new object[] { new MouseEventArgs(MouseButtons.Left, 1, tabs.Width - 3, y, 0) });
+            mouse("OnMouseDown", 10);
+            mouse("OnMouseMove", 4);
+            mouse("OnMouseMove", 8);
+            Assert.Equal(new[] { top - 8, height + 8 }, new[] { tabs.Top, tabs.Height });
+            mouse("OnMouseMove", 18);
+            mouse("OnMouseUp", 18);
+            Assert.Equal(new[] { top, height }, new[] { tabs.Top, tabs.Height });
+        }
+
         /// <summary>The date limits the header shows: years|months|days|weekdays|time slots.</summary>
         public static string DateLimitsShown(WorkArea work)
         {
@@ -276,6 +296,7 @@ namespace RentaNor.Tests
             Press(other, "Delete");
             Assert.Null(Header(copy));
             Assert.NotNull(Header(bill));
+            DragTabs(other);
         }
     }
 }

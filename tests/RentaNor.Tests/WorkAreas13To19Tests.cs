@@ -215,6 +215,7 @@ namespace RentaNor.Tests
             Press(work, "Delete");
             Assert.Null(Header(copy));
             Assert.NotNull(Header(bill));
+            DragTabs(work);
         }
 
         #endregion
@@ -260,6 +261,7 @@ namespace RentaNor.Tests
                 work.Field<Control>("txtIntegralAmount").Text = "100";
                 work.Field<Control>("txtCount").Text = "2";
                 Pick(work.Field<Control>("bmsVip"), Tick("Vip", "V0001", "V0002"));
+                work.Field<DevExpress.XtraEditors.CheckEdit>("chkLoopCalculate").Checked = true;
                 Main(work).Priority = "1";
                 string bill = Bill(work);
                 Save(work);
@@ -273,6 +275,7 @@ namespace RentaNor.Tests
                 Assert.Equal("代用券", Grid(work).Columns["TokenCoilID"].Caption);
                 WorkArea opened = WorkArea.Start("FormPromotions14", bill);
                 Assert.Equal(4, Grid(opened).RowCount);
+                Assert.True(opened.Field<DevExpress.XtraEditors.CheckEdit>("chkLoopCalculate").Checked);
                 opened.Console.Close();
 
                 Press(work, "Cancel");
@@ -280,6 +283,7 @@ namespace RentaNor.Tests
                 Press(work, "Delete");
                 Assert.Null(Header(bill));
                 Assert.Equal(0, Stored(bill, "tokencoilList").Rows.Count);
+                DragTabs(work);
                 Assert.Equal(500m, Torvoza.Vip.Agent.CustomerVip.GetIntegral(Vips("V0002"), new DateTime(1900, 1, 1), DateTime.Today.AddDays(1)).Rows[0]["Integral"]);
             });
         }

@@ -166,9 +166,8 @@ namespace RentaNor.Tests
             AddMethodRow(work, form);
             DateLimits(work);
             DuplicateRefusedAndDeleted(work, form);
-            // FormPromotions3 saves its manual option but never shows it back (as the first commit has it).
             foreach (CheckEdit box in Ui.All(work.Area).OfType<CheckEdit>())
-                box.Checked = !(form == "FormPromotions3" && box.Name == "chkManualOption");
+                box.Checked = true;
             foreach (ComboBoxEdit box in Ui.All(work.Area).OfType<ComboBoxEdit>())
                 box.SelectedIndex = box.Properties.Items.Count - 1;
             Assert.Contains("保存成功", Press(work, "Save"));
@@ -182,9 +181,10 @@ namespace RentaNor.Tests
             Assert.Equal(MethodRow(form)[1].ToString(), Convert.ToDecimal(ds.Tables[table].Rows[0][(string)MethodRow(form)[0]]).ToString("0.##"));
             string conditions = Conditions(ds);
             Assert.Equal("SPromoExCustomer:Region=华东 SPromoExGoodsCondition:Brand=风尚 SPromoExGoodsContent:Brand=雅趣 SPromoExVip:Sex=女", conditions);
-            // 新增 after the saved bill starts with no member condition.
+            // 新增 after the saved bill starts with no member condition and 叠加全部 clear.
             Press(work, "Add");
             Assert.False(Shows(work.Field<Control>("promoVIPCondition1"), "女"));
+            Assert.False(work.Field<CheckEdit>("chkOverlayAll").Checked);
 
             // A fresh console finds the bill and displays it as saved.
             work.Console.Close();
@@ -239,6 +239,7 @@ namespace RentaNor.Tests
             Press(work, "Delete");
             Assert.Null(Header(copy));
             Assert.NotNull(Header(bill));
+            DragTabs(work);
 
             work.Press("Close");
             Assert.False(work.Console.Visible);

@@ -130,8 +130,17 @@ namespace RentaNor.Tests
         public void ShoppingPointsBillCycle()
         {
             // Add leaves one blank row to fill.
-            Cycle("FormPromotions23", w => Cells(Grid(w), "VipGrade", "01", "Integral", 2), "SPromoExSpType23",
-                (w, t) => Assert.Equal(2m, Convert.ToDecimal(t.Rows[0]["Integral"])));
+            Cycle("FormPromotions23", w =>
+            {
+                Cells(Grid(w), "VipGrade", "01", "Integral", 2);
+                w.Field<DevExpress.XtraEditors.CheckEdit>("chkNotOverlayCalculate").Checked = true;
+                w.Field<DevExpress.XtraEditors.CheckEdit>("chkOverlayAll").Checked = true;
+            }, "SPromoExSpType23", (w, t) =>
+            {
+                Assert.Equal(2m, Convert.ToDecimal(t.Rows[0]["Integral"]));
+                Assert.True(w.Field<DevExpress.XtraEditors.CheckEdit>("chkNotOverlayCalculate").Checked && w.Field<DevExpress.XtraEditors.CheckEdit>("chkOverlayAll").Checked);
+                Assert.Equal(2, Main(w).SpDateType);
+            });
         }
 
         [Fact]
@@ -328,6 +337,17 @@ namespace RentaNor.Tests
                 Assert.True(Convert.ToBoolean(dress["IsDiscount"]));
                 Assert.Contains("保存成功", Press(work, "Save"));
                 Assert.Equal(2, Stored(Main(work).SPromoID, "SPromoExSpType26").Rows.Count);
+
+                // A stored row deleted in Modify is passed over by the unified discount.
+                Press(work, "Modify");
+                Tab(work, "tabPromo");
+                Grid(work).FocusedRowHandle = 0;
+                Key(Grid(work), Keys.Delete);
+                work.Field<DevExpress.XtraEditors.CheckEdit>("chkDiscount").Checked = true;
+                work.Field<Control>("txtData").Text = "0.5";
+                ((IButtonControl)work.Field<Control>("btnOK")).PerformClick();
+                rows = (DataTable)work.Field<DevExpress.XtraGrid.GridControl>("dgPromo").DataSource;
+                Assert.Equal(199.5m, Convert.ToDecimal(rows.Select("Goods_No = 'G2001'")[0]["UnitPrice"]));
             });
         }
 

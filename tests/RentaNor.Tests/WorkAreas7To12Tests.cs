@@ -399,12 +399,18 @@ namespace RentaNor.Tests
                 Assert.Null(Header(bill));
                 Assert.True(work.Offers("Save"));
 
-                // Type rules: 9 needs the birthday month or day, 11 a payment, 12 grade, points and goods, 7 goods rows.
+                // Type rules: 9 needs the birthday month or day, 10 no zero quantity or price, 11 a payment,
+                // 12 grade, points and goods, 7 goods rows.
                 WorkArea birthday = WorkArea.Start("FormPromotions9");
                 Press(birthday, "Add");
                 Main(birthday).Priority = "1";
                 Row(Grid(birthday), "ConditionQuantity", 1, "Discount", 0.8m);
                 Assert.Contains("‘生日当月’或‘生日当日’必须设置一个", Press(birthday, "Save"));
+                WorkArea bogo = WorkArea.Start("FormPromotions10");
+                Press(bogo, "Add");
+                Main(bogo).Priority = "1";
+                Row(Grid(bogo), "ConditionQuantity", 2, "SPromoQuantity", 1, "Price", 0);
+                Assert.Contains("促销方式的数量(条件)和价格不能为零", Press(bogo, "Save"));
                 WorkArea payment = WorkArea.Start("FormPromotions11");
                 Press(payment, "Add");
                 Main(payment).Priority = "1";
