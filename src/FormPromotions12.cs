@@ -1181,7 +1181,7 @@ namespace RentaNor
                     // file.
                     fs.Close();
                     //如果客户需要 导入失败并提示原因
-                    using (FileStream fs2 = ((FileStream)File.Open(fileName, FileMode.Create, FileAccess.ReadWrite)))
+                    using (FileStream fs2 = File.Open(fileName, FileMode.Create, FileAccess.ReadWrite))
                     {
                         wk.Write(fs2);
                         fs2.Close();

@@ -573,7 +573,7 @@ namespace RentaNor
             promoGoodsCondition2.DataSource = _DsMain.Tables["SPromoExGoodsContent"];
             promoGoodsCondition2.GroupType = GenericObject.ConvertToInt(Utility.GetPromoOption(_DsMain.Tables["SPromoExProp"], "GoodsContentGroupType"));
 
-            dgPromo.DataSource = _DsMain.Tables["SPromoExSpType21"] as DataTable;
+            dgPromo.DataSource = _DsMain.Tables["SPromoExSpType21"];
             // Called by hand because setting SelectedIndex above may not raise the event, and if
             // it does, the handler returns early while dgPromo is still unbound on first load.
             rdoType_SelectedIndexChanged(null, null);

@@ -656,7 +656,7 @@ namespace RentaNor
                 chkBirthMonth.Checked = false;
             }
             cboxPrictType.SelectedIndex = GenericObject.ConvertToInt(Utility.GetPromoOption(_DsMain.Tables["SPromoExProp"], "PriceType"));
-            spinBillCount.Value = (decimal)GenericObject.ConvertToInt(Utility.GetPromoOption(_DsMain.Tables["SPromoExProp"], "BillCount"));
+            spinBillCount.Value = GenericObject.ConvertToInt(Utility.GetPromoOption(_DsMain.Tables["SPromoExProp"], "BillCount"));
 
             promoCustomerCondition1.DataSource = _DsMain.Tables["SPromoExCustomer"];
             promoGoodsCondition1.DataSource = _DsMain.Tables["SPromoExGoodsCondition"];

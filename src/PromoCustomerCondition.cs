@@ -213,7 +213,7 @@ namespace RentaNor
             select.ReturnValue = null;
             // The new group number is one above the current highest GroupID and is taken before
             // the dialog opens.
-            int i = (_DataSource.Compute("Max(GroupID)", "") as object).ConvertToInt() + 1;
+            int i = _DataSource.Compute("Max(GroupID)", "").ConvertToInt() + 1;
             if (select.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 // Data changes only on OK; cancelling leaves the table untouched.
