@@ -1033,7 +1033,7 @@ namespace RentaNor
             // This commits the cell being edited before the bulk values are written over every
             // row.
             gvPromo.PostEditor();
-            decimal InputDate = GenericObject.ConvertToDecimal(txtData.Text);
+            decimal discountOrUnitPrice = GenericObject.ConvertToDecimal(txtData.Text);
             DataTable dt = dgPromo.DataSource as DataTable;
             DataTable dtXT = new DataTable("Goods");
             dtXT.Columns.Add("Goods_No", typeof(string));
@@ -1062,17 +1062,17 @@ namespace RentaNor
                             UnitPrice = GenericObject.ConvertToDecimal(newRow[0]["UnitPrice"]);
                         }
                         dr["IsDiscount"] = true;
-                        dr["Discount"] = InputDate;
+                        dr["Discount"] = discountOrUnitPrice;
                         // For example, discount 0.8 on a 200 list price gives 160, with no
                         // rounding.
-                        dr["UnitPrice"] = UnitPrice * InputDate;
+                        dr["UnitPrice"] = UnitPrice * discountOrUnitPrice;
                     }
                     else
                     {
                         // Price mode sets only the price; the row's Discount keeps its previous
                         // value.
                         dr["IsDiscount"] = false;
-                        dr["UnitPrice"] = InputDate;
+                        dr["UnitPrice"] = discountOrUnitPrice;
                     }
                 }
             }

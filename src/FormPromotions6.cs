@@ -1006,9 +1006,9 @@ namespace RentaNor
                 return;
             }
 
-            string strCode4 = Convert.ToString(e.Value);
+            string conditionAmount = Convert.ToString(e.Value);
 
-            bool isExistsSameRecord = Utility.IsExistsSameRecord(dgPromo, gvPromo, "ConditionAmount", strCode4);
+            bool isExistsSameRecord = Utility.IsExistsSameRecord(dgPromo, gvPromo, "ConditionAmount", conditionAmount);
 
             if (isExistsSameRecord == true)//输入的金额已经在明细中存在
             {

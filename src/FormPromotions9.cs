@@ -1025,12 +1025,12 @@ namespace RentaNor
             if (!e.Valid)
                 return;
 
-            string newrow = Convert.ToString(e.Value);
+            string conditionQuantity = Convert.ToString(e.Value);
 
             // A condition quantity already present in another row is rejected, so each quantity
             // tier is unique.
-            bool isRetrun = Utility.IsExistsSameRecord(dgPromo,gvPromo, "ConditionQuantity", newrow);
-            if (isRetrun)
+            bool isExists = Utility.IsExistsSameRecord(dgPromo,gvPromo, "ConditionQuantity", conditionQuantity);
+            if (isExists)
             {  //如果条件重复，返回 
                 e.Valid = false;
                 e.ErrorText = "数量(条件)不能重复,请检查！";
