@@ -741,9 +741,14 @@ namespace RentaNor
             if (XtraMessageBox.Show(
                  "确认复制当前单据吗?", "询问", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                // The current working set is saved as a new bill; the ID shown is the one Save
-                // returns.
-                string billID = SPromoEx.Save(_DsMain, false, promoMainInfo1.SPromoID, MainConsole.globalRegent.UserID);
+                // The current working set is saved as a new bill, without PaymentName as in Save;
+                // the ID shown is the one Save returns.
+                DataSet dsFull = _DsMain.Copy();
+                if (dsFull.Tables.Contains("SPromoExSpType21") && dsFull.Tables["SPromoExSpType21"].Columns.Contains("PaymentName"))
+                {
+                    dsFull.Tables["SPromoExSpType21"].Columns.Remove("PaymentName");
+                }
+                string billID = SPromoEx.Save(dsFull, false, promoMainInfo1.SPromoID, MainConsole.globalRegent.UserID);
 
                 if (XtraMessageBox.Show(
                     string.Format("生成单据[{0}],是否定位该单？", billID), "询问", MessageBoxButtons.YesNo) == DialogResult.Yes)
