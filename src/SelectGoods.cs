@@ -467,14 +467,6 @@ namespace RentaNor
             // that rows can be matched during selection.
             goodsData.AcceptChanges();
             goodsData.PrimaryKey = new DataColumn[] { goodsData.Columns[0] };
-            // The empty data source is built here, before the columns are renamed, so it takes its
-            // layout from the file's columns as imported.
-            if (this.bmsGoods.SelectProperties.DataSource == null)
-            {
-                RegentControl rc = (RegentControl)this.bmsGoods.FormMultiSelect.FilterProperties.AlFilterControls[0];
-                GoodsSelectFilter goodsFilter = (GoodsSelectFilter)rc.Control;
-                goodsFilter.CreateEmptyDataSource(goodsData);
-            }
             // Columns headed 货号 and 品名 are renamed to the field names the control expects. Files
             // that already use Goods_No and Goods_Name pass through unchanged.
             if (goodsData.Columns.Contains("货号"))
@@ -484,6 +476,14 @@ namespace RentaNor
             if (goodsData.Columns.Contains("品名"))
             {
                 goodsData.Columns["品名"].ColumnName = "Goods_Name";
+            }
+            // The empty data source is built here, after the columns are renamed, so it takes its
+            // layout from the renamed columns, as SetData's does.
+            if (this.bmsGoods.SelectProperties.DataSource == null)
+            {
+                RegentControl rc = (RegentControl)this.bmsGoods.FormMultiSelect.FilterProperties.AlFilterControls[0];
+                GoodsSelectFilter goodsFilter = (GoodsSelectFilter)rc.Control;
+                goodsFilter.CreateEmptyDataSource(goodsData);
             }
             // Goods_No is the key field passed to SetSelectData.
             this.bmsGoods.SelectProperties.SetSelectData(goodsData, new object[] { "Goods_No" });
