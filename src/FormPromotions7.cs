@@ -1108,8 +1108,9 @@ namespace RentaNor
                     }
                 }
             }
-            // Editing the price sets the discount to price over list price, so 140 / 200 = 0.7.
-            // Each edit makes its own web service lookup.
+            // Editing the price sets the discount to price over list price, so 140 / 200 = 0.7. A
+            // list price of 0 gives a discount of 0, as in the import. Each edit makes its own web
+            // service lookup.
             if (gvPromo.FocusedColumn.FieldName == "UnitPrice")
             {
                 decimal flag = GenericObject.ConvertToDecimal(e.Value);
@@ -1121,7 +1122,7 @@ namespace RentaNor
                     {
                         Dorvitec.Generic.WsDorvitecGeneric.Goods goods = wsDorvitecGeneric.GetGoods(strGoodsNo);
                         gvPromo.SetRowCellValue(gvPromo.FocusedRowHandle,
-                            gvPromo.Columns["Discount"], flag / goods.UnitPrice);
+                            gvPromo.Columns["Discount"], goods.UnitPrice == 0 ? 0 : flag / goods.UnitPrice);
                     }
                 }
             }

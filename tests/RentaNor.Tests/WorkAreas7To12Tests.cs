@@ -98,6 +98,21 @@ namespace RentaNor.Tests
             return path;
         }
 
+        /// <summary>Sets a goods' list price in the stand-in server's database.</summary>
+        private static void ListPrice(string goodsNo, decimal price)
+        {
+            string file = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RentaNor.db");
+            using (Mono.Data.Sqlite.SqliteConnection connection = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + file + ";Version=3;"))
+            using (Mono.Data.Sqlite.SqliteCommand command = connection.CreateCommand())
+            {
+                connection.Open();
+                command.CommandText = "UPDATE Goods SET UnitPrice = @price WHERE Goods_No = @goods";
+                command.Parameters.AddWithValue("@price", price);
+                command.Parameters.AddWithValue("@goods", goodsNo);
+                command.ExecuteNonQuery();
+            }
+        }
+
         /// <summary>The text of a cell of the first sheet of a workbook file.</summary>
         private static string CellText(string path, string sheet, int row, int column)
         {
@@ -204,6 +219,12 @@ namespace RentaNor.Tests
                 work.Field<Control>("txtData").Text = "88";
                 Click(work, "btnOK");
                 Assert.Equal(false, gv.GetRowCellValue(0, "IsDiscount"));
+
+                // A goods whose list price is 0 takes the typed price, with a discount of 0.
+                ListPrice("G1003", 0);
+                GoodsCondition(work, "barItemAdd", "G1003");
+                Assert.Equal("", Edit(gv, 0, "UnitPrice", "50"));
+                Assert.Equal(new[] { 50m, 0m }, new[] { "UnitPrice", "Discount" }.Select(f => Convert.ToDecimal(gv.GetRowCellValue(0, f))).ToArray());
 
                 Assert.Contains("保存成功", Press(work, "Save"));
                 DataTable stored = Stored(Main(work).SPromoID, "SPromoExSpType7");
