@@ -1344,15 +1344,17 @@ namespace RentaNor
                 // order of dtTemp1 after FieldCaption was moved to ordinal 3. ToList forces the
                 // lazy Select to run; without it no row would be loaded into dtTemp1 before
                 // SelectByCustBrand reads it.
-                List<DataRow> Rs = dtGoodsNo.AsEnumerable().Select(dtp => dtTemp1.LoadDataRow(new object[]{promoMainInfo1.SPromoID,
+                List<DataRow> Rs = dtTemp.AsEnumerable().Select(dtp => dtTemp1.LoadDataRow(new object[]{promoMainInfo1.SPromoID,
             GroupID,Torvoza.Core.ConvertService.ConvertToString(dtp["Goods_No"]).ToUpper().Trim(),"Goods_No",
             "货号",Torvoza.Core.ConvertService.ConvertToString(dtp["Goods_No"]).Trim()},false)).ToList();
                 dtTemp1 = Torvoza.Fgs.Agent.Goods.SelectByCustBrand("", Torvoza.Common.GlobalObject.UserID, dtTemp1.DataSet).Tables[0];
 
-                // Only sheet rows whose trimmed goods number matches both the goods lookup and the
-                // brand-checked table come out of these inner joins. A number that appears twice
-                // in the sheet yields a row for each occurrence.
-                var ds1 = from di in dt.AsEnumerable() join dp in dtGoodsNo.AsEnumerable() on di.Field<string>("货号").Trim() equals dp.Field<string>("Goods_No").Trim()
+                // Every sheet row whose trimmed goods number matches the brand-checked table comes
+                // out of these joins; a number the goods lookup lacks gets a list price of 0 and a
+                // status other than 1. A number that appears twice in the sheet yields a row for
+                // each occurrence.
+                var ds1 = from di in dt.AsEnumerable() join dp in dtGoodsNo.AsEnumerable() on di.Field<string>("货号").Trim() equals dp.Field<string>("Goods_No").Trim() into goods
+                          from dp in goods.DefaultIfEmpty()
                           join dtemp in dtTemp1.AsEnumerable() on di.Field<string>("货号").Trim() equals dtemp.Field<string>("Goods_No").Trim()
                           select new
                           {
@@ -1363,7 +1365,7 @@ namespace RentaNor
                               FieldName = dtemp.Field<string>("FieldName"),
                               Status = dtemp.Field<int>("Status"),
                               Value = dtemp.Field<string>("Value"),
-                              UnitPrice = ConvertService.ConvertToDecimal(dp["UnitPrice"]),
+                              UnitPrice = dp == null ? 0 : ConvertService.ConvertToDecimal(dp["UnitPrice"]),
                               GetUnitPrice = ConvertService.ConvertToDecimal(di["零售价"])
                           };
                 DataTable dtImportErr = dt.Clone();

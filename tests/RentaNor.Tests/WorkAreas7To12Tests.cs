@@ -258,6 +258,15 @@ namespace RentaNor.Tests
                 Assert.Equal(0.798m, Convert.ToDecimal(row["Discount"]));
                 Assert.Equal(1, Groups(work).RowCount);
                 Assert.Equal("货号", Groups(work).GetRowCellValue(0, "FieldCaption"));
+
+                // A goods number that does not exist is refused with the same message.
+                string unknown = Workbook("RentaNor-retail-unknown.xls", "Sheet1", new object[] { "货号", "零售价" }, new object[] { "G9999", 50 });
+                using (Dialogs dialogs = new Dialogs(OpenFile(unknown), Yes))
+                {
+                    Click(work, "btnBatchImport");
+                    Assert.Contains(dialogs.Seen, t => t.Contains("存在货号导入失败"));
+                }
+                Assert.Equal(1, Groups(work).RowCount);
             });
         }
 
